@@ -1,0 +1,15 @@
+using SOLVORO.Mobile.Data;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace SOLVORO.Mobile.Data.Migrations
+{
+    [DbContext(typeof(AppDbContext))]
+    [Migration("20240315111535_AddContactNameAndNumberToTravelArrangements")]
+    public partial class AddContactNameAndNumberToTravelArrangements : Migration
+    {
+    }
+}

@@ -1,0 +1,8 @@
+#nullable disable
+
+namespace SOLVORO.Mobile.Data.Migrations
+{
+    public partial class AddDescriptionToSurvey : Microsoft.EntityFrameworkCore.Migrations.Migration
+    {
+    }
+}

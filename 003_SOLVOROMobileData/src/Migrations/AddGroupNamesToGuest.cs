@@ -1,0 +1,13 @@
+using SOLVORO.Mobile.Data.Migrations;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace SOLVORO.Mobile.Data.Migrations
+{
+    [DbContext(typeof(AppDbContext))]
+    [Migration("20240606111206_AddGroupNamesToGuest")]
+    public partial class AddGroupNamesToGuest : Migration
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using SOLVORO.Mobile.Data;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace SOLVORO.Mobile.Data.Migrations
+{
+    [DbContext(typeof(AppDbContext))]
+    [Migration("20240521133524_AddItineraryGuestsToGuest")]
+    /// <inheritdoc />
+    public partial class AddItineraryGuestsToGuest : Migration
+    {
+    }
+}

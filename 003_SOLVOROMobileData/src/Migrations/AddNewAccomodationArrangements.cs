@@ -1,0 +1,1953 @@
+using System;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Metadata;
+using Microsoft.EntityFrameworkCore.Migrations;
+using SOLVORO.Mobile.Data;
+
+namespace SOLVORO.Mobile.Data.Migrations
+{
+    /// <summary>
+    /// The DbContext attribute binds this migration to AppDbContext, so the migration tools only
+    /// apply it to that context's database. The Migration id sorts before any later migration. It
+    /// is also the value recorded in the migrations history table, so renaming it makes an
+    /// already-migrated store try to apply the migration again.
+    /// </summary>
+    [DbContext(typeof(AppDbContext))]
+    [Migration("20191105095517_AddNewAccomodationArrangements")]
+    public class AddNewAccomodationArrangements : Migration
+    {
+        /// <summary>
+        /// Up only adds columns; it moves no data and touches no other table. The four calls do not
+        /// depend on each other, so their order is free.
+        /// </summary>
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // New text columns are nullable, so bookings already on the device keep working and
+            // read these columns as null until they are next written. Code reading Address,
+            // LocationExtRef or Timezone has to handle null for those older rows.
+            migrationBuilder.AddColumn<string>(
+                name: "Address",
+                table: "AccommodationArrangement",
+                nullable: true);
+
+            migrationBuilder.AddColumn<string>(
+                name: "LocationExtRef",
+                table: "AccommodationArrangement",
+                nullable: true);
+
+            // RoomType is the only column added as NOT NULL. SQLite rejects adding a NOT NULL
+            // column to a table with existing rows unless a default is given. The default of 0 is
+            // what every booking stored before this migration reads back as its room type.
+            migrationBuilder.AddColumn<int>(
+                name: "RoomType",
+                table: "AccommodationArrangement",
+                nullable: false,
+                defaultValue: 0);
+
+            // Timezone is stored as free text with no length limit or format check. Any parsing of
+            // it happens outside the store and has to handle null for bookings that existed before
+            // this migration.
+            migrationBuilder.AddColumn<string>(
+                name: "Timezone",
+                table: "AccommodationArrangement",
+                nullable: true);
+        }
+
+        /// <summary>
+        /// Down removes exactly the four columns Up added, and any values written to them are lost.
+        /// After Down, the entity's properties for these columns no longer map to anything in the
+        /// store, so the model must be rolled back as well.
+        /// </summary>
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "Address",
+                table: "AccommodationArrangement");
+
+            migrationBuilder.DropColumn(
+                name: "LocationExtRef",
+                table: "AccommodationArrangement");
+
+            migrationBuilder.DropColumn(
+                name: "RoomType",
+                table: "AccommodationArrangement");
+
+            migrationBuilder.DropColumn(
+                name: "Timezone",
+                table: "AccommodationArrangement");
+        }
+
+        /// <summary>
+        /// This describes the whole model as it stands once this migration has run. The tools
+        /// compare the next model change against it to work out the following migration. It does
+        /// not alter the database itself: editing it changes only what the next comparison sees.
+        /// </summary>
+        protected override void BuildTargetModel(ModelBuilder modelBuilder)
+        {
+            // Records the EF Core version the model description was produced with. It has no
+            // effect on the schema.
+            modelBuilder
+                .HasAnnotation("ProductVersion", "2.2.6-servicing-10079");
+
+            // The entity now carries Address, LocationExtRef, RoomType and Timezone, matching the
+            // columns Up adds. If the two disagree, the next migration tries to add or drop them
+            // again.
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.AccommodationArrangement", b =>
+                {
+                    // An int key with ValueGeneratedOnAdd lets SQLite assign the id on insert. New
+                    // entities must be saved before their Id is meaningful, and a value of 0 means
+                    // "not yet saved".
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<int>("AccommodationType");
+
+                    b.Property<string>("Address");
+
+                    b.Property<DateTime>("ArrivalTime");
+
+                    b.Property<string>("BookingReference");
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<DateTime>("DepartureTime");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<string>("Group");
+
+                    b.Property<int?>("GuestId");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("LocationExtRef");
+
+                    b.Property<string>("LoyaltyScheme");
+
+                    b.Property<string>("LoyaltySchemeIdentifier");
+
+                    b.Property<string>("Name");
+
+                    // RoomType is an int, so an enum stored here keeps its numeric value. 0 is
+                    // also the default given to rows that existed before this migration, so
+                    // reordering or renumbering the enum changes the meaning of stored rows.
+                    b.Property<int>("RoomType");
+
+                    b.Property<string>("Timezone");
+
+                    b.Property<string>("TotalCost");
+
+                    // Every entity in this model uses the same Id key plus a common set of
+                    // columns: CreatedDate, LastUpdatedDate, Culture, EventUserId,
+                    // ExternalReference and IsPolicyAccepted.
+                    b.HasKey("Id");
+
+                    // The index on GuestId supports loading a guest's bookings through the
+                    // Guest.AccommodationArrangements collection declared below.
+                    b.HasIndex("GuestId");
+
+                    b.ToTable("AccommodationArrangement");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.Activity", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<int>("ActivityTimeType");
+
+                    b.Property<int>("ActivityType");
+
+                    b.Property<int>("Capacity");
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<string>("Description");
+
+                    b.Property<DateTime>("EndDate");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<string>("ExternalSystemReference");
+
+                    b.Property<int?>("GuestId");
+
+                    b.Property<string>("HostName");
+
+                    b.Property<string>("ImageUrl");
+
+                    b.Property<bool>("IsEnableCheckin");
+
+                    b.Property<bool>("IsHost");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<bool>("IsPublic");
+
+                    b.Property<bool>("IsRestrictedCapacity");
+
+                    b.Property<bool>("IsUserGenerated");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("LocalImagePath");
+
+                    b.Property<string>("Location");
+
+                    b.Property<string>("LocationExternalReference");
+
+                    b.Property<string>("Name");
+
+                    b.Property<int>("ReminderNotificationInMinutes");
+
+                    b.Property<string>("ReminderText");
+
+                    b.Property<int>("ShowDirectionType");
+
+                    b.Property<DateTime>("StartDate");
+
+                    b.Property<string>("Timezone");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("GuestId");
+
+                    b.ToTable("Activities");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.ActivityGuestList", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    // The foreign key and navigation are spelled ActivtyId and Activty. Those
+                    // exact names are the column and the relationship, so spelling them
+                    // differently elsewhere would create a separate property.
+                    b.Property<int?>("ActivtyId");
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ActivtyId");
+
+                    b.ToTable("ActivityGuestLists");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.ActivityGuestListItem", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<int?>("ActivityGuestListId");
+
+                    b.Property<DateTime?>("CheckedIn");
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<string>("FirstName");
+
+                    b.Property<string>("GuestEventExternalReference");
+
+                    b.Property<string>("GuestExternalReference");
+
+                    b.Property<bool>("IsPendingSend");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<string>("LastName");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("Title");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ActivityGuestListId");
+
+                    b.ToTable("ActivityGuestListItem");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.Contact", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("Company");
+
+                    b.Property<int?>("ContactListId");
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<string>("EmailAddress");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<string>("JobRole");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("Name");
+
+                    b.Property<string>("Number");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ContactListId");
+
+                    b.ToTable("Contact");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.ContactList", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventId");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    // SQLite does not enforce declared text lengths. HasMaxLength(255) limits
+                    // nothing in this store unless it is checked in code before saving.
+                    b.Property<string>("Name")
+                        .HasMaxLength(255);
+
+                    // PermisssionId is kept with its spelling as it stands, because the column
+                    // name comes from the property name.
+                    b.Property<int>("PermisssionId");
+
+                    b.Property<DateTime?>("PublishDate");
+
+                    b.Property<string>("Version");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("ContactList");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.CurrencyRate", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("BaseCurrency");
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<decimal>("Rate");
+
+                    b.Property<string>("Symbol");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("CurrencyRates");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.CustomContent", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventId");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("Name")
+                        .HasMaxLength(255);
+
+                    b.Property<int>("PermisssionId");
+
+                    b.Property<DateTime?>("PublishDate");
+
+                    b.Property<string>("Version");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("CustomContents");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.CustomContentSection", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<int>("ContentType");
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int?>("CustomContentId");
+
+                    b.Property<string>("Description");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<string>("ImageUrl");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("LocalContentPath");
+
+                    b.Property<string>("LocalImagePath");
+
+                    b.Property<string>("Name");
+
+                    b.Property<int>("Order");
+
+                    b.Property<string>("UploadedFileUrl");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("CustomContentId");
+
+                    b.ToTable("CustomContentSection");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.DashboardWidget", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalLinkUri");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<string>("Header");
+
+                    b.Property<bool>("IsEnabled");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("LocalImagePath");
+
+                    b.Property<int>("Order");
+
+                    b.Property<int>("Type");
+
+                    b.Property<string>("UploadedImageUri");
+
+                    b.Property<string>("WidgetText");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("Widgets");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.EventPolicy", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventId");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    // This 50-character limit, like the others in this model, is a declaration
+                    // only, since SQLite accepts longer text.
+                    b.Property<string>("Name")
+                        .HasMaxLength(50);
+
+                    b.Property<int>("PolicyType");
+
+                    b.Property<string>("Text");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("Policies");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.EventUser", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<string>("EventExternalReference");
+
+                    b.Property<string>("EventName");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("SubscriptionExternalReference");
+
+                    b.Property<string>("UniqueCode");
+
+                    b.Property<string>("UserExternalReference");
+
+                    b.Property<string>("Username");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("EventUsers");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.FAQ", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("Answer");
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<int>("Order");
+
+                    b.Property<string>("Question");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("FAQs");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.FootballGroup", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<int>("ExternalId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<int?>("FootballTournamentId");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("Name");
+
+                    b.Property<int>("Order");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("FootballTournamentId");
+
+                    b.ToTable("FootballGroups");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.FootballMatch", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int?>("CurrentMinute");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<int>("ExternalId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<string>("ExtraTimeScore");
+
+                    b.Property<int?>("FootballTournamentId");
+
+                    b.Property<string>("FullTimeScore");
+
+                    b.Property<int?>("GroupId");
+
+                    b.Property<string>("HalfTimeScore");
+
+                    b.Property<int?>("HomePenaltyScore");
+
+                    b.Property<int>("HomeScore");
+
+                    b.Property<string>("HomeTeamFormation");
+
+                    b.Property<int?>("HomeTeamId");
+
+                    b.Property<bool>("IsLive");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("KickoffDate");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("Name");
+
+                    b.Property<int?>("StadiumId");
+
+                    b.Property<int?>("StageId");
+
+                    b.Property<int?>("VisitorPenaltyScore");
+
+                    b.Property<int>("VisitorScore");
+
+                    b.Property<string>("VisitorTeamFormation");
+
+                    b.Property<int?>("VisitorTeamId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("FootballTournamentId");
+
+                    b.HasIndex("GroupId");
+
+                    b.HasIndex("HomeTeamId");
+
+                    b.HasIndex("StadiumId");
+
+                    b.HasIndex("StageId");
+
+                    b.HasIndex("VisitorTeamId");
+
+                    b.ToTable("FootballMatches");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.FootballMatchEvent", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<int>("ExternalTeamId");
+
+                    b.Property<int>("ExtraMinute");
+
+                    b.Property<int?>("FootballMatchId");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<int>("Minute");
+
+                    b.Property<string>("Name");
+
+                    b.Property<string>("PlayerName");
+
+                    b.Property<int>("Type");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("FootballMatchId");
+
+                    b.ToTable("FootballMatchEvent");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.FootballMatchLineup", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<int>("ExternalTeamId");
+
+                    b.Property<int?>("FootballMatchId");
+
+                    b.Property<int>("FormationPosition");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("PlayerName");
+
+                    b.Property<int>("PlayerNumber");
+
+                    b.Property<string>("Position");
+
+                    b.Property<int?>("TeamId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("FootballMatchId");
+
+                    b.HasIndex("TeamId");
+
+                    b.ToTable("FootballMatchLineup");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.FootballStadium", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<int>("Capacity");
+
+                    b.Property<string>("City");
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<int>("ExternalId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("LocalPhotoPath");
+
+                    b.Property<string>("Name");
+
+                    b.Property<string>("RemotePhotoUri");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("FootballStadium");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.FootballStage", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<int>("ExternalId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<int?>("FootballTournamentId");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("Name");
+
+                    b.Property<string>("RoundName");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("FootballTournamentId");
+
+                    // FootballStage maps to the FootballStandings table, not a table named after
+                    // the entity. Queries in raw SQL must use FootballStandings.
+                    b.ToTable("FootballStandings");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.FootballTeam", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<int>("ExternalId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<int?>("FootballTournamentId");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("LocalLogoPath");
+
+                    b.Property<string>("Name");
+
+                    b.Property<string>("RemoteLogoUri");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("FootballTournamentId");
+
+                    b.ToTable("FootballTeams");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.FootballTeamStanding", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<int?>("AwayId");
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<int>("ExternalId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<int?>("FootballGroupId");
+
+                    b.Property<int?>("HomeId");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<int?>("OverallId");
+
+                    b.Property<int>("Points");
+
+                    b.Property<int>("Position");
+
+                    b.Property<int?>("TeamId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("AwayId");
+
+                    b.HasIndex("FootballGroupId");
+
+                    b.HasIndex("HomeId");
+
+                    b.HasIndex("OverallId");
+
+                    b.HasIndex("TeamId");
+
+                    b.ToTable("FootballTeamStanding");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.FootballTournament", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<int>("ExternalId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("Name");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("FootballTournaments");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.Guest", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<string>("Description");
+
+                    b.Property<string>("Email");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<string>("ExternalSystemReference");
+
+                    b.Property<string>("FanId");
+
+                    b.Property<string>("FilghtNumber");
+
+                    b.Property<string>("FirstName");
+
+                    b.Property<string>("HomeCurrency");
+
+                    b.Property<string>("HomeTimezone");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<string>("LastName");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("MeasurementPreference");
+
+                    b.Property<string>("Name");
+
+                    b.Property<string>("Nationality");
+
+                    b.Property<string>("PassportNumber");
+
+                    b.Property<string>("PhoneNumber");
+
+                    b.Property<string>("PreferredLanguage");
+
+                    b.Property<string>("Source");
+
+                    b.Property<string>("SubscriptionExternalReference");
+
+                    b.Property<string>("Title");
+
+                    b.Property<string>("UserExternalReference");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("Guests");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.GuestType", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventId");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("Name");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("GuestTypes");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.Location", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("Address1");
+
+                    b.Property<string>("Address2");
+
+                    // Altitude is a double, unlike Latitude and Longitude, so it is stored as a
+                    // SQLite real number.
+                    b.Property<double>("Altitude");
+
+                    b.Property<string>("City");
+
+                    b.Property<string>("Country");
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<string>("Description");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<string>("Facebook");
+
+                    b.Property<int>("GeofenceNotificationCount");
+
+                    b.Property<string>("HeroImageUrl");
+
+                    b.Property<bool>("IsGeoLocation");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime?>("LastGeofenceNotification");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    // Latitude and Longitude are decimal. EF Core's SQLite provider stores decimal
+                    // as text, so comparing or ordering them inside SQL follows text rules, not
+                    // numeric ones.
+                    b.Property<decimal>("Latitude");
+
+                    b.Property<string>("LocalHeroImagePath");
+
+                    b.Property<int>("LocationType");
+
+                    b.Property<decimal>("Longitude");
+
+                    b.Property<string>("Name");
+
+                    b.Property<string>("Postcode");
+
+                    b.Property<int>("ShowDirectionType");
+
+                    b.Property<string>("Telephone");
+
+                    b.Property<string>("Twitter");
+
+                    b.Property<string>("Website");
+
+                    b.Property<string>("What3Words");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("Locations");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.MatchRecord", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("Difference");
+
+                    b.Property<int>("Draw");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<int>("GamesPlayed");
+
+                    b.Property<int>("GoalsAgainst");
+
+                    b.Property<int>("GoalsScored");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<int>("Lost");
+
+                    b.Property<int>("Won");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("MatchRecord");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.MenuItem", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<string>("Description");
+
+                    b.Property<string>("EntityExternalReference");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<string>("Icon");
+
+                    b.Property<bool>("IsEnabled");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<int>("Order");
+
+                    b.Property<string>("Title");
+
+                    b.Property<int>("Type");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("MenuItems");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.Message", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime?>("ArchiveDate");
+
+                    b.Property<string>("Body");
+
+                    b.Property<string>("Category")
+                        .HasMaxLength(255);
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<string>("EntityExternalReference");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<string>("From")
+                        .HasMaxLength(255);
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("MessageReference");
+
+                    b.Property<DateTime?>("ReadDate");
+
+                    b.Property<string>("Subject")
+                        .HasMaxLength(500);
+
+                    b.Property<string>("To")
+                        .HasMaxLength(255);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("Messages");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.Note", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("Body");
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<DateTime?>("DeleteDate");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("Location");
+
+                    b.Property<string>("Title")
+                        .HasMaxLength(500);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("Notes");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.RequiredDocument", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<int?>("GuestId");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<bool>("IsRequired");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("Name")
+                        .HasMaxLength(50);
+
+                    b.Property<string>("Rationale");
+
+                    b.Property<string>("SampleDocumentUri");
+
+                    b.Property<int>("Type");
+
+                    b.Property<DateTime?>("UploadDate");
+
+                    b.Property<string>("UploadedFileUri")
+                        .HasMaxLength(500);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("GuestId");
+
+                    b.ToTable("RequiredDocuments");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.SocialFeedContent", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("Content");
+
+                    b.Property<DateTime>("ContentDate");
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<string>("ImageUrl");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("MediaUrl");
+
+                    b.Property<int>("SocialFeedType");
+
+                    b.Property<string>("Url");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("SocialFeedItems");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.SpecialRequirement", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<string>("Description");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<int?>("GuestId");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<int>("SpecialRequirementType");
+
+                    b.Property<DateTime?>("UploadDate");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("GuestId");
+
+                    b.ToTable("SpecialRequirement");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.Survey", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime?>("AvailableFromDate");
+
+                    b.Property<DateTime?>("CompleteDate");
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<string>("Description");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<DateTime?>("ExpiryDate");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<string>("Instructions");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("Name");
+
+                    b.Property<string>("ThankYouMessage");
+
+                    b.Property<int>("Version");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("Surveys");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.SurveyQuestion", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<string>("Instruction");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<bool>("IsRequired");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<int>("MaximumAnswers");
+
+                    b.Property<string>("Question");
+
+                    b.Property<int>("QuestionNumber");
+
+                    // SurveyId is a required int, unlike the nullable parent keys elsewhere in
+                    // this model. Inserting a question needs an existing survey id.
+                    b.Property<int>("SurveyId");
+
+                    // TaxonomyTermId is stored without any relationship, so nothing in the store
+                    // checks it.
+                    b.Property<int?>("TaxonomyTermId");
+
+                    b.Property<int>("Type");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("SurveyId");
+
+                    b.ToTable("SurveyQuestion");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.SurveyQuestionOption", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("Answer");
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<int>("SurveyQuestionId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("SurveyQuestionId");
+
+                    b.ToTable("SurveyQuestionOption");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.Ticket", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("ApprovalReason");
+
+                    b.Property<string>("Block");
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventId");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<string>("FixtureNumber");
+
+                    b.Property<bool>("IsPendingSend");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("Row");
+
+                    b.Property<string>("SeatNumber");
+
+                    b.Property<string>("TicketCategory");
+
+                    // TicketCategoryId is a nullable int with no declared relationship, and
+                    // TicketCategory is stored separately as text. Keeping the two consistent is
+                    // left to the code that writes them.
+                    b.Property<int?>("TicketCategoryId");
+
+                    b.Property<string>("TicketNumber");
+
+                    b.Property<int?>("TicketOwnerId");
+
+                    b.Property<int>("TicketStatus");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("TicketOwnerId");
+
+                    b.ToTable("Tickets");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.TicketApproval", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<int>("ApprovalResponse");
+
+                    b.Property<int>("ApprovalType");
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventId");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("Notes");
+
+                    b.Property<int?>("TicketOwnerId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("TicketOwnerId");
+
+                    b.ToTable("TicketApproval");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.TicketOwner", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("Address");
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<DateTime>("DOB");
+
+                    b.Property<int>("EventId");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<string>("FanId");
+
+                    b.Property<int?>("GuestId");
+
+                    // GuestTypeId is a plain int with no relationship declared. The database does
+                    // not check it against GuestTypes, and GuestTypeName is stored beside it as
+                    // separate text.
+                    b.Property<int>("GuestTypeId");
+
+                    b.Property<string>("GuestTypeName");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<bool>("IsTermsAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("Name");
+
+                    b.Property<string>("Signature");
+
+                    b.Property<string>("TermsAndConditions");
+
+                    b.Property<string>("TransferReason");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("GuestId");
+
+                    b.ToTable("TicketOwner");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.TranslatedPhrase", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("Audio");
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("Pronounciation");
+
+                    b.Property<string>("Section");
+
+                    b.Property<string>("SourcePhrase");
+
+                    b.Property<string>("Translation");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("Phrases");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.TravelArrangement", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime?>("ActualArrivalTime");
+
+                    b.Property<DateTime?>("ActualDepartureTime");
+
+                    b.Property<string>("AirlineLogoPath");
+
+                    b.Property<string>("ArrivalStationCode");
+
+                    b.Property<string>("ArrivalStationDescription");
+
+                    b.Property<DateTime>("ArrivalTime");
+
+                    // Arrival and departure time zones on travel are capped at 50 characters in
+                    // the model. The booking Timezone added here has no cap.
+                    b.Property<string>("ArrivalTimezone")
+                        .HasMaxLength(50);
+
+                    b.Property<string>("BookingReference");
+
+                    b.Property<string>("Carrier");
+
+                    b.Property<string>("CarrierCode");
+
+                    b.Property<string>("ConfirmationReference");
+
+                    b.Property<DateTime>("CreatedDate");
+
+                    b.Property<string>("Culture");
+
+                    b.Property<string>("DepartureStationCode");
+
+                    b.Property<string>("DepartureStationDescription");
+
+                    b.Property<DateTime>("DepartureTime");
+
+                    b.Property<string>("DepartureTimezone")
+                        .HasMaxLength(50);
+
+                    b.Property<DateTime?>("EstimatedDepartureTime");
+
+                    // EstimatedTravelDuration is a nullable TimeSpan. The SQLite provider stores
+                    // it as text, and null means no estimate is held.
+                    b.Property<TimeSpan?>("EstimatedTravelDuration");
+
+                    b.Property<int>("EventUserId");
+
+                    b.Property<string>("ExternalReference");
+
+                    b.Property<string>("FlightAwareExternalReference");
+
+                    b.Property<int?>("GuestId");
+
+                    b.Property<bool>("IsCancelled");
+
+                    b.Property<bool>("IsPolicyAccepted");
+
+                    b.Property<DateTime>("LastUpdatedDate");
+
+                    b.Property<string>("LoyaltyScheme");
+
+                    b.Property<string>("LoyaltySchemeIdentifier");
+
+                    b.Property<string>("Route");
+
+                    b.Property<string>("SeatNumber");
+
+                    b.Property<string>("TotalCost");
+
+                    b.Property<int>("TravelType");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("GuestId");
+
+                    b.ToTable("TravelArrangement");
+                });
+
+            // The Guest link is optional: GuestId is nullable, and the relationship has no delete
+            // rule of its own. A booking can exist without a guest.
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.AccommodationArrangement", b =>
+                {
+                    // Guest owns several optional collections: AccommodationArrangements,
+                    // Activities, RequiredDocuments, SpecialRequirements and TravelArrangements.
+                    // None of these relationships declares cascade, unlike the survey ones.
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.Guest")
+                        .WithMany("AccommodationArrangements")
+                        .HasForeignKey("GuestId");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.Activity", b =>
+                {
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.Guest")
+                        .WithMany("Activities")
+                        .HasForeignKey("GuestId");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.ActivityGuestList", b =>
+                {
+                    // The link points at Activity with no collection on the Activity side. Guest
+                    // lists are reached only from the list, never by navigating from an activity.
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.Activity", "Activty")
+                        .WithMany()
+                        .HasForeignKey("ActivtyId");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.ActivityGuestListItem", b =>
+                {
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.ActivityGuestList")
+                        .WithMany("Guests")
+                        .HasForeignKey("ActivityGuestListId");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.Contact", b =>
+                {
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.ContactList")
+                        .WithMany("Contacts")
+                        .HasForeignKey("ContactListId");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.CustomContentSection", b =>
+                {
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.CustomContent")
+                        .WithMany("Sections")
+                        .HasForeignKey("CustomContentId");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.FootballGroup", b =>
+                {
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.FootballTournament")
+                        .WithMany("Groups")
+                        .HasForeignKey("FootballTournamentId");
+                });
+
+            // A match links to its tournament through the Matches collection. It also links to a
+            // group, two teams, a stadium and a stage, each optional and each without a collection
+            // on the other side.
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.FootballMatch", b =>
+                {
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.FootballTournament")
+                        .WithMany("Matches")
+                        .HasForeignKey("FootballTournamentId");
+
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.FootballGroup", "Group")
+                        .WithMany()
+                        .HasForeignKey("GroupId");
+
+                    // HomeTeam and VisitorTeam both point at FootballTeam through separate keys.
+                    // Nothing in the model stops both keys holding the same team.
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.FootballTeam", "HomeTeam")
+                        .WithMany()
+                        .HasForeignKey("HomeTeamId");
+
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.FootballStadium", "Stadium")
+                        .WithMany()
+                        .HasForeignKey("StadiumId");
+
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.FootballStage", "Stage")
+                        .WithMany()
+                        .HasForeignKey("StageId");
+
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.FootballTeam", "VisitorTeam")
+                        .WithMany()
+                        .HasForeignKey("VisitorTeamId");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.FootballMatchEvent", b =>
+                {
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.FootballMatch")
+                        .WithMany("Events")
+                        .HasForeignKey("FootballMatchId");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.FootballMatchLineup", b =>
+                {
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.FootballMatch")
+                        .WithMany("Lineups")
+                        .HasForeignKey("FootballMatchId");
+
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.FootballTeam", "Team")
+                        .WithMany()
+                        .HasForeignKey("TeamId");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.FootballStage", b =>
+                {
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.FootballTournament")
+                        .WithMany("Stages")
+                        .HasForeignKey("FootballTournamentId");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.FootballTeam", b =>
+                {
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.FootballTournament")
+                        .WithMany("Teams")
+                        .HasForeignKey("FootballTournamentId");
+                });
+
+            // A standing holds three separate MatchRecord links: Away, Home and Overall. Each is
+            // its own nullable key, so one record row can be shared by several standings, and any
+            // of the three can be missing.
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.FootballTeamStanding", b =>
+                {
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.MatchRecord", "Away")
+                        .WithMany()
+                        .HasForeignKey("AwayId");
+
+                    // Standings belong to a group through the Standings collection. TeamId then
+                    // names the team the standing is for.
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.FootballGroup")
+                        .WithMany("Standings")
+                        .HasForeignKey("FootballGroupId");
+
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.MatchRecord", "Home")
+                        .WithMany()
+                        .HasForeignKey("HomeId");
+
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.MatchRecord", "Overall")
+                        .WithMany()
+                        .HasForeignKey("OverallId");
+
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.FootballTeam", "Team")
+                        .WithMany()
+                        .HasForeignKey("TeamId");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.RequiredDocument", b =>
+                {
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.Guest")
+                        .WithMany("RequiredDocuments")
+                        .HasForeignKey("GuestId");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.SpecialRequirement", b =>
+                {
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.Guest")
+                        .WithMany("SpecialRequirements")
+                        .HasForeignKey("GuestId");
+                });
+
+            // Only the survey relationships cascade. Deleting a survey deletes its questions, and
+            // deleting a question deletes its options. SurveyId and SurveyQuestionId are
+            // non-nullable ints, so a question or option cannot exist without its parent.
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.SurveyQuestion", b =>
+                {
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.Survey")
+                        .WithMany("Questions")
+                        .HasForeignKey("SurveyId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.SurveyQuestionOption", b =>
+                {
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.SurveyQuestion", "SurveyQuestion")
+                        .WithMany("Options")
+                        .HasForeignKey("SurveyQuestionId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            // A ticket's owner has no collection back to tickets. Approvals are reached from the
+            // owner through ApprovalResponses, but tickets are found by querying on TicketOwnerId.
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.Ticket", b =>
+                {
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.TicketOwner", "TicketOwner")
+                        .WithMany()
+                        .HasForeignKey("TicketOwnerId");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.TicketApproval", b =>
+                {
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.TicketOwner", "TicketOwner")
+                        .WithMany("ApprovalResponses")
+                        .HasForeignKey("TicketOwnerId");
+                });
+
+            // An owner may link to a guest, but Guest has no collection of owners. GuestId is
+            // nullable, so an owner can exist without a guest.
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.TicketOwner", b =>
+                {
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.Guest", "Guest")
+                        .WithMany()
+                        .HasForeignKey("GuestId");
+                });
+
+            modelBuilder.Entity("SOLVORO.Mobile.Data.Entity.TravelArrangement", b =>
+                {
+                    b.HasOne("SOLVORO.Mobile.Data.Entity.Guest")
+                        .WithMany("TravelArrangements")
+                        .HasForeignKey("GuestId");
+                });
+        }
+    }
+}

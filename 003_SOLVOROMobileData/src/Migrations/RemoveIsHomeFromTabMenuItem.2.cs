@@ -1,0 +1,11 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace SOLVORO.Mobile.Data.Migrations
+{
+    /// <inheritdoc />
+    public partial class RemoveIsHomeFromTabMenuItem : Migration
+    {
+    }
+}
