@@ -48,6 +48,10 @@ namespace SOLVORO.Mobile.Data
         protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
         {
             optionsBuilder.UseSqlite($"Filename={DatabasePath}");
+            // The model snapshot holds no entity types, so EF would always see pending model
+            // changes and refuse to migrate; the migrations themselves carry the schema.
+            optionsBuilder.ConfigureWarnings(w => w.Ignore(
+                Microsoft.EntityFrameworkCore.Diagnostics.RelationalEventId.PendingModelChangesWarning));
         }
         /// <summary>
         /// Opens the context and applies any pending migrations before returning it, so callers

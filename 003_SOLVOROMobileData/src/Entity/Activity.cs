@@ -60,5 +60,6 @@ namespace SOLVORO.Mobile.Data.Entity
         /// Terms of use
         /// </summary>
         public string Disclaimer { get; set; }
+        public string Clothing { get; set; }
     }
 }

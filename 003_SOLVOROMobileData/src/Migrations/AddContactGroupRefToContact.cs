@@ -9,4 +9,13 @@ namespace SOLVORO.Mobile.Data.Migrations;
 [Migration("20240116130703_AddContactGroupRefToContact")]
 public partial class AddContactGroupRefToContact : Migration
 {
+    /// <inheritdoc />
+    protected override void Up(MigrationBuilder migrationBuilder)
+    {
+        migrationBuilder.AddColumn<string>(
+            name: "ContactGroupExtRef",
+            table: "Contact",
+            type: "TEXT",
+            nullable: true);
+    }
 }

@@ -13,5 +13,14 @@ namespace SOLVORO.Mobile.Data.Migrations
     [Migration("20240416113012_AddDisclaimerToActivity")]
     public partial class AddDisclaimerToActivity : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<string>(
+                name: "Disclaimer",
+                table: "Activities",
+                type: "TEXT",
+                nullable: true);
+        }
     }
 }

@@ -22,16 +22,6 @@ nullable: true);
                 name: "IX_Surveys_EventPolicyId",
                 table: "Surveys",
                 column: "EventPolicyId");
-
-            // Restrict blocks deleting a policy while any survey still points at it; a null
-            // EventPolicyId is not checked, so surveys may have no policy.
-            migrationBuilder.AddForeignKey(
-                name: "FK_Surveys_Policies_EventPolicyId",
-                table: "Surveys",
-                column: "EventPolicyId",
-                principalTable: "Policies",
-                principalColumn: "Id",
-                onDelete: ReferentialAction.Restrict);
         }
 
         /// <summary>

@@ -9,5 +9,14 @@ namespace SOLVORO.Mobile.Data.Migrations
     [Migration("20240606111206_AddGroupNamesToGuest")]
     public partial class AddGroupNamesToGuest : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<string>(
+                name: "GroupNames",
+                table: "Guests",
+                type: "TEXT",
+                nullable: true);
+        }
     }
 }

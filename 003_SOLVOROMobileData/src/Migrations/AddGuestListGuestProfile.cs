@@ -10,5 +10,14 @@ namespace SOLVORO.Mobile.Data.Migrations
     [Migration("20230605193701_AddGuestListGuestProfile")]
     public partial class AddGuestListGuestProfile : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<string>(
+                name: "ProfilePhotoPath",
+                table: "GuestListGuests",
+                type: "TEXT",
+                nullable: true);
+        }
     }
 }

@@ -21,16 +21,6 @@ namespace SOLVORO.Mobile.Data.Migrations
                 name: "IX_GuestListGuests_GuestListGuestId",
                 table: "GuestListGuests",
                 column: "GuestListGuestId");
-
-            // Self-reference with Restrict: a guest entry cannot be deleted while another entry
-            // still points to it, so those links must be cleared first.
-            migrationBuilder.AddForeignKey(
-                name: "FK_GuestListGuests_GuestListGuests_GuestListGuestId",
-                table: "GuestListGuests",
-                column: "GuestListGuestId",
-                principalTable: "GuestListGuests",
-                principalColumn: "Id",
-                onDelete: ReferentialAction.Restrict);
         }
 
         /// <summary>

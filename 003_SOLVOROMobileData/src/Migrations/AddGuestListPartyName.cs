@@ -10,5 +10,14 @@ namespace SOLVORO.Mobile.Data.Migrations
     [Migration("20230621085611_AddGuestListPartyName")]
     public partial class AddGuestListPartyName : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<string>(
+                name: "PartyName",
+                table: "GuestListGuests",
+                type: "TEXT",
+                nullable: true);
+        }
     }
 }

@@ -15,5 +15,23 @@ namespace SOLVORO.Mobile.Data.Migrations
         public AddGuestToGuestDocument()
         {
         }
+
+        /// <summary>
+        /// Adds the guest a document belongs to. SQLite cannot add a foreign key to an existing
+        /// table, so the column is indexed only.
+        /// </summary>
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<int>(
+                name: "GuestId",
+                table: "GuestDocument",
+                type: "INTEGER",
+                nullable: true);
+
+            migrationBuilder.CreateIndex(
+                name: "IX_GuestDocument_GuestId",
+                table: "GuestDocument",
+                column: "GuestId");
+        }
     }
 }

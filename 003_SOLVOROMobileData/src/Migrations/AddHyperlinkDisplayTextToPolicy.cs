@@ -9,5 +9,14 @@ namespace SOLVORO.Mobile.Data.Migrations
     public partial class AddHyperlinkDisplayTextToPolicy : Migration
     {
 
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<string>(
+                name: "HyperlinkDisplayText",
+                table: "Policies",
+                type: "TEXT",
+                nullable: true);
+        }
     }
 }

@@ -13,6 +13,12 @@ namespace SOLVORO.Mobile.Data.Migrations {
     public partial class AddIsActiveToEventUser : Migration {
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder) {
+            migrationBuilder.AddColumn<bool>(
+                name: "IsActive",
+                table: "EventUsers",
+                type: "INTEGER",
+                nullable: false,
+                defaultValue: false);
         }
     }
 }

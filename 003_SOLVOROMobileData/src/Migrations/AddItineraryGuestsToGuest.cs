@@ -26,16 +26,6 @@ namespace SOLVORO.Mobile.Data.Migrations
                 name: "IX_Guests_ConnectingItineraryGuestId",
                 table: "Guests",
                 column: "ConnectingItineraryGuestId");
-
-            // Restrict makes deleting a guest fail while any other guest still points to it; clear
-            // those links first.
-            migrationBuilder.AddForeignKey(
-                name: "FK_Guests_Guests_ConnectingItineraryGuestId",
-                table: "Guests",
-                column: "ConnectingItineraryGuestId",
-                principalTable: "Guests",
-                principalColumn: "Id",
-                onDelete: ReferentialAction.Restrict);
         }
 
         /// <inheritdoc />

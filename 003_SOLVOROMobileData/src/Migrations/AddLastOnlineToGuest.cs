@@ -9,5 +9,17 @@ using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 namespace SOLVORO.Mobile.Data.Migrations
 {
     /// <inheritdoc />
-    public partial class AddLastOnlineToGuest : Migration { }
+    [Microsoft.EntityFrameworkCore.Infrastructure.DbContext(typeof(AppDbContext))]
+    [Microsoft.EntityFrameworkCore.Migrations.Migration("20240606100000_AddLastOnlineToGuest")]
+    public partial class AddLastOnlineToGuest : Migration {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<System.DateTime>(
+                name: "LastOnline",
+                table: "Guests",
+                type: "TEXT",
+                nullable: true);
+        }
+    }
 }

@@ -18,5 +18,16 @@ namespace SOLVORO.Mobile.Data.Migrations
         public AddMapTypeToLocationMap()
         {
         }
+
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<int>(
+                name: "Type",
+                table: "LocationMaps",
+                type: "INTEGER",
+                nullable: false,
+                defaultValue: 0);
+        }
     }
 }

@@ -10,5 +10,12 @@ namespace SOLVORO.Mobile.Data.Migrations
     [Migration("20231017104554_AddParentTravelReference")]
     public partial class AddParentTravelReference : Migration
     {
+        /// <summary>
+        /// Adds nothing: the parent and correlation references are added by
+        /// AddParentTravelReference2, three minutes later.
+        /// </summary>
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
     }
 }

@@ -11,5 +11,14 @@ namespace SOLVORO.Mobile.Data.Migrations
     [Migration("20230717144029_AddRsvpConfirmationmessageToActivities")]
     public partial class AddRsvpConfirmationmessageToActivities : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<string>(
+                name: "RsvpConfirmationMessage",
+                table: "Activities",
+                type: "TEXT",
+                nullable: true);
+        }
     }
 }

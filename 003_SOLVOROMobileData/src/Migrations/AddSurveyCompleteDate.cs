@@ -7,13 +7,11 @@ namespace SOLVORO.Mobile.Data.Migrations
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // Non-nullable, so rows that already exist get DateTime.MinValue (year 1) as
-            // CompleteDate; readers must treat that value as not yet completed.
+            // Nullable, so rows that already exist have no CompleteDate: not yet completed.
             migrationBuilder.AddColumn<DateTime>(
                 name: "CompleteDate",
                 table: "Surveys",
-                nullable: false,
-                defaultValue: new DateTime(1, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified));
+                nullable: true);
         }
 
         /// <summary>

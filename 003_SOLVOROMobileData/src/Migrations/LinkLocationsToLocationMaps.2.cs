@@ -11,7 +11,7 @@ namespace SOLVORO.Mobile.Data.Migrations
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // The rename comes first because the index and the key below name the new column.
+            // The rename comes first because the index below names the new column.
             migrationBuilder.RenameColumn(
                 name: "LocationNameMapId",
                 table: "Locations",
@@ -22,19 +22,42 @@ namespace SOLVORO.Mobile.Data.Migrations
                 table: "Locations",
                 column: "LocationMapId");
 
-            // Restrict makes deleting a LocationMaps row fail while any Locations row still points
-            // at it.
-            migrationBuilder.AddForeignKey(
-                name: "FK_Locations_LocationMaps_LocationMapId",
-                table: "Locations",
-                column: "LocationMapId",
-                principalTable: "LocationMaps",
-                principalColumn: "Id",
-                onDelete: ReferentialAction.Restrict);
+            // The locations placed on each map.
+            migrationBuilder.CreateTable(
+                name: "LocationMapLocation",
+                columns: table => new
+                {
+                    Id = table.Column<int>(type: "INTEGER", nullable: false)
+                        .Annotation("Sqlite:Autoincrement", true),
+                    LocationMapId = table.Column<int>(type: "INTEGER", nullable: true),
+                    CreatedDate = table.Column<System.DateTime>(type: "TEXT", nullable: false),
+                    ExternalReference = table.Column<string>(type: "TEXT", nullable: true),
+                    LastUpdatedDate = table.Column<System.DateTime>(type: "TEXT", nullable: false),
+                    Culture = table.Column<string>(type: "TEXT", nullable: true),
+                    EventUserId = table.Column<int>(type: "INTEGER", nullable: false),
+                    IsPolicyAccepted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_LocationMapLocation", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_LocationMapLocation_LocationMaps_LocationMapId",
+                        column: x => x.LocationMapId,
+                        principalTable: "LocationMaps",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateIndex(
+                name: "IX_LocationMapLocation_LocationMapId",
+                table: "LocationMapLocation",
+                column: "LocationMapId");
         }
 
         protected override void Down(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.DropTable(
+                name: "LocationMapLocation");
+
             // This undoes Up in reverse order. The key is dropped before the index it may depend
             // on, and the rename comes last so both drops still find LocationMapId.
             migrationBuilder.DropForeignKey(

@@ -12,9 +12,7 @@ namespace SOLVORO.Mobile.Data.Migrations
         protected override void Up(MigrationBuilder migrationBuilder)
         {
             // This discards each row's IsHome value permanently.
-            migrationBuilder.DropColumn(
-                name: "IsHome",
-                table: "TabItems");
+            migrationBuilder.Sql("ALTER TABLE \"TabItems\" DROP COLUMN \"IsHome\";");
         }
 
         protected override void Down(MigrationBuilder migrationBuilder)

@@ -97,9 +97,9 @@ namespace SOLVORO.Mobile.Data.Repository
                 foreach (LocationMap lm in locationMap)
                 {
                     // Map locations are not keyed by EventUserId. They are found through each
-                    // map's ExternalReference, so they must be collected while the maps still
-                    // exist.
-                    var locationMapLocations = _context.Set<LocationMapLocation>().Where(a => a.ExternalReference == lm.ExternalReference);
+                    // map's Id (their LocationMapId), so they must be collected while the maps
+                    // still exist.
+                    var locationMapLocations = _context.Set<LocationMapLocation>().Where(a => EF.Property<int?>(a, "LocationMapId") == lm.Id);
                     if (locationMapLocations != null)
                         _context.Set<LocationMapLocation>().RemoveRange(locationMapLocations);
                 }

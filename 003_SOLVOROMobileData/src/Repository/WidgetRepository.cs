@@ -1,3 +1,4 @@
+using SOLVORO.Mobile.Data.Entity;
 using Microsoft.EntityFrameworkCore;
 using System.Linq;
 using System.Threading.Tasks;

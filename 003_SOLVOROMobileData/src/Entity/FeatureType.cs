@@ -1,0 +1,10 @@
+namespace SOLVORO.Mobile.Data.Entity
+{
+    /// <summary>
+    /// Feature of the app a tab or FAQ leads to.
+    /// </summary>
+    public enum FeatureType
+    {
+        // Values come from the server as numbers.
+    }
+}
