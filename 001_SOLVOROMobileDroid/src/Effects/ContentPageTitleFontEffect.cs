@@ -48,7 +48,7 @@ namespace SOLVORO.Mobile.Droid.Effects
         /// Recurses into view groups; only TextViews are restyled, each set to size 13 and all
         /// caps.
         /// </summary>
-        private void SetTypefaceToAllTextViews(View view, Typeface typeface)
+        private void SetTypefaceToAllTextViews(Android.Views.View view, Typeface typeface)
         {
             if (view is ViewGroup)
             {

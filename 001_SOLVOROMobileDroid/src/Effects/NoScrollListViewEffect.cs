@@ -11,7 +11,7 @@ namespace SOLVORO.Mobile.Droid.Effects
         /// <summary>
         /// Null when the control is not an Android ListView.
         /// </summary>
-        private ListView _NativeList => Control as ListView;
+        private Android.Widget.ListView _NativeList => Control as Android.Widget.ListView;
 
         protected override void OnAttached()
         {

@@ -74,14 +74,14 @@ namespace SOLVORO.Mobile.Core.DataServices
                                 localContactList.LastUpdatedDate = contactListFromServer.LastUpdatedDate ?? default(System.DateTime);
                                 // Uses the translation for the current language, or else the first
                                 // one available.
-                                var translations = contactListFromServer.Translations.FirstOrDefault(a => a.Culture == Settings.LanguageCode) ?? contactListFromServer.Translations?.FirstOrDefault();
+                                var translations = contactListFromServer.Translations?.FirstOrDefault(a => a.Culture == Settings.LanguageCode) ?? contactListFromServer.Translations?.FirstOrDefault();
                                 if (translations != null)
                                 {
                                     localContactList.Name = translations.Name;
                                 }
                                 else
                                 {
-                                    localContactList.Name = contactListFromServer.Translations.FirstOrDefault().Name;
+                                    localContactList.Name = contactListFromServer.Translations?.FirstOrDefault()?.Name;
                                 }
 
                                 // When the server sends no contacts, the existing local contacts
@@ -110,7 +110,7 @@ namespace SOLVORO.Mobile.Core.DataServices
                                         }
                                         else
                                         {
-                                            contact.ContactGroup = contactGroup.Translations.FirstOrDefault().Name;
+                                            contact.ContactGroup = contactGroup.Translations?.FirstOrDefault()?.Name;
                                         }
                                     }
                                     else
@@ -158,14 +158,14 @@ namespace SOLVORO.Mobile.Core.DataServices
                                 ExternalReference = contactListFromServer.ExternalReference,                                
                             };
 
-                            var translations = contactListFromServer.Translations.FirstOrDefault(a => a.Culture == Settings.LanguageCode) ?? contactListFromServer.Translations?.FirstOrDefault();
+                            var translations = contactListFromServer.Translations?.FirstOrDefault(a => a.Culture == Settings.LanguageCode) ?? contactListFromServer.Translations?.FirstOrDefault();
                             if (translations != null)
                             {
                                 newLocalContactList.Name = translations.Name;
                             }
                             else
                             {
-                                newLocalContactList.Name = contactListFromServer.Translations.FirstOrDefault().Name;
+                                newLocalContactList.Name = contactListFromServer.Translations?.FirstOrDefault()?.Name;
                             }
 
 
@@ -188,7 +188,7 @@ namespace SOLVORO.Mobile.Core.DataServices
                                     }
                                     else
                                     {
-                                        contact.ContactGroup = contactGroup.Translations.FirstOrDefault().Name;
+                                        contact.ContactGroup = contactGroup.Translations?.FirstOrDefault()?.Name;
                                     }
                                 }
                                 else

@@ -82,7 +82,7 @@ namespace SOLVORO.Mobile.Core.DataServices
                                     guestCouponOnDevice.ExpiryDate = guestCouponFromServer.ExpiryDate;
                                     guestCouponOnDevice.RedeemLocation = guestCouponFromServer.RedeemLocation;
 
-                                    var translation = guestCouponFromServer.EventCoupon.Translations.FirstOrDefault(a => a.Culture == Settings.LanguageCode) ?? guestCouponFromServer.EventCoupon?.Translations?.FirstOrDefault();
+                                    var translation = guestCouponFromServer.EventCoupon?.Translations?.FirstOrDefault(a => a.Culture == Settings.LanguageCode) ?? guestCouponFromServer.EventCoupon?.Translations?.FirstOrDefault();
 
                                     if(translation != null)
                                     {
@@ -113,10 +113,10 @@ namespace SOLVORO.Mobile.Core.DataServices
                                     }
                                     else
                                     {
-                                        guestCouponOnDevice.Name = guestCouponFromServer.EventCoupon.Translations.FirstOrDefault().Name;
-                                        guestCouponOnDevice.Description = guestCouponFromServer.EventCoupon.Translations.FirstOrDefault().Description;
+                                        guestCouponOnDevice.Name = guestCouponFromServer.EventCoupon?.Translations?.FirstOrDefault()?.Name;
+                                        guestCouponOnDevice.Description = guestCouponFromServer.EventCoupon?.Translations?.FirstOrDefault()?.Description;
 
-                                        var uriRemote = guestCouponFromServer.EventCoupon.Translations.FirstOrDefault().ImageUrl;
+                                        var uriRemote = guestCouponFromServer.EventCoupon?.Translations?.FirstOrDefault()?.ImageUrl;
 
                                         if(!string.IsNullOrEmpty(uriRemote))
                                         {
@@ -157,7 +157,7 @@ namespace SOLVORO.Mobile.Core.DataServices
                                     RedeemLocation = guestCouponFromServer.RedeemLocation,
                                 };
 
-                                var translation = guestCouponFromServer.EventCoupon.Translations.FirstOrDefault(a => a.Culture == Settings.LanguageCode) ?? guestCouponFromServer.EventCoupon?.Translations?.FirstOrDefault();
+                                var translation = guestCouponFromServer.EventCoupon?.Translations?.FirstOrDefault(a => a.Culture == Settings.LanguageCode) ?? guestCouponFromServer.EventCoupon?.Translations?.FirstOrDefault();
 
                                 if(translation != null)
                                 {
@@ -188,12 +188,12 @@ namespace SOLVORO.Mobile.Core.DataServices
                                 }
                                 else
                                 {
-                                    guestCoupon.Name = guestCouponFromServer.EventCoupon.Translations.FirstOrDefault().Name;
-                                    guestCoupon.Description = guestCouponFromServer.EventCoupon.Translations.FirstOrDefault().Description;
+                                    guestCoupon.Name = guestCouponFromServer.EventCoupon?.Translations?.FirstOrDefault()?.Name;
+                                    guestCoupon.Description = guestCouponFromServer.EventCoupon?.Translations?.FirstOrDefault()?.Description;
 
-                                    guestCoupon.ImageUrl = guestCouponFromServer.EventCoupon.Translations.FirstOrDefault().ImageUrl;
+                                    guestCoupon.ImageUrl = guestCouponFromServer.EventCoupon?.Translations?.FirstOrDefault()?.ImageUrl;
 
-                                    var uriRemote = guestCouponFromServer.EventCoupon.Translations.FirstOrDefault().ImageUrl;
+                                    var uriRemote = guestCouponFromServer.EventCoupon?.Translations?.FirstOrDefault()?.ImageUrl;
 
                                     if(!string.IsNullOrEmpty(uriRemote))
                                     {

@@ -121,7 +121,7 @@ namespace SOLVORO.Mobile.Core.DataServices
                                         // the first one in server order. Culture is stamped with
                                         // the current language even when the fallback was used, so
                                         // the language check will not force another rewrite.
-                                        var translation = location.Translations.FirstOrDefault(a => a.Culture == Settings.LanguageCode) ?? location?.Translations?.FirstOrDefault();
+                                        var translation = location.Translations?.FirstOrDefault(a => a.Culture == Settings.LanguageCode) ?? location?.Translations?.FirstOrDefault();
 
                                         if (translation != null)
                                         {
@@ -131,9 +131,9 @@ namespace SOLVORO.Mobile.Core.DataServices
                                         }
                                         else
                                         {
-                                            existingLocation.Name = location.Translations.FirstOrDefault().Name;
-                                            existingLocation.HeroImageUrl = location.Translations.FirstOrDefault().HeroImageURL;
-                                            existingLocation.Description = location.Translations.FirstOrDefault().Description;
+                                            existingLocation.Name = location.Translations?.FirstOrDefault()?.Name;
+                                            existingLocation.HeroImageUrl = location.Translations?.FirstOrDefault()?.HeroImageURL;
+                                            existingLocation.Description = location.Translations?.FirstOrDefault()?.Description;
                                         }
 
                                         await _repository.SaveAsync(existingLocation);
@@ -174,7 +174,7 @@ namespace SOLVORO.Mobile.Core.DataServices
 
                                     };
 
-                                    var translation = location.Translations.FirstOrDefault(a => a.Culture == Settings.LanguageCode) ?? location?.Translations?.FirstOrDefault();
+                                    var translation = location.Translations?.FirstOrDefault(a => a.Culture == Settings.LanguageCode) ?? location?.Translations?.FirstOrDefault();
 
                                     if (translation != null)
                                     {
@@ -184,9 +184,9 @@ namespace SOLVORO.Mobile.Core.DataServices
                                     }
                                     else
                                     {
-                                        newLocation.Name = location.Translations.FirstOrDefault().Name;
-                                        newLocation.HeroImageUrl = location.Translations.FirstOrDefault().HeroImageURL;
-                                        newLocation.Description = location.Translations.FirstOrDefault().Description;
+                                        newLocation.Name = location.Translations?.FirstOrDefault()?.Name;
+                                        newLocation.HeroImageUrl = location.Translations?.FirstOrDefault()?.HeroImageURL;
+                                        newLocation.Description = location.Translations?.FirstOrDefault()?.Description;
                                     }
 
                                     await _repository.SaveAsync(newLocation);
@@ -358,7 +358,7 @@ namespace SOLVORO.Mobile.Core.DataServices
                                     mapOnDevice.EventUserId = Settings.LocalEventUserId;
                                     mapOnDevice.Type = map.Type;
 
-                                    var translation = map.Translations.FirstOrDefault(a => a.Culture == Settings.LanguageCode) ?? map?.Translations?.FirstOrDefault();
+                                    var translation = map.Translations?.FirstOrDefault(a => a.Culture == Settings.LanguageCode) ?? map?.Translations?.FirstOrDefault();
 
                                     if (translation != null)
                                     {
@@ -367,8 +367,8 @@ namespace SOLVORO.Mobile.Core.DataServices
                                     }
                                     else
                                     {
-                                        mapOnDevice.Name = map.Translations.FirstOrDefault().Name;
-                                        mapOnDevice.Description = map.Translations.FirstOrDefault().Description;
+                                        mapOnDevice.Name = map.Translations?.FirstOrDefault()?.Name;
+                                        mapOnDevice.Description = map.Translations?.FirstOrDefault()?.Description;
                                     }
 
                                     //Locations
@@ -460,8 +460,8 @@ namespace SOLVORO.Mobile.Core.DataServices
                                             }
                                             else
                                             {
-                                                l.Name = item.Translations.FirstOrDefault().Name;
-                                                l.Description = item.Translations.FirstOrDefault().Description;
+                                                l.Name = item.Translations?.FirstOrDefault()?.Name;
+                                                l.Description = item.Translations?.FirstOrDefault()?.Description;
                                             }
 
                                             mapOnDevice.Layers.Add(l);
@@ -497,7 +497,7 @@ namespace SOLVORO.Mobile.Core.DataServices
                                     Type = map.Type
                                 };
 
-                                var translation = map.Translations.FirstOrDefault(a => a.Culture == Settings.LanguageCode) ?? map?.Translations?.FirstOrDefault();
+                                var translation = map.Translations?.FirstOrDefault(a => a.Culture == Settings.LanguageCode) ?? map?.Translations?.FirstOrDefault();
 
                                 if (translation != null)
                                 {
@@ -506,8 +506,8 @@ namespace SOLVORO.Mobile.Core.DataServices
                                 }
                                 else
                                 {
-                                    newMap.Name = map.Translations.FirstOrDefault().Name;
-                                    newMap.Description = map.Translations.FirstOrDefault().Description;
+                                    newMap.Name = map.Translations?.FirstOrDefault()?.Name;
+                                    newMap.Description = map.Translations?.FirstOrDefault()?.Description;
                                 }
 
                                 //Locations
@@ -579,8 +579,8 @@ namespace SOLVORO.Mobile.Core.DataServices
                                         }
                                         else
                                         {
-                                            l.Name = item.Translations.FirstOrDefault().Name;
-                                            l.Description = item.Translations.FirstOrDefault().Description;
+                                            l.Name = item.Translations?.FirstOrDefault()?.Name;
+                                            l.Description = item.Translations?.FirstOrDefault()?.Description;
                                         }
 
                                         newMap.Layers.Add(l);

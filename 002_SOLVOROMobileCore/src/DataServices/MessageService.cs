@@ -89,7 +89,7 @@ namespace SOLVORO.Mobile.Core.DataServices
                                         Subject = messageFromServer.MessageTitle,
                                         ExternalReference = messageFromServer.ExternalReference,
                                         MessageReference = messageFromServer.ExternalReference,
-                                        EntityExternalReference = messageFromServer.NotificationExternalReference,
+                                        EntityExternalReference = messageFromServer.EntityExternalReference,
                                         Category = messageFromServer.Category,
                                         ReadDate = messageFromServer.OpenedDate,
                                         FromDisplayName = messageFromServer.FromDisplayName,

@@ -46,7 +46,7 @@ namespace SOLVORO.Mobile.Core.DataServices
             {
                 //Delete the record
                 var fromDevice = await _repository.GetByIdAsync(id.Value);
-                await _repository.DeleteAsync(fromDevice);
+                if (fromDevice != null) await _repository.DeleteAsync(fromDevice);
             }
             else
             {

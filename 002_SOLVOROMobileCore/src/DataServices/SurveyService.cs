@@ -10,7 +10,6 @@ using SOLVORO.Mobile.Data.Entity;
 using SOLVORO.Mobile.Data.Repository;
 using SOLVORO.Mobile.Data.Services;
 using Xamarin.Forms;
-using SOLVORO.Mobile.Core.Validation;
 using System.IO;
 using AutoMapper;
 

@@ -34,6 +34,8 @@ namespace SOLVORO.Mobile.Core.Pages
         /// </summary>
         public SignUpPage()
         {
+            // Hides the bar only when this page sits inside a NavigationPage.
+            NavigationPage.SetHasNavigationBar(this, false);
             InitializeComponent();
         }
 
@@ -139,7 +141,7 @@ namespace SOLVORO.Mobile.Core.Pages
             codeEntry.MaxLength = 8;
             codeEntry.Margin = new Thickness(0, 10);
             codeEntry.Style = (Style)GetStaticResource("CodeEntryStyle");
-            codeEntry.SetValue(Effects.LineColorEffect.LineColorProperty, Color.White);
+            codeEntry.SetValue(Core.Effects.LineColorEffect.LineColorProperty, Color.White);
             codeEntry.SetBinding(Entry.PlaceholderProperty, Localise("SignUpPage_UniqueCodePlaceholder"));
             codeEntry.Keyboard = Keyboard.Numeric;
             codeEntry.ReturnType = ReturnType.Done;
@@ -200,11 +202,11 @@ namespace SOLVORO.Mobile.Core.Pages
                 BasedOn = (Style)GetStaticResource("BaseLabelStyle"),
                 Setters =
                 {
-                    new Setter { Property = Label.FontFamilyProperty, Value = Dynamic("SubheadingFontFamily") },
+                    new Setter { Property = Label.FontFamilyProperty, Value = Dynamic("SubHeadingFontFamily") },
                     new Setter { Property = Label.TextColorProperty, Value = Color.White },
                     new Setter { Property = Label.HorizontalTextAlignmentProperty, Value = TextAlignment.Start },
                     new Setter { Property = Label.FontSizeProperty, Value = GetStaticResource("LittleSize") },
-                    new Setter { Property = Effects.NumberOfLinesEffect.ApplyNumberOfLinesProperty, Value = false },
+                    new Setter { Property = Core.Effects.NumberOfLinesEffect.ApplyNumberOfLinesProperty, Value = false },
                     new Setter { Property = Label.LineBreakModeProperty, Value = LineBreakMode.WordWrap }
                 }
             });
@@ -275,7 +277,7 @@ namespace SOLVORO.Mobile.Core.Pages
                 BasedOn = (Style)GetStaticResource("RegularLabelStyle"),
                 Setters =
                 {
-                    new Setter { Property = Effects.NumberOfLinesEffect.ApplyNumberOfLinesProperty, Value = false },
+                    new Setter { Property = Core.Effects.NumberOfLinesEffect.ApplyNumberOfLinesProperty, Value = false },
                     new Setter { Property = Label.LineBreakModeProperty, Value = LineBreakMode.WordWrap },
                     new Setter { Property = Label.FontFamilyProperty, Value = Dynamic("FontFamily") },
                     new Setter { Property = View.MarginProperty, Value = new Thickness(0, 10, 0, 10) },
@@ -291,7 +293,7 @@ namespace SOLVORO.Mobile.Core.Pages
                 {
                     new Setter { Property = Label.TextColorProperty, Value = GetStaticResource("BodyTextColor") },
                     new Setter { Property = Label.HorizontalTextAlignmentProperty, Value = TextAlignment.Center },
-                    new Setter { Property = Effects.NumberOfLinesEffect.ApplyNumberOfLinesProperty, Value = false },
+                    new Setter { Property = Core.Effects.NumberOfLinesEffect.ApplyNumberOfLinesProperty, Value = false },
                     new Setter { Property = Label.FontSizeProperty, Value = GetStaticResource("MediumSize") },
                     new Setter { Property = Label.LineBreakModeProperty, Value = LineBreakMode.WordWrap }
                 }
@@ -322,7 +324,7 @@ namespace SOLVORO.Mobile.Core.Pages
                     new Setter { Property = VisualElement.BackgroundColorProperty, Value = Color.FromHex("#0fcccccc") },
                     new Setter { Property = Entry.PlaceholderColorProperty, Value = GetStaticResource("BodyPlaceholderColor") },
                     new Setter { Property = Entry.CharacterSpacingProperty, Value = 1d },
-                    new Setter { Property = Effects.LineColorEffect.LineColorProperty, Value = Color.Transparent },
+                    new Setter { Property = Core.Effects.LineColorEffect.LineColorProperty, Value = Color.Transparent },
                     new Setter { Property = Entry.FontSizeProperty, Value = GetStaticResource("HugeSize") },
                     new Setter { Property = Entry.HorizontalTextAlignmentProperty, Value = TextAlignment.Center }
                 }
@@ -337,7 +339,7 @@ namespace SOLVORO.Mobile.Core.Pages
                     new Setter { Property = Label.TextColorProperty, Value = Color.White },
                     new Setter { Property = VisualElement.OpacityProperty, Value = 0.5 },
                     new Setter { Property = Label.FontSizeProperty, Value = GetStaticResource("MinuteSize") },
-                    new Setter { Property = Effects.NumberOfLinesEffect.ApplyNumberOfLinesProperty, Value = false },
+                    new Setter { Property = Core.Effects.NumberOfLinesEffect.ApplyNumberOfLinesProperty, Value = false },
                     new Setter { Property = Label.LineBreakModeProperty, Value = LineBreakMode.WordWrap }
                 }
             });
