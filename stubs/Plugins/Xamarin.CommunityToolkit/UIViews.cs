@@ -1,0 +1,7 @@
+// Stand-in for the Xamarin.CommunityToolkit.UI.Views namespace: pages import it but call nothing from it.
+namespace Xamarin.CommunityToolkit.UI.Views
+{
+    internal static class NamespaceAnchor
+    {
+    }
+}
