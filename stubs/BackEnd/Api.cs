@@ -49,6 +49,7 @@
 // | POST | /activity/join, /activity/leave                             | {ActivityExternalReference, GuestExternalReference} | Result<string ref>; full → Error           |
 // | POST | /activity/save                                              | ActivityDTO + GuestExternalReference (personal)     | Result<string ref>                         |
 // | POST | /activity/delete                                            | {ActivityExternalReference, GuestExternalReference} | Result<bool>                               |
+// | POST | /activity/addtowallet                                       | {ActivityExternalReference, GuestExternalReference} | Result<string url> of the activity's pass  |
 // | GET  | /weather/getforecast/{eventRef}?unit=C|F                    |                                                     | {Location, Latitude, Longitude, Unit, Forecasts[{Date, Description, Icon, MinTemperature, MaxTemperature}]} |
 // | POST | /guestdocument/uploadfile                                   | multipart                                           | Result<string url>                         |
 // | POST | /guestdocument/save                                         | GuestDocumentDTO + GuestExternalReference           | Result<string ref>                         |
@@ -498,6 +499,15 @@ namespace SOLVORO.BackEnd
                 a["Translations"] ??= new JsonArray(new JsonObject { ["Culture"] = "en", ["Name"] = S(a, "Name"), ["Description"] = S(a, "Description") });
                 Coll(g, "Activities").Add(a);
                 return Ok(S(a, "ExternalReference"));
+            });
+            Post("/activity/addtowallet", (b, c) =>
+            {
+                var g = Guest(S(b, "GuestExternalReference"));
+                var e = g == null ? null : Entry(g, S(b, "ActivityExternalReference"));
+                if (e == null) return Fail("The guest is not on this activity.");
+                var a = ActivityDto(e);
+                var pass = new JsonObject { ["serialNumber"] = $"{S(a, "ExternalReference")}-{S(g, "ExternalReference")}", ["description"] = S(a, "Translations.0.Name"), ["relevantDate"] = S(a, "StartDate"), ["barcode"] = S(g, "UniqueCode") };
+                return Ok(Keep($"{S(a, "ExternalReference")}.pkpass", System.Text.Encoding.UTF8.GetBytes(pass.ToJsonString()), "application/vnd.apple.pkpass"));
             });
             Post("/activity/delete", (b, c) =>
             {

@@ -151,7 +151,7 @@ namespace Syncfusion.XForms.TabView
                 _headers.Children.Add(header);
             }
 
-            _selectedContent.Content = _selectedIndex < Items.Count ? Items[_selectedIndex].Content : null;
+            _selectedContent.Content = _selectedIndex >= 0 && _selectedIndex < Items.Count ? Items[_selectedIndex].Content : null;
 
             _layout.Children.Clear();
             _layout.Children.Add(_selectedContent);

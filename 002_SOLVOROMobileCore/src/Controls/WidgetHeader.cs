@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace SOLVORO.Mobile.Core.Controls
 {
-    [XamlFilePath("Controls/WidgetHeader.xaml")]
     public partial class WidgetHeader : ContentView
     {
         public WidgetHeader()

@@ -58,6 +58,7 @@ namespace SOLVORO.Mobile.Core.DataServices
                         else
                         {
                             Settings.IsPrimaryGuest = guestFromServer.IsPrimaryGuest;
+                            await SetupBrandAndTabItemsAsync(guestFromServer);
                             // Check-in is reset to off on every refresh. It is turned back on only
                             // below, when today is an event date the guest has not checked in for.
                             Settings.IsGuestCheckinEnabled = false;
@@ -615,7 +616,7 @@ namespace SOLVORO.Mobile.Core.DataServices
                                             {
                                                 if (newReq.LastUpdatedDate > localReq.LastUpdatedDate)
                                                 {
-                                                    localReq = convertedSpecialRequirement;
+                                                    _mapper.Map(newReq, localReq);
                                                 }
                                             }
                                             else
@@ -623,6 +624,14 @@ namespace SOLVORO.Mobile.Core.DataServices
                                                 //Add brand new special requirement
                                                 guestFromLocal.SpecialRequirements.Add(convertedSpecialRequirement);
                                             }
+                                        }
+
+                                        foreach (var newTravelReq in guestFromServer.Event.TravelRequirements.Where(a => a.IsActive))
+                                        {
+                                            var localTravelReq = guestFromLocal.TravelRequirements.FirstOrDefault(a => a.ExternalReference == newTravelReq.ExternalReference);
+
+                                            if (localTravelReq != null) _mapper.Map(newTravelReq, localTravelReq);
+                                            else guestFromLocal.TravelRequirements.Add(_mapper.Map<TravelRequirement>(newTravelReq));
                                         }
 
                                         // Only active documents are mapped. Each one is mapped
@@ -933,7 +942,7 @@ namespace SOLVORO.Mobile.Core.DataServices
                                         // Remove tickets no longer on the server
                                         var removedTickets = guestFromLocal.Tickets.Where(t =>
                                             guestFromServer.Tickets == null ||
-                                            guestFromServer.Tickets.All(a => a.ExternalReference != t.ExternalReference));
+                                            guestFromServer.Tickets.All(a => a.ExternalReference != t.ExternalReference)).ToList();
 
                                         // Tickets are deleted through the ticket repository, not
                                         // from the in-memory list, so the guest save below does

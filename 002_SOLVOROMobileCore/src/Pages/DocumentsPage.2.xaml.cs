@@ -1,4 +1,5 @@
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 using SOLVORO.Mobile.Core.Controls;
 using SOLVORO.Mobile.Core.Effects;
@@ -145,6 +146,7 @@ namespace SOLVORO.Mobile.Core.Pages {
 	        noDocumentsLayout.Children.Add (label);
 
 	        contentLayout.Children.Add (noDocumentsLayout);
+	        contentLayout.Children.Add ((View)notUploadedTemplate.CreateContent ());
 	        contentGrid.Children.Add (contentLayout);
 	        rootGrid.Children.Add (contentGrid);
 

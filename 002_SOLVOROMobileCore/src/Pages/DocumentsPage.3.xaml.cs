@@ -4,7 +4,7 @@ using SOLVORO.Mobile.Core.Controls;
 
 namespace SOLVORO.Mobile.Core.Pages {
     public partial class DocumentsPage : ContentPage {
-        private sealed partial class DocumentCellTemplate {
+        private sealed partial class DocumentTemplateLoader {
             /// <summary>
             /// Builds one ViewCell per document row: icon, upper-case file name and upload date on
             /// a themed card.
@@ -37,7 +37,7 @@ namespace SOLVORO.Mobile.Core.Pages {
                 Grid.SetColumn(fileNameLabel, 1);
                 // The "u" parameter asks StringCaseConverter for upper case, so the file name
                 // always shows capitalised.
-                fileNameLabel.SetBinding(Label.TextProperty, new Binding("FileName", converter: (IValueConverter)FindResource("StringCaseConverter"), converterParameter: "u"));
+                fileNameLabel.SetBinding(Label.TextProperty, new Binding("Filename", converter: (IValueConverter)FindResource("StringCaseConverter"), converterParameter: "u"));
                 fileNameLabel.Style = (Style)FindResource("ContentNameLabelStyle");
                 fileNameLabel.HorizontalTextAlignment = TextAlignment.Start;
                 fileNameLabel.VerticalTextAlignment = TextAlignment.Center;

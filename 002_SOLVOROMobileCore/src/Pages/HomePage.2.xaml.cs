@@ -22,22 +22,27 @@ namespace SOLVORO.Mobile.Core.Pages
 
         private async void HomeTapped(object sender, EventArgs e)
         {
+            await ViewModel.RefreshAsync();
         }
 
         private async void RateTapped(object sender, EventArgs e)
         {
+            await ViewModel.OpenSurveysAsync();
         }
 
         private async void CompetitionsTapped(object sender, EventArgs e)
         {
+            await ViewModel.OpenCompetitionsAsync();
         }
 
         private async void CalendarTapped(object sender, EventArgs e)
         {
+            await ViewModel.OpenItineraryAsync();
         }
 
         private async void LocationTapped(object sender, EventArgs e)
         {
+            await ViewModel.OpenMapAsync();
         }
 
         private View CreateForecastItem()

@@ -17,10 +17,12 @@ namespace SOLVORO.Mobile.Core.Pages
 	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class HomePage : ContentPage
 	{
+#if false // Repeats the constructor in HomePage.2.xaml.cs, which is kept; out of the build.
 		public HomePage()
 		{
 			InitializeComponent();
 		}
+#endif
 
 		private sealed partial class EventCardTemplate
 		{

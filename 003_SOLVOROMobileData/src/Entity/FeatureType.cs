@@ -6,5 +6,9 @@ namespace SOLVORO.Mobile.Data.Entity
     public enum FeatureType
     {
         // Values come from the server as numbers.
+        Home = 0,
+        Itinerary = 1,
+        Map = 2,
+        Profile = 3
     }
 }

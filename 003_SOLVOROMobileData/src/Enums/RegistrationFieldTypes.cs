@@ -6,6 +6,9 @@ namespace SOLVORO.Mobile.Data.Enums
     public enum RegistrationFieldTypes
     {
         CustomField,
-        Email
+        Email,
+        FirstName,
+        LastName,
+        PhoneNumber
     }
 }

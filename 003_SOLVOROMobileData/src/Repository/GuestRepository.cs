@@ -43,6 +43,8 @@ namespace SOLVORO.Mobile.Data.Repository
                 .Include(a => a.RequiredDocuments)
                 .Include(a => a.SpecialRequirements)
                 .Include(a => a.GuestDocuments)
+                .Include(a => a.Tickets)
+                .Include(a => a.TravelRequirements)
                 .Include(a => a.ConnectedItineraries)
                 .ThenInclude(a => a.AccommodationArrangements)
                 .Include(a => a.ConnectedItineraries)

@@ -29,6 +29,8 @@ namespace SOLVORO.Mobile.Core.Controls.Itinerary
         public ItineraryListPage()
         {
             InitializeComponent();
+            _itemTemplate = (DataTemplate)Resources["LoadDataTemplate"];
+            BuildLayout();
         }
 
         #endregion
@@ -74,7 +76,7 @@ namespace SOLVORO.Mobile.Core.Controls.Itinerary
 
         #region Private methods
 
-        private void InitializeComponent()
+        private void BuildLayout()
         {
             var resources = new ResourceDictionary();
             var listView = new SfListView();

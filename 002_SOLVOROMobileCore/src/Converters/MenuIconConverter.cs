@@ -1,0 +1,40 @@
+using System;
+using System.Globalization;
+using SOLVORO.Mobile.Core.Controls;
+using SOLVORO.Mobile.Data.Entity;
+using Xamarin.Forms;
+
+namespace SOLVORO.Mobile.Core.Converters
+{
+    /// <summary>
+    /// The Font Awesome glyph of a menu tab's feature: a house for home, a calendar for the
+    /// itinerary, a map marker for the map, a person for the profile, a circle otherwise.
+    /// </summary>
+    public class MenuIconConverter : IValueConverter
+    {
+        private const string House = "\uf015";
+        private const string Calendar = "\uf133";
+
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            switch (value)
+            {
+                case FeatureType.Home:
+                    return House;
+                case FeatureType.Itinerary:
+                    return Calendar;
+                case FeatureType.Map:
+                    return FontAwesomeIcon.FAMapMarkerAlt;
+                case FeatureType.Profile:
+                    return FontAwesomeIcon.FAUser;
+                default:
+                    return FontAwesomeIcon.FACircle;
+            }
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
+    }
+}

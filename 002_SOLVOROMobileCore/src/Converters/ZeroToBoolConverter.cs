@@ -1,0 +1,22 @@
+using System;
+using System.Globalization;
+using Xamarin.Forms;
+
+namespace SOLVORO.Mobile.Core.Converters
+{
+    /// <summary>
+    /// false for zero (or no value), true for any other number.
+    /// </summary>
+    public class ZeroToBoolConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return value != null && System.Convert.ToDouble(value, culture) != 0;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
+    }
+}

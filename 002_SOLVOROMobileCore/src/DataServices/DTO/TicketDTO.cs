@@ -1,0 +1,25 @@
+namespace SOLVORO.Mobile.Core.DataServices.DTO
+{
+    public class TicketDTO
+    {
+        public string ExternalReference { get; set; }
+
+        public string TicketNumber { get; set; }
+
+        public string SeatNumber { get; set; }
+
+        public string Row { get; set; }
+
+        public string FixtureNumber { get; set; }
+
+        public string BarcodeData { get; set; }
+
+        public string BarcodeFormat { get; set; }
+
+        public string UploadedFileUri { get; set; }
+
+        public bool IsAvailableInWallet { get; set; }
+
+        public bool IsShowBarcode { get; set; }
+    }
+}

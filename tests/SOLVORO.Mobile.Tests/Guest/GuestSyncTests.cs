@@ -1,0 +1,58 @@
+using System.Linq;
+using System.Net.Http;
+using System.Text;
+using SOLVORO.Mobile.Core.DataServices.Interfaces;
+using SOLVORO.Mobile.Core.Helpers;
+using SOLVORO.Mobile.Core.ViewModels.Base;
+using SOLVORO.Mobile.Tests.Harness;
+using Xunit;
+
+namespace SOLVORO.Mobile.Tests.Guest
+{
+    /// <summary>
+    /// The guest sync's rules (GuestService.GetGuestByExternalReferenceFromLocalAsync) on the
+    /// sample event, after registering through the app.
+    /// </summary>
+    public class GuestSyncTests
+    {
+        private static AppHarness Register(string code)
+        {
+            var app = AppHarness.Launch();
+            app.Device.Type(3, code);
+            return app;
+        }
+
+        private static SOLVORO.Mobile.Data.Entity.Guest Sync(string guestReference)
+        {
+            return ViewModelLocator.Resolve<IGuestService>().GetGuestById(guestReference, true).Result;
+        }
+
+        [Fact]
+        public void TodaysEventDateOffersSelfCheckinAndEveryPartIsStored()
+        {
+            using var app = Register("ANNA01");
+
+            var guest = Sync(Settings.GuestReference.ToString());
+
+            Assert.True(Settings.IsGuestCheckinEnabled);
+            Assert.NotEmpty(guest.Activities);
+            Assert.NotEmpty(guest.TravelArrangements);
+            Assert.NotEmpty(guest.GuestDocuments);
+            Assert.All(guest.GuestDocuments, d => Assert.NotNull(d.LocalThumbnailPath));
+        }
+
+        [Fact]
+        public void ResyncKeepsOneRowPerTicket()
+        {
+            using var app = Register("BEN02");
+            var reference = Settings.GuestReference.ToString();
+
+            // A changed guest on the server makes the next sync merge.
+            new HttpClient().PostAsync(app.ApiUrl + "/guest/update", new StringContent($"{{\"ExternalReference\":\"{reference}\",\"FirstName\":\"Benjamin\"}}", Encoding.UTF8, "application/json")).Wait();
+            var guest = Sync(reference);
+
+            Assert.Equal("Benjamin", guest.FirstName);
+            Assert.Single(guest.Tickets);
+        }
+    }
+}
