@@ -1,6 +1,7 @@
 // Stand-in for the Android phone the app runs on: it plays Android's part (launching MainApplication and the launcher activity) and is the screen and the finger (prints the page on top, taps, types, goes back).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -144,7 +145,7 @@ namespace AndroidHost
             });
         }
 
-        /// <summary>Types text into entry N (replacing its text) and presses the keyboard's Done key.</summary>
+        /// <summary>Types text into entry N (replacing its text) and presses the keyboard's Done key; for a date or time picker, picks the date (2025-06-01) or time (14:30).</summary>
         public void Type(int number, string text)
         {
             Step(() =>
@@ -159,6 +160,12 @@ namespace AndroidHost
                     case Editor editor when editor.IsEnabled && !editor.IsReadOnly:
                         editor.Text = text;
                         ((IEditorController)editor).SendCompleted();
+                        break;
+                    case DatePicker date when date.IsEnabled:
+                        date.Date = DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out var day) ? day.Date : throw new DeviceException($"'{text}' is not a date");
+                        break;
+                    case TimePicker time when time.IsEnabled:
+                        time.Time = TimeSpan.TryParse(text, CultureInfo.InvariantCulture, out var clock) ? clock : throw new DeviceException($"'{text}' is not a time");
                         break;
                     case SearchBar search when search.IsEnabled:
                         search.Text = text;

@@ -38,7 +38,7 @@
 // | GET  | /guest/search/{name}                                        |                                                     | List<GuestSearchDTO>                       |
 // | GET  | /guest/searchbyuniquecode/{code}                            |                                                     | GuestSearchDTO                             |
 // | POST | /guest/checkin                                              | {GuestExternalReference, ActivityExternalReference?, CheckinDate?} | Result<string date>         |
-// | GET  | /customfield/getallbyentitytype/{entityType}                |                                                     | List of registration fields                |
+// | GET  | /customfield/getallbyentitytype/{entityType}                |                                                     | List<CustomFieldTypeDTO> {ExternalReference, Type, IsRequired, AllowMultiple, Order, DropdownOptions[{Value}], Translations} |
 // | GET  | /guestgroup/getall                                          |                                                     | List<GuestGroupDTO>                        |
 // | GET  | /guestgroup/getbydata/{refOrName}                           |                                                     | GuestGroupDTO                              |
 // | GET  | /guestgroup/getforactivity/{activityRef}                    |                                                     | List<GuestGroupDTO>                        |

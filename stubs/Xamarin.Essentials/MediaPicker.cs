@@ -1,4 +1,4 @@
-// Stand-in for Xamarin.Essentials.MediaPicker and FileResult: the gallery or camera opens on the device and waits until the user picks a file (`pick FILE`) or backs out.
+// Stand-in for Xamarin.Essentials.MediaPicker and FileBase/FileResult: the gallery or camera opens on the device and waits until the user picks a file (`pick FILE`) or backs out.
 using System.IO;
 using System.Threading.Tasks;
 using Xamarin.Forms.Platform.Android;
@@ -16,13 +16,33 @@ namespace Xamarin.Essentials
         {
             FullPath = fullPath;
             FileName = Path.GetFileName(fullPath);
+            ContentType = ContentTypeOf(Path.GetExtension(fullPath).ToLowerInvariant());
         }
 
         public string FullPath { get; internal set; }
 
+        /// <summary>The MIME type, from the file's extension (as Android's MimeTypeMap gives it).</summary>
+        public string ContentType { get; set; }
+
         public string FileName { get; set; }
 
         public Task<Stream> OpenReadAsync() => Task.FromResult<Stream>(File.OpenRead(FullPath));
+
+        static string ContentTypeOf(string extension)
+        {
+            switch (extension)
+            {
+                case ".png": return "image/png";
+                case ".jpg":
+                case ".jpeg": return "image/jpeg";
+                case ".gif": return "image/gif";
+                case ".pdf": return "application/pdf";
+                case ".mp4": return "video/mp4";
+                case ".mp3": return "audio/mpeg";
+                case ".txt": return "text/plain";
+                default: return "application/octet-stream";
+            }
+        }
     }
 
     public class FileResult : FileBase

@@ -8,7 +8,8 @@ namespace SOLVORO.Mobile.Core.Converters
 {
     /// <summary>
     /// The Font Awesome glyph of a menu tab's feature: a house for home, a calendar for the
-    /// itinerary, a map marker for the map, a person for the profile, a circle otherwise.
+    /// itinerary, a map marker for the map, a person for the profile, a folder for the
+    /// documents, a circle otherwise.
     /// </summary>
     public class MenuIconConverter : IValueConverter
     {
@@ -27,6 +28,8 @@ namespace SOLVORO.Mobile.Core.Converters
                     return FontAwesomeIcon.FAMapMarkerAlt;
                 case FeatureType.Profile:
                     return FontAwesomeIcon.FAUser;
+                case FeatureType.Documents:
+                    return FontAwesomeIcon.FAFolderOpen;
                 default:
                     return FontAwesomeIcon.FACircle;
             }

@@ -88,6 +88,7 @@ namespace SOLVORO.Mobile.Core.DataServices
             UseEventUser(eventUser);
             Settings.FirstName = registered.Guest?.FirstName;
             Settings.LastName = registered.Guest?.LastName;
+            Settings.EventId = registered.Guest?.Event?.Id ?? 0;
             dto.Guest = registered.Guest;
             dto.EventUser = eventUser;
 

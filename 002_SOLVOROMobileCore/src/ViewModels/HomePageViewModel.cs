@@ -29,7 +29,8 @@ namespace SOLVORO.Mobile.Core.ViewModels
         {
             { FeatureType.Itinerary, "ItineraryViewModel" },
             { FeatureType.Map, "MapDetailsViewModel" },
-            { FeatureType.Profile, "ProfileViewModel" }
+            { FeatureType.Profile, "ProfileViewModel" },
+            { FeatureType.Documents, "DocumentsViewModel" }
         };
 
         private readonly IGuestService _guestService;

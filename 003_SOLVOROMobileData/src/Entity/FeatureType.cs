@@ -9,6 +9,7 @@ namespace SOLVORO.Mobile.Data.Entity
         Home = 0,
         Itinerary = 1,
         Map = 2,
-        Profile = 3
+        Profile = 3,
+        Documents = 4
     }
 }

@@ -17,6 +17,7 @@ namespace SOLVORO.Mobile.Tests.Home
         private const string HomeIcon = "\uf015";
         private const string ItineraryIcon = "\uf133";
         private const string MapIcon = "\uf3c5";
+        private const string DocumentsIcon = "\uf07c";
 
         [Fact]
         public void RegisteredGuestStartsOnHomePageWithTabsEventsFeedAndForecast()
@@ -28,7 +29,7 @@ namespace SOLVORO.Mobile.Tests.Home
             var screen = app.Device.Show();
             Assert.Contains("=== Lisbon Partner Summit [HomePage] ===", screen);
             // The visible tab items, in order; the profile tab is hidden by the event.
-            Assert.Equal(new[] { HomeIcon, ItineraryIcon, MapIcon }, Tabs(screen).Select(a => a.Icon));
+            Assert.Equal(new[] { HomeIcon, ItineraryIcon, MapIcon, DocumentsIcon }, Tabs(screen).Select(a => a.Icon));
             // The upcoming events, soonest first, with the badge on the one awaiting a reply.
             Assert.True(screen.IndexOf("WELCOME DINNER") < screen.IndexOf("OPENING KEYNOTE"));
             Assert.Contains("HOTEL TEJO", screen);

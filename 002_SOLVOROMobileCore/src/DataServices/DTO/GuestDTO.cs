@@ -73,6 +73,8 @@ namespace SOLVORO.Mobile.Core.DataServices.DTO
 
     public class EventDTO
     {
+        public int Id { get; set; }
+
         public bool IsGuestCheckinEnabled { get; set; }
 
         public List<EventDateDTO> EventDates { get; set; }
