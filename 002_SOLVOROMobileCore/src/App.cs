@@ -225,6 +225,20 @@ namespace SOLVORO.Mobile.Core
             resources.Add("LargeSize", 20d);
             resources.Add("FileTypeIconConverter", new FileTypeIconConverter());
 
+            // Surveys: SurveysPage looks these up from its own styles and question cards (SURVEYS)
+            resources.Add("ErrorColor", Color.FromHex("#E53935"));
+            resources.Add("SemiMediumSize", 15d);
+            resources.Add("LargerSize", 24d);
+
+            // Share with a friend and the profile page (SHARE; ErrorColor comes from SURVEYS' block)
+            resources.Add("BackgroundGrayColor", Color.FromHex("#F2F2F2"));
+
+            // Activity detail and bookable activity pages (ACTIVITY)
+            resources.Add("DateTimeConverter", new DateTimeConverter());
+
+            // Tickets: the ticket cards' names (TICKETS)
+            resources.Add("HeaderLabelStyle", new Style(typeof(Label)) { BasedOn = (Style)resources["BoldLabelStyle"] });
+
             return resources;
         }
 

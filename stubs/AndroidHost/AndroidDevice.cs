@@ -127,7 +127,7 @@ namespace AndroidHost
             return text;
         }
 
-        /// <summary>Taps what number N (as last shown) or the text names: a dialog's button, a button, a toolbar item, a list item, a tappable view.</summary>
+        /// <summary>Taps what number N (as last shown) or the text names: a dialog's button, a button, a toolbar item, a list item, a tappable view, a text field (focused).</summary>
         public void Tap(string target)
         {
             Step(() =>
@@ -145,7 +145,7 @@ namespace AndroidHost
             });
         }
 
-        /// <summary>Types text into entry N (replacing its text) and presses the keyboard's Done key; for a date or time picker, picks the date (2025-06-01) or time (14:30).</summary>
+        /// <summary>Types text into entry N (replacing its text) and presses the keyboard's Done key; for a picker, picks the item shown as text; for a date or time picker, picks the date (2025-06-01) or time (14:30).</summary>
         public void Type(int number, string text)
         {
             Step(() =>
@@ -160,6 +160,9 @@ namespace AndroidHost
                     case Editor editor when editor.IsEnabled && !editor.IsReadOnly:
                         editor.Text = text;
                         ((IEditorController)editor).SendCompleted();
+                        break;
+                    case Picker picker when picker.IsEnabled:
+                        picker.SelectedIndex = picker.Items.IndexOf(text) is int index && index >= 0 ? index : throw new DeviceException($"the picker has no item '{text}'");
                         break;
                     case DatePicker date when date.IsEnabled:
                         date.Date = DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out var day) ? day.Date : throw new DeviceException($"'{text}' is not a date");
@@ -286,6 +289,10 @@ namespace AndroidHost
                     return;
                 case CheckBox check:
                     check.IsChecked = !check.IsChecked;
+                    return;
+                // A tap on a text field focuses it, as the finger does before typing (SHARE).
+                case InputView input when input.IsEnabled:
+                    input.SetValueFromRenderer(VisualElement.IsFocusedProperty, true);
                     return;
             }
             // Else the nearest tap gesture or list item around what was tapped.

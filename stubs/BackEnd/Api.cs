@@ -55,7 +55,10 @@
 // | POST | /guestdocument/save                                         | GuestDocumentDTO + GuestExternalReference           | Result<string ref>                         |
 // | GET  | /guestdocument/getall/{guestRef}, /ticket/getall/{guestRef} |                                                     | List<GuestDocumentDTO>, List<TicketDTO>    |
 // | POST | /ticket/approve|reject|assign|unassign|complete             | {TicketExternalReference, Reason, AssignedTo{FirstName, LastName, Email}, Signature (base64 PNG)} | Result<TicketDTO> |
+// | POST | /ticket/addtowallet                                         | {TicketExternalReference, GuestExternalReference}   | Result<string url> of the ticket's pass    |
+// | POST | /ticket/save (as the organiser adds a ticket)               | TicketDTO + GuestExternalReference                  | Result<string ref>                         |
 // | GET  | /store/{collection}                                         |                                                     | the raw store collection (e.g. SurveyResponses, Invitations, Messages) |
+// | POST | /store/{collection}/{ref}                                   | fields to set (e.g. {IsActive: false}, {Documents: []}) | the item, LastUpdatedDate now (the organiser's edit) |
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -343,6 +346,14 @@ namespace SOLVORO.BackEnd
             MapActivities();
             MapDocumentsAndTickets();
             Get("/store/{name}", c => _db[R(c, "name")]);
+            Post("/store/{name}/{ref}", (b, c) =>
+            {
+                var item = Find(R(c, "name"), R(c, "ref"));
+                if (item == null || b is not JsonObject changes) return null;
+                foreach (var p in changes) item[p.Key] = p.Value?.DeepClone();
+                item["LastUpdatedDate"] = Now;
+                return item;
+            });
         }
 
         void MapGuests()
@@ -554,6 +565,26 @@ namespace SOLVORO.BackEnd
             Get("/ticket/getall/{ref}", c => Guest(R(c, "ref")) is { } g ? List(Coll(g, "Tickets")) : null);
             foreach (var action in new[] { "approve", "reject", "assign", "unassign", "complete" })
                 Post("/ticket/" + action, (b, c) => Ticket(action, b));
+            Post("/ticket/addtowallet", (b, c) =>
+            {
+                var t = Coll(Guest(S(b, "GuestExternalReference")) ?? new JsonObject(), "Tickets").OfType<JsonObject>().FirstOrDefault(x => Eq(S(x, "ExternalReference"), S(b, "TicketExternalReference")));
+                if (t == null || !True(t, "IsAvailableInWallet")) return Fail("The guest has no wallet pass for this ticket.");
+                var pass = new JsonObject { ["serialNumber"] = S(t, "TicketNumber"), ["description"] = S(t, "Name"), ["barcode"] = S(t, "BarcodeData") };
+                return Ok(Keep($"{S(t, "ExternalReference")}.pkpass", System.Text.Encoding.UTF8.GetBytes(pass.ToJsonString()), "application/vnd.apple.pkpass"));
+            });
+            Post("/ticket/save", (b, c) =>
+            {
+                var g = Guest(S(b, "GuestExternalReference"));
+                if (g == null || b is not JsonObject t) return Fail("Guest not found.");
+                t.Remove("GuestExternalReference");
+                t["ExternalReference"] ??= Guid.NewGuid().ToString();
+                t["IsActive"] = true;
+                t["TicketStatus"] ??= 0;
+                t["LastUpdatedDate"] = Now;
+                Coll(g, "Tickets").Add(t);
+                g["LastUpdatedDate"] = Now;
+                return Ok(S(t, "ExternalReference"));
+            });
         }
 
         /// <summary>Ticket statuses: 0 issued, 1 approved, 2 rejected, 3 assigned, 4 completed.</summary>

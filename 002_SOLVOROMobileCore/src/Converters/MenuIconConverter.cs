@@ -9,12 +9,13 @@ namespace SOLVORO.Mobile.Core.Converters
     /// <summary>
     /// The Font Awesome glyph of a menu tab's feature: a house for home, a calendar for the
     /// itinerary, a map marker for the map, a person for the profile, a folder for the
-    /// documents, a circle otherwise.
+    /// documents, a share sign for sharing with a friend, a circle otherwise.
     /// </summary>
     public class MenuIconConverter : IValueConverter
     {
         private const string House = "\uf015";
         private const string Calendar = "\uf133";
+        private const string Share = "\uf1e0";
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
@@ -30,6 +31,8 @@ namespace SOLVORO.Mobile.Core.Converters
                     return FontAwesomeIcon.FAUser;
                 case FeatureType.Documents:
                     return FontAwesomeIcon.FAFolderOpen;
+                case FeatureType.GuestShare:
+                    return Share;
                 default:
                     return FontAwesomeIcon.FACircle;
             }

@@ -184,16 +184,16 @@ namespace SOLVORO.Mobile.Core.DataServices
         }
 
         /// <summary>
-        /// Accepts the invitation; returns the activity's confirmation message.
+        /// Accepts the invitation; returns null on success, else the refusal's message.
         /// </summary>
         public Task<string> AcceptActivityRsvpAsync(string activityReference)
         {
-            return PostActivityActionAsync("activity/acceptrsvp", activityReference);
+            return PostRsvpAsync("activity/acceptrsvp", activityReference);
         }
 
         public Task<string> RejectActivityRsvpAsync(string activityReference)
         {
-            return PostActivityActionAsync("activity/rejectrsvp", activityReference);
+            return PostRsvpAsync("activity/rejectrsvp", activityReference);
         }
 
         /// <summary>
@@ -249,6 +249,14 @@ namespace SOLVORO.Mobile.Core.DataServices
             }
 
             return result.Value?.ToString();
+        }
+
+        private async Task<string> PostRsvpAsync(string path, string activityReference)
+        {
+            var result = await _requestProvider.PostAsync<ActivityGuestDTO, ResultDTO<string>>(ActivitiesUri(path),
+                new ActivityGuestDTO { ActivityExternalReference = activityReference, GuestExternalReference = Settings.GuestReference.ToString() });
+
+            return result?.Success == true ? null : result?.Error ?? LocalisationHelper.TryGetLocalisedTextForKey("General_Error");
         }
 
         private static string ActivitiesUri(string path, string query = null)

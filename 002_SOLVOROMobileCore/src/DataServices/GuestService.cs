@@ -183,6 +183,8 @@ namespace SOLVORO.Mobile.Core.DataServices
 
                                         guestFromLocal.FirstName = guestFromServer.FirstName;
                                         guestFromLocal.LastName = guestFromServer.LastName;
+                                        // The profile page shows the stored e-mail (SHARE)
+                                        guestFromLocal.Email = guestFromServer.Email;
                                         guestFromLocal.IsPrimaryGuest = guestFromServer.IsPrimaryGuest;
                                         // The cast cannot fail because the null check above
                                         // guarantees a value. Storing it makes the next refresh
@@ -1068,6 +1070,8 @@ namespace SOLVORO.Mobile.Core.DataServices
                                     ExternalReference = guestFromServer.ExternalReference,
                                     FirstName = guestFromServer.FirstName,
                                     LastName = guestFromServer.LastName,
+                                    // The profile page shows the stored e-mail (SHARE)
+                                    Email = guestFromServer.Email,
                                     IsPrimaryGuest = guestFromServer.IsPrimaryGuest,
                                     LastUpdatedDate = (DateTime)(guestFromServer.LastUpdatedDate == null
                                         ? DateTime.UtcNow

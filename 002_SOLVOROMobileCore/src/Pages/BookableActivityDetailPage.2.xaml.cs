@@ -10,7 +10,6 @@ using SOLVORO.Mobile.Core.ViewModels;
 
 namespace SOLVORO.Mobile.Core.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class BookableActivityDetailPage : ContentPage
     {   
         private CustomTitleView Title;

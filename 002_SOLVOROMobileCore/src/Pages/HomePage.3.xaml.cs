@@ -31,7 +31,12 @@ namespace SOLVORO.Mobile.Core.Pages
             AddTap(eventsHeader, CalendarTapped);
             dashboard.Children.Add(eventsHeader);
             dashboard.Children.Add(CreateCarousel(nameof(HomePageViewModel.UpcomingEvents),
-                new DataTemplate(() => new EventCardTemplate().LoadDataTemplate())));
+                new DataTemplate(() =>
+                {
+                    var card = (View)new EventCardTemplate().LoadDataTemplate();
+                    AddTap(card, OnEventCardTapped);
+                    return card;
+                })));
 
             dashboard.Children.Add(CreateHeader("HomePage_News"));
             dashboard.Children.Add(CreateCarousel(nameof(HomePageViewModel.FeedItems),
@@ -104,6 +109,11 @@ namespace SOLVORO.Mobile.Core.Pages
                 HomeTapped(sender, e);
             else
                 await ViewModel.OpenTabAsync(tab);
+        }
+
+        private async void OnEventCardTapped(object sender, EventArgs e)
+        {
+            await ViewModel.OpenEventAsync((ActivityViewModel)((View)sender).BindingContext);
         }
 
         private static void AddTap(View view, EventHandler handler)

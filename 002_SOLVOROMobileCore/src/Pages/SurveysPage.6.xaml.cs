@@ -14,7 +14,7 @@ namespace SOLVORO.Mobile.Core.Pages
 
             var questionLabel = new Label
             {
-                Style = (Style)Application.Current.Resources["QuestionStyle"],
+                Style = (Style)LookupStaticResource("QuestionStyle"),
                 GestureRecognizers =
                 {
                     questionTapGesture
@@ -24,13 +24,13 @@ namespace SOLVORO.Mobile.Core.Pages
 
             var instructionLabel = new Label
             {
-                Style = (Style)Application.Current.Resources["InstructionStyle"],
+                Style = (Style)LookupStaticResource("InstructionStyle"),
             };
             instructionLabel.SetBinding(Label.TextProperty, nameof(Core.ViewModels.Surveys.SurveyQuestionViewModel.Instruction));
 
             var requiredLabel = new Label
             {
-                Style = (Style)Application.Current.Resources["InstructionStyle"],
+                Style = (Style)LookupStaticResource("InstructionStyle"),
                 TextColor = (Color)Application.Current.Resources["ErrorColor"],
                 HorizontalTextAlignment = TextAlignment.Start,
                 VerticalTextAlignment = TextAlignment.Center

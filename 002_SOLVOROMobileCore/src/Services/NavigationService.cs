@@ -27,6 +27,16 @@ namespace SOLVORO.Mobile.Core.Services
             { typeof(DocumentsViewModel), typeof(DocumentsPage) },
             { typeof(ViewModels.Documents.UploadMediaViewModel), typeof(Pages.Documents.UploadMediaPage) },
             { typeof(HomePageViewModel), typeof(HomePage) },
+            // Activity detail, bookable activities, the location map (ACTIVITY)
+            { typeof(EventViewModel), typeof(EventPage) },
+            { typeof(BookableActivityDetailViewModel), typeof(BookableActivityDetailPage) },
+            { typeof(ViewModels.LocationMap.MapDetailsViewModel), typeof(MapDetailPage) },
+            { typeof(GuestShareViewModel), typeof(Pages.GuestShare.GuestSharePage) },
+            { typeof(ProfileViewModel), typeof(ProfilePage) },
+            { typeof(ViewModels.Surveys.SurveysViewModel), typeof(SurveysPage) },
+            // Tickets (TICKETS)
+            { typeof(ViewModels.TicketWallet.TicketWalletPageViewModel), typeof(Pages.TicketWallet.TicketWalletPage) },
+            { typeof(TicketDetailViewModel), typeof(TicketDetailPage) },
         };
 
         public Func<NavigateEventArgs, Task> OnNavigation { get; set; }

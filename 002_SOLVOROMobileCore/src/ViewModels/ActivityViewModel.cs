@@ -53,6 +53,33 @@ namespace SOLVORO.Mobile.Core.ViewModels
         /// </summary>
         public string LocalStartDateTime => $"{ToLocalTime(StartDate):ddd d MMM, HH:mm}";
 
+        // Activity detail and bookable activity pages (ACTIVITY)
+        public string HostName { get; set; }
+
+        public bool IsPublic { get; set; }
+
+        /// <summary>
+        /// A personal activity the guest added; only these can be deleted.
+        /// </summary>
+        public bool IsUserGenerated { get; set; }
+
+        public bool ShowEndTime { get; set; }
+
+        public string Clothing { get; set; }
+
+        public string Disclaimer { get; set; }
+
+        /// <summary>
+        /// The end time in the activity's time zone, e.g. "21:00".
+        /// </summary>
+        public string LocalEndTime => $"{ToLocalTime(EndDate):HH:mm}";
+
+        /// <summary>
+        /// Directions are offered for a known location with a driving or walking direction type.
+        /// </summary>
+        public bool IsShowDirections => ShowDirectionType != ActivityDirectionType.None && !string.IsNullOrEmpty(LocationExternalReference);
+        // (ACTIVITY)
+
         private DateTime ToLocalTime(DateTime utc)
         {
             utc = DateTime.SpecifyKind(utc, DateTimeKind.Utc);

@@ -4,7 +4,8 @@ using System.Linq;
 using System.Windows.Input;
 using SOLVORO.Mobile.Core.DataServices.Interfaces;
 using SOLVORO.Mobile.Core.Helpers;
-using Plugin.LocalNotifications;
+using SOLVORO.Mobile.Core.ViewModels.Itinerary;
+using SOLVORO.Mobile.Core.ViewModels.LocationMap;
 using SOLVORO.Mobile.Core.Services.Interfaces;
 using Xamarin.Forms;
 using MvvmHelpers.Commands;
@@ -169,7 +170,7 @@ namespace SOLVORO.Mobile.Core.ViewModels
                 await _activityService.DeleteActivityById (Event.Id);
                 // The local notification for this activity is keyed by its Id, so it is cancelled
                 // along with the activity.
-                CrossLocalNotifications.Current.Cancel (Event.Id);
+                DependencyService.Get<INotificationService> ().CancelLocalNotification (Event.Id);
                 await NavigationService.NavigateBackAsync (true);
             }
 
@@ -342,7 +343,7 @@ namespace SOLVORO.Mobile.Core.ViewModels
                         if (mode != NavigationMode.None)
                         {
                             var options = new MapLaunchOptions {NavigationMode = mode, Name = location.Name};
-                            await Map.OpenAsync(new Xamarin.Essentials.Location { Latitude = location.Latitude, Longitude = location.Longitude }, options);
+                            await Map.OpenAsync(new Xamarin.Essentials.Location { Latitude = (double)location.Latitude, Longitude = (double)location.Longitude }, options);
                         }
                     }
                     catch

@@ -11,6 +11,7 @@ using SOLVORO.Mobile.Core.DataServices.Interfaces;
 using SOLVORO.Mobile.Core.Helpers;
 using SOLVORO.Mobile.Core.Validations;
 using MvvmHelpers.Commands;
+using HomeViewModel = SOLVORO.Mobile.Core.ViewModels.HomePageViewModel;
 
 namespace SOLVORO.Mobile.Core.ViewModels
 {

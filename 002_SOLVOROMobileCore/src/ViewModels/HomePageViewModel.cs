@@ -30,7 +30,8 @@ namespace SOLVORO.Mobile.Core.ViewModels
             { FeatureType.Itinerary, "ItineraryViewModel" },
             { FeatureType.Map, "MapDetailsViewModel" },
             { FeatureType.Profile, "ProfileViewModel" },
-            { FeatureType.Documents, "DocumentsViewModel" }
+            { FeatureType.Documents, "DocumentsViewModel" },
+            { FeatureType.GuestShare, "GuestShareViewModel" }
         };
 
         private readonly IGuestService _guestService;
@@ -96,8 +97,17 @@ namespace SOLVORO.Mobile.Core.ViewModels
         /// </summary>
         public Task OpenTabAsync(TabViewMenuItemViewModel tab)
         {
-            return _featureViewModels.TryGetValue(tab.Icon, out var viewModelName) ? OpenAsync(viewModelName) : Task.CompletedTask;
+            if (!_featureViewModels.TryGetValue(tab.Icon, out var viewModelName))
+                return Task.CompletedTask;
+
+            // The share page takes its title as the parameter.
+            return OpenAsync(viewModelName, tab.Icon == FeatureType.GuestShare ? LocalisationHelper.TryGetLocalisedTextForKey("GuestSharePage_Title") : null);
         }
+
+        /// <summary>
+        /// The details of an upcoming event.
+        /// </summary>
+        public Task OpenEventAsync(ActivityViewModel activity) => OpenAsync("EventViewModel", activity.ExternalReference);
 
         /// <summary>
         /// The guest's whole programme.
@@ -120,7 +130,7 @@ namespace SOLVORO.Mobile.Core.ViewModels
         /// Navigates to the view model of that name; nothing happens while the app has no such
         /// view model, or no page for it.
         /// </summary>
-        private async Task OpenAsync(string viewModelName)
+        private async Task OpenAsync(string viewModelName, object parameter = null)
         {
             var viewModelType = typeof(HomePageViewModel).Assembly.GetTypes()
                 .FirstOrDefault(a => a.Name == viewModelName && typeof(ViewModelBase).IsAssignableFrom(a));
@@ -129,7 +139,7 @@ namespace SOLVORO.Mobile.Core.ViewModels
 
             try
             {
-                await NavigationService.NavigateToAsync(viewModelType, null);
+                await NavigationService.NavigateToAsync(viewModelType, parameter);
             }
             catch (ArgumentException ex)
             {

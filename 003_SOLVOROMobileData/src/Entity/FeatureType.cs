@@ -10,6 +10,7 @@ namespace SOLVORO.Mobile.Data.Entity
         Itinerary = 1,
         Map = 2,
         Profile = 3,
-        Documents = 4
+        Documents = 4,
+        GuestShare = 5
     }
 }

@@ -6,5 +6,11 @@ namespace SOLVORO.Mobile.Data.Entity
     public enum SurveyQuestionType
     {
         // Values come from the server as numbers.
+        // Members (SURVEYS, issue 11): the question types the survey page has a template for.
+        MultipleChoice = 0,
+        SingleChoice = 1,
+        FreeText = 2,
+        StarRating = 3,
+        NetPromoter = 4
     }
 }

@@ -6,5 +6,11 @@ namespace SOLVORO.Mobile.Data.Entity
     public enum TicketStatus
     {
         // Values come from the server as numbers.
+        // Members for the ticket's approval flow (TICKETS)
+        Issued = 0,
+        Approved = 1,
+        Rejected = 2,
+        Assigned = 3,
+        Completed = 4
     }
 }

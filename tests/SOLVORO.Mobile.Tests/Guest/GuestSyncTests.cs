@@ -1,11 +1,13 @@
 using System.Linq;
 using System.Net.Http;
 using System.Text;
+using Microsoft.EntityFrameworkCore;
 using SOLVORO.Mobile.Core.DataServices.Interfaces;
 using SOLVORO.Mobile.Core.Helpers;
 using SOLVORO.Mobile.Core.ViewModels.Base;
 using SOLVORO.Mobile.Tests.Harness;
 using Xunit;
+using CoreApp = SOLVORO.Mobile.Core.App;
 
 namespace SOLVORO.Mobile.Tests.Guest
 {
@@ -46,13 +48,55 @@ namespace SOLVORO.Mobile.Tests.Guest
         {
             using var app = Register("BEN02");
             var reference = Settings.GuestReference.ToString();
+            // Started again, the app holds only what its store loads: the tickets come with the
+            // guest only as the repository includes them.
+            app.Restart();
 
             // A changed guest on the server makes the next sync merge.
             new HttpClient().PostAsync(app.ApiUrl + "/guest/update", new StringContent($"{{\"ExternalReference\":\"{reference}\",\"FirstName\":\"Benjamin\"}}", Encoding.UTF8, "application/json")).Wait();
             var guest = Sync(reference);
 
             Assert.Equal("Benjamin", guest.FirstName);
-            Assert.Single(guest.Tickets);
+            Assert.Equal(1, CoreApp.Database.Tickets.AsNoTracking().Count(a => a.GuestId == guest.Id));
+        }
+
+        [Fact]
+        public void ResyncRemovesADocumentTheBackEndNoLongerHas()
+        {
+            using var app = Register("ANNA01");
+            var reference = Settings.GuestReference.ToString();
+            Assert.NotEmpty(Sync(reference).GuestDocuments);
+
+            Organiser(app, $"/store/Guests/{reference}", "{\"Documents\":[]}");
+            var guest = Sync(reference);
+
+            Assert.Empty(guest.GuestDocuments);
+            Assert.Equal(0, CoreApp.Database.Set<SOLVORO.Mobile.Data.Entity.GuestDocument>().AsNoTracking().Count(a => a.GuestId == guest.Id));
+        }
+
+        [Fact]
+        public void InactiveGuestIsFlaggedAndTheStoredGuestKept()
+        {
+            using var app = Register("ANNA01");
+            var reference = Settings.GuestReference.ToString();
+            CoreApp.IsCurrentGuestInactive = false;
+
+            Organiser(app, $"/store/Guests/{reference}", "{\"IsActive\":false}");
+            // The home page syncs the guest when the app starts.
+            app.Restart();
+
+            Assert.True(CoreApp.IsCurrentGuestInactive);
+            Assert.Null(Sync(reference));
+            Assert.NotEmpty(ViewModelLocator.Resolve<IGuestService>().GetGuestById(reference, false).Result.Activities);
+            Assert.Empty(app.Device.Crashes);
+        }
+
+        /// <summary>
+        /// The organiser changes the back end's data.
+        /// </summary>
+        private static void Organiser(AppHarness app, string path, string json)
+        {
+            new HttpClient().PostAsync(app.ApiUrl + path, new StringContent(json, Encoding.UTF8, "application/json")).Result.EnsureSuccessStatusCode();
         }
     }
 }

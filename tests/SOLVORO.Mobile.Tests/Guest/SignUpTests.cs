@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Net.Http;
 using SOLVORO.Mobile.Core.Helpers;
@@ -53,21 +54,44 @@ namespace SOLVORO.Mobile.Tests.Guest
         }
 
         [Fact]
+        public void NfcTagRegisters()
+        {
+            using var app = AppHarness.Launch();
+
+            app.Device.Nfc("BEN02");
+
+            Assert.IsType<CompleteSignUpPage>(app.Device.CurrentPage);
+            Assert.Equal("a0000000-0000-0000-0000-000000000002", Settings.GuestReference.ToString());
+        }
+
+        [Fact]
         public void SubmittedFieldsAreStoredOnTheBackEnd()
         {
             using var app = AppHarness.Launch();
             app.Device.Type(3, "ANNA01");
+            var photo = Path.Combine(app.Home, "me.png");
+            File.WriteAllBytes(photo, new HttpClient().GetByteArrayAsync(app.ApiUrl + "/files/anna.png").Result);
 
             var viewModel = (CompleteSignUpViewModel)app.Device.CurrentPage.BindingContext;
             var company = viewModel.Fields.Single(a => a.CustomField?.ExternalReference == "cf-company");
             app.Device.Step(() => company.SelectedDropdownOption = company.CustomField.DropdownOptions.First());
             app.Device.Tap("Partner");
+            app.Device.Tap("(image (none))");
+            app.Device.Tap("Choose from gallery");
+            app.Device.Pick(photo);
+            Assert.Contains($"(image {photo})", app.Device.Show());
             app.Device.Tap("Submit");
 
             var guests = new HttpClient().GetStringAsync(app.ApiUrl + "/store/Guests").Result;
             Assert.Contains("Northwind", guests);
             Assert.Contains("grp-partner", guests);
-            Assert.IsNotType<CompleteSignUpPage>(app.Device.CurrentPage);
+            Assert.Contains("/me.png", guests);
+            Assert.IsType<HomePage>(app.Device.CurrentPage);
+
+            // The registered guest's phone opens the home page when switched on again.
+            app.Restart();
+            Assert.IsType<HomePage>(app.Device.CurrentPage);
+            Assert.Empty(app.Device.Crashes);
         }
 
         [Fact]

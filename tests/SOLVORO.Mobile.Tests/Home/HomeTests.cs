@@ -17,7 +17,9 @@ namespace SOLVORO.Mobile.Tests.Home
         private const string HomeIcon = "\uf015";
         private const string ItineraryIcon = "\uf133";
         private const string MapIcon = "\uf3c5";
+        private const string ProfileIcon = "\uf007";
         private const string DocumentsIcon = "\uf07c";
+        private const string ShareIcon = "\uf1e0";
 
         [Fact]
         public void RegisteredGuestStartsOnHomePageWithTabsEventsFeedAndForecast()
@@ -28,8 +30,8 @@ namespace SOLVORO.Mobile.Tests.Home
             Assert.IsType<HomePageViewModel>(page.BindingContext);
             var screen = app.Device.Show();
             Assert.Contains("=== Lisbon Partner Summit [HomePage] ===", screen);
-            // The visible tab items, in order; the profile tab is hidden by the event.
-            Assert.Equal(new[] { HomeIcon, ItineraryIcon, MapIcon, DocumentsIcon }, Tabs(screen).Select(a => a.Icon));
+            // The event's tab items, in order.
+            Assert.Equal(new[] { HomeIcon, ItineraryIcon, MapIcon, ProfileIcon, DocumentsIcon, ShareIcon }, Tabs(screen).Select(a => a.Icon));
             // The upcoming events, soonest first, with the badge on the one awaiting a reply.
             Assert.True(screen.IndexOf("WELCOME DINNER") < screen.IndexOf("OPENING KEYNOTE"));
             Assert.Contains("HOTEL TEJO", screen);
@@ -44,12 +46,12 @@ namespace SOLVORO.Mobile.Tests.Home
         }
 
         [Fact]
-        public void TappingAMenuTabOpensItsPageWhenTheAppHasOne()
+        public void TappingAMenuTabOpensItsPageAndALinkWithoutOneDoesNothing()
         {
             using var app = LaunchRegistered();
 
-            // The map's page comes with a later issue: nothing happens.
-            app.Device.Tap(Tabs(app.Device.Show()).Single(a => a.Icon == MapIcon).Number);
+            // The app has no competitions page: nothing happens.
+            app.Device.Tap("Competitions");
             Assert.IsType<HomePage>(app.Device.CurrentPage);
 
             app.Device.Tap(Tabs(app.Device.Show()).Single(a => a.Icon == ItineraryIcon).Number);
@@ -60,6 +62,17 @@ namespace SOLVORO.Mobile.Tests.Home
             Assert.IsType<HomePage>(app.Device.CurrentPage);
             Assert.Contains("WELCOME DINNER", app.Device.Show());
             Assert.Empty(app.Device.Crashes);
+        }
+
+        [Fact]
+        public void TappingAnEventCardOpensItsDetails()
+        {
+            using var app = LaunchRegistered();
+
+            app.Device.Tap("OPENING KEYNOTE");
+
+            Assert.Contains("=== Opening keynote [", app.Device.Show());
+            Assert.IsNotType<HomePage>(app.Device.CurrentPage);
         }
 
         [Fact]

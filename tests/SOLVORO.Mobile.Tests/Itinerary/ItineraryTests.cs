@@ -51,6 +51,23 @@ namespace SOLVORO.Mobile.Tests.Itinerary
         }
 
         [Fact]
+        public void TappingAStayShowsTheAccommodationWithDirections()
+        {
+            using var app = LaunchRegisteredAndOpenItinerary("BEN02");
+
+            app.Device.Tap("RUA AUGUSTA");
+
+            Assert.IsType<ItineraryItemModalView>(app.Device.CurrentPage);
+            var screen = app.Device.Show();
+            Assert.Contains("HT-4420", screen);
+            Assert.Contains("Single", screen);
+            Assert.Contains("Rua Augusta 1, Lisbon", screen);
+
+            app.Device.Tap("Get directions");
+            Assert.Contains("> open map: google.navigation:", app.Output.ToString());
+        }
+
+        [Fact]
         public void TappingAnEntryOfAPastDayIsRefused()
         {
             using var app = LaunchRegisteredAndOpenItinerary();
@@ -111,14 +128,14 @@ namespace SOLVORO.Mobile.Tests.Itinerary
         }
 
         /// <summary>
-        /// Registers ANNA01 on a fresh device and opens the itinerary.
+        /// Registers the sample guest on a fresh device and opens the itinerary.
         /// </summary>
-        static AppHarness LaunchRegisteredAndOpenItinerary()
+        static AppHarness LaunchRegisteredAndOpenItinerary(string uniqueCode = "ANNA01")
         {
             var app = AppHarness.Launch();
             var screen = app.Device.Show();
             // The keyboard's Done key registers.
-            app.Device.Type(Number(screen, "[Enter code]"), "ANNA01");
+            app.Device.Type(Number(screen, "[Enter code]"), uniqueCode);
             OpenItinerary(app);
             Assert.IsType<ItineraryPage>(app.Device.CurrentPage);
             return app;
@@ -130,18 +147,15 @@ namespace SOLVORO.Mobile.Tests.Itinerary
         }
 
         /// <summary>
-        /// Sets the start and end the form's date and time pickers show.
+        /// Types the start and end into the form's date and time pickers.
         /// </summary>
         static void SetTimes(AppHarness app, DateTime startDay, TimeSpan start, DateTime endDay, TimeSpan end)
         {
-            app.Device.Step(() =>
-            {
-                var form = (AddActivityViewModel)app.Device.CurrentPage.BindingContext;
-                form.StartDate = startDay;
-                form.StartTime = start;
-                form.EndDate = endDay;
-                form.EndTime = end;
-            });
+            var pickers = app.Device.Show().Split('\n').Where(l => l.Contains("▾")).Select(l => int.Parse(Regex.Match(l, @"^\s*(\d+)\.").Groups[1].Value)).ToList();
+            app.Device.Type(pickers[0], $"{startDay:yyyy-MM-dd}");
+            app.Device.Type(pickers[1], $"{start:hh\\:mm}");
+            app.Device.Type(pickers[2], $"{endDay:yyyy-MM-dd}");
+            app.Device.Type(pickers[3], $"{end:hh\\:mm}");
         }
 
         static string Row(string screen, string text)

@@ -21,5 +21,10 @@ namespace SOLVORO.Mobile.Core.DataServices.DTO
         public bool IsAvailableInWallet { get; set; }
 
         public bool IsShowBarcode { get; set; }
+
+        // The wallet's and the ticket detail's fields (TICKETS)
+        public string Name { get; set; }
+
+        public SOLVORO.Mobile.Data.Entity.TicketStatus TicketStatus { get; set; }
     }
 }

@@ -50,7 +50,7 @@ namespace SOLVORO.Mobile.Core.Pages.GuestShare
                     new Setter { Property = Entry.FontFamilyProperty, Value = AppResource("SourceSansProBold") },
                     new Setter { Property = Entry.TextColorProperty, Value = new DynamicResource("DashboardWidgetTextColor") },
                     new Setter { Property = LineColorEffect.LineColorProperty, Value = new DynamicResource("BrandColor") },
-                    new Setter { Property = MarginProperty, Value = new Thickness(0d) }
+                    new Setter { Property = View.MarginProperty, Value = new Thickness(0d) }
                 }
             };
 
@@ -60,7 +60,7 @@ namespace SOLVORO.Mobile.Core.Pages.GuestShare
                 {
                     new Setter { Property = HeightRequestProperty, Value = 36d },
                     new Setter { Property = Picker.TextColorProperty, Value = AppResource("BlackColor") },
-                    new Setter { Property = MarginProperty, Value = new Thickness(0d) }
+                    new Setter { Property = View.MarginProperty, Value = new Thickness(0d) }
                 }
             };
 
@@ -92,7 +92,7 @@ namespace SOLVORO.Mobile.Core.Pages.GuestShare
                 {
                     new Setter { Property = NumberOfLinesEffect.ApplyNumberOfLinesProperty, Value = false },
                     new Setter { Property = Label.LineBreakModeProperty, Value = LineBreakMode.WordWrap },
-                    new Setter { Property = MarginProperty, Value = new Thickness(0d, 10d, 0d, 10d) },
+                    new Setter { Property = View.MarginProperty, Value = new Thickness(0d, 10d, 0d, 10d) },
                     new Setter { Property = Label.TextColorProperty, Value = AppResource("BlackColor") },
                     new Setter { Property = Label.FontSizeProperty, Value = AppResource("LittleSize") }
                 }
@@ -132,7 +132,7 @@ namespace SOLVORO.Mobile.Core.Pages.GuestShare
             };
             informationLabel.SetBinding(Label.TextProperty, Localised("GuestSharePage_Information"));
 
-            var emailEntry = CreateValidatedEntry("Email", "UserName", "GuestSharePage_EmailPlaceholder", formEntryStyle);
+            var emailEntry = CreateValidatedEntry("Email", "Email", "GuestSharePage_EmailPlaceholder", formEntryStyle);
             emailEntry.IsSpellCheckEnabled = false;
             emailEntry.Keyboard = Keyboard.Email;
             Email = emailEntry;

@@ -12,10 +12,12 @@ namespace SOLVORO.Mobile.Core.Pages.TicketWallet
 {
     public partial class TicketWalletPage : ContentPage
     {
+#if false // Repeats the constructor in TicketWalletPage.xaml.cs, which is kept; out of the build.
         public TicketWalletPage()
         {
             InitializeComponent();
         }
+#endif
 
         /// <summary>
         /// Builds the page in code. The template loader's parent values include the template

@@ -10,10 +10,13 @@ using Xamarin.Forms.Xaml;
 
 namespace SOLVORO.Mobile.Core.Pages.TicketWallet
 {
+#if false // Repeats the attribute in TicketWalletPage.xaml.cs; out of the build.
     [XamlCompilation(XamlCompilationOptions.Compile)]
+#endif
     [XamlFilePath("Pages/TicketWallet/TicketWalletPage.xaml")]
     public partial class TicketWalletPage : ContentPage
     {
+#if false // Repeats the constructor in TicketWalletPage.xaml.cs, which is kept, and hides the navigation bar that TicketWalletPage.2's title view needs; out of the build.
         /// <summary>
         /// Page for the ticket wallet. Each ticket card is built in code by
         /// CreateTicketItemTemplate rather than in XAML.
@@ -27,6 +30,7 @@ namespace SOLVORO.Mobile.Core.Pages.TicketWallet
             InitializeComponent();
         }
 
+#endif
         /// <summary>
         /// Returns a template whose factory runs once per item. Every card therefore gets its own
         /// views and brushes, and its string bindings resolve against that item's BindingContext.
@@ -195,6 +199,7 @@ namespace SOLVORO.Mobile.Core.Pages.TicketWallet
             });
         }
 
+#if false // Repeats Localised in TicketWalletPage.2.xaml.cs; out of the build.
         /// <summary>
         /// Builds the binding through the localisation extension with a null service provider. This
         /// works only as long as that extension does not use the provider.
@@ -204,6 +209,7 @@ namespace SOLVORO.Mobile.Core.Pages.TicketWallet
             return ((IMarkupExtension<BindingBase>)new CustomLocalisationExtension { Text = key }).ProvideValue(null);
         }
 
+#endif
         /// <summary>
         /// Looks in the page's own resources first, then falls back to the application's. If a key
         /// is in neither, the application dictionary's indexer throws. A resource of the wrong type

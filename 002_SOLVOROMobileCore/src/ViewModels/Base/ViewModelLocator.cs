@@ -61,6 +61,23 @@ namespace SOLVORO.Mobile.Core.ViewModels.Base
             services.AddTransient<IWeatherService, WeatherService>();
             services.AddTransient<HomePageViewModel>();
 
+            // Surveys: answering a survey and submitting it (SURVEYS)
+            services.AddTransient<SOLVORO.Mobile.Core.ViewModels.Surveys.SurveysViewModel>();
+
+            // Share with a friend and the profile page (SHARE)
+            services.AddTransient<GuestShareViewModel>();
+            services.AddTransient<ProfileViewModel>();
+
+            // Activity detail: RSVP, check-in, directions, wallet; bookable activities; the location map (ACTIVITY)
+            services.AddTransient<EventViewModel>();
+            services.AddTransient<BookableActivityDetailViewModel>();
+            services.AddTransient<SOLVORO.Mobile.Core.ViewModels.LocationMap.MapDetailsViewModel>();
+
+            // Tickets: the ticket wallet and the ticket detail (TICKETS)
+            services.AddTransient<ITicketService, TicketService>();
+            services.AddTransient<SOLVORO.Mobile.Core.ViewModels.TicketWallet.TicketWalletPageViewModel>();
+            services.AddTransient<TicketDetailViewModel>();
+
             // View models
             services.AddTransient<SignUpViewModel>();
 

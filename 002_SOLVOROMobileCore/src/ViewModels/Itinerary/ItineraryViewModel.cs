@@ -92,6 +92,12 @@ namespace SOLVORO.Mobile.Core.ViewModels.Itinerary
 
             try
             {
+                if (isGetRemoteData)
+                {
+                    // The entries name their locations by reference; the stay's map needs them stored.
+                    await _locationsService.GetLocations(true);
+                }
+
                 var guest = await _guestService.GetGuestById(Settings.GuestReference.ToString(), isGetRemoteData);
 
                 if (guest != null)

@@ -1,6 +1,10 @@
 using SOLVORO.Mobile.Core.Helpers;
 using SOLVORO.Mobile.Core.ViewModels.Itinerary;
 using Xamarin.Forms;
+// ACTIVITY: the detail page's navigation
+using SOLVORO.Mobile.Core.Services;
+using SOLVORO.Mobile.Core.ViewModels;
+using SOLVORO.Mobile.Core.ViewModels.Base;
 
 namespace SOLVORO.Mobile.Core.Controls.Itinerary.ModalView
 {
@@ -40,6 +44,20 @@ namespace SOLVORO.Mobile.Core.Controls.Itinerary.ModalView
                 Style = (Style)Application.Current.Resources["ButtonStyle"]
             };
             closeButton.Clicked += async (sender, e) => await Navigation.PopModalAsync();
+            // The activity's detail page (ACTIVITY)
+            var detailsButton = new Button
+            {
+                Text = LocalisationHelper.TryGetLocalisedTextForKey("ItineraryPage_Details"),
+                Style = (Style)Application.Current.Resources["ButtonStyle"]
+            };
+            detailsButton.Clicked += async (sender, e) =>
+            {
+                await Navigation.PopModalAsync();
+                await ViewModelLocator.Resolve<INavigationService>().NavigateToAsync<EventViewModel>(scheduleEvent.ExternalReference);
+            };
+            details.Children.Add(detailsButton);
+            // (ACTIVITY)
+
             details.Children.Add(closeButton);
 
             Content = new ScrollView { Content = details };

@@ -1,0 +1,16 @@
+using SOLVORO.Mobile.Core.Controls;
+using Xamarin.Forms;
+
+namespace SOLVORO.Mobile.Core.Pages.GuestShare
+{
+    /// <summary>
+    /// The fields the code-built layout of GuestSharePage.2 sets: the navigation-bar title view and the
+    /// e-mail entry.
+    /// </summary>
+    public partial class GuestSharePage
+    {
+        new CustomTitleView Title;
+
+        Entry Email;
+    }
+}
