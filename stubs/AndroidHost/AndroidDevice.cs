@@ -292,7 +292,7 @@ namespace AndroidHost
                     return;
                 // A tap on a text field focuses it, as the finger does before typing (SHARE).
                 case InputView input when input.IsEnabled:
-                    input.SetValueFromRenderer(VisualElement.IsFocusedProperty, true);
+                    ((IVisualElementController)input).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
                     return;
             }
             // Else the nearest tap gesture or list item around what was tapped.

@@ -425,5 +425,13 @@ namespace SOLVORO.Mobile.Core.DataServices
         {
             return new UriBuilder(GlobalSettings.GuestsEndpoint) { Path = path }.ToString();
         }
+
+        /// <summary>
+        /// Only a PDF can be rendered to a thumbnail; an uploaded photo has none.
+        /// </summary>
+        private static bool IsPdf(string path)
+        {
+            return string.Equals(Path.GetExtension(path), ".pdf", StringComparison.OrdinalIgnoreCase);
+        }
     }
 }

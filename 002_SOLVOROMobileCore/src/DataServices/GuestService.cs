@@ -677,15 +677,15 @@ namespace SOLVORO.Mobile.Core.DataServices
                                                         localDocument.LocalFilePath = fileName;
 
                                                         // Generate preview image from file
-                                                        if (string.IsNullOrWhiteSpace(localDocument.LocalThumbnailPath))
+                                                        if (string.IsNullOrWhiteSpace(localDocument.LocalThumbnailPath) && IsPdf(localPath))
                                                         {
                                                             var pdfViewer = new SfPdfViewer();
                                                             await using var docStream = File.OpenRead(localPath);
 
                                                             pdfViewer.LoadDocument(docStream);
 
-                                                            // This renders the first page at half scale, so the
-                                                            // file is expected to be a PDF the viewer can load.
+                                                            // This renders the first page at half scale; only a
+                                                            // PDF gets a thumbnail.
                                                             var exportImageStream = await pdfViewer.ExportAsImageAsync(0, 0.5f);
 
                                                             // The thumbnail sits next to the file with a .png
@@ -723,7 +723,7 @@ namespace SOLVORO.Mobile.Core.DataServices
                                                 convertedGuestDocument.LocalFilePath = fileName;
 
                                                 // Generate preview image from file
-                                                if (string.IsNullOrWhiteSpace(convertedGuestDocument.LocalThumbnailPath))
+                                                if (string.IsNullOrWhiteSpace(convertedGuestDocument.LocalThumbnailPath) && IsPdf(localPath))
                                                 {
                                                     var pdfViewer = new SfPdfViewer();
                                                     await using var docStream = File.OpenRead(localPath);

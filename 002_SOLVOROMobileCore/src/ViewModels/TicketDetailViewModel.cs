@@ -53,7 +53,7 @@ namespace SOLVORO.Mobile.Core.ViewModels
         }
 
         public string Seat => Ticket == null ? null
-            : string.Format(LocalisationHelper.TryGetLocalisedTextForKey("TicketDetailPage_Seat"), Ticket.SeatNumber, Ticket.Row, Ticket.Block);
+            : string.Format(LocalisationHelper.TryGetLocalisedTextForKey("TicketDetailPage_Seat"), Ticket.SeatNumber, Ticket.Row);
 
         public string Status => Ticket == null ? null
             : LocalisationHelper.TryGetLocalisedTextForKey("TicketDetailPage_Status" + Ticket.TicketStatus);
