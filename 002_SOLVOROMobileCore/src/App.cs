@@ -239,6 +239,17 @@ namespace SOLVORO.Mobile.Core
             // Tickets: the ticket cards' names (TICKETS)
             resources.Add("HeaderLabelStyle", new Style(typeof(Label)) { BasedOn = (Style)resources["BoldLabelStyle"] });
 
+            // Host check-in: the guest rows' last-online badge; the frame-button base style (HOSTCHECKIN)
+            resources.Add("LastOnlineBadgeConverter", new LastOnlineBadgeConverter());
+            resources.Add("FrameButton", new Style(typeof(Frame))
+            {
+                Setters =
+                {
+                    new Setter { Property = Frame.HasShadowProperty, Value = false },
+                    new Setter { Property = VisualElement.BackgroundColorProperty, Value = resources["PrimaryButtonColor"] }
+                }
+            });
+
             return resources;
         }
 

@@ -167,11 +167,12 @@ namespace SOLVORO.BackEnd
 
         static byte[] ReadAll(Stream s) { using var ms = new MemoryStream(); s.CopyTo(ms); return ms.ToArray(); }
 
-        JsonObject Media(HttpContext c)
+        JsonObject Media(HttpContext c, bool anyFileAsImageUrl = false)
         {
             var url = Upload(c);
             if (url == null) return Fail("No file was uploaded.");
-            bool image = (c.Request.Form.Files.GetFile("file").ContentType ?? "").StartsWith("image", StringComparison.OrdinalIgnoreCase);
+            // A chat attachment's URL is ImageUrl whatever the file is (the app reads only that one) (CHAT).
+            bool image = anyFileAsImageUrl || (c.Request.Form.Files.GetFile("file").ContentType ?? "").StartsWith("image", StringComparison.OrdinalIgnoreCase);
             return Ok(new JsonObject { ["ImageUrl"] = image ? url : "", ["OriginalImageUrl"] = image ? url : "", ["MediaUrl"] = image ? "" : url, ["OriginalMediaUrl"] = image ? "" : url });
         }
 
@@ -229,11 +230,15 @@ namespace SOLVORO.BackEnd
             };
         }
 
-        JsonObject SearchItem(JsonObject g) => new JsonObject
+        // The party (HOSTCHECKIN): the guests of the guest's connected itineraries, one level deep.
+        JsonObject SearchItem(JsonObject g) => SearchItem(g, true);
+
+        JsonObject SearchItem(JsonObject g, bool withParty) => new JsonObject
         {
             ["ExternalReference"] = S(g, "ExternalReference"), ["FirstName"] = S(g, "FirstName"), ["LastName"] = S(g, "LastName"), ["Email"] = S(g, "Email"),
             ["UniqueCode"] = S(g, "UniqueCode"), ["GroupNames"] = S(g, "GroupNames"), ["IsHost"] = True(g, "IsHost"),
             ["LastOnline"] = g["LastOnline"]?.DeepClone(), ["CheckinDate"] = g["CheckinDate"]?.DeepClone(), ["IsCheckedIn"] = g["CheckinDate"] != null,
+            ["PartyGuests"] = withParty ? new JsonArray(Coll(g, "ConnectedItineraries").Select(c => Guest(S(c, "ExternalReference"))).Where(p => p != null).Select(p => (JsonNode)SearchItem(p, false)).ToArray()) : null,
         };
 
         #endregion
@@ -337,7 +342,7 @@ namespace SOLVORO.BackEnd
                 return Ok(reference);
             });
             Post("/message/getall", (b, c) => Query.Search(Items("Messages").Where(x => True(x, "IsActive")), b));
-            Post("/message/uploadattachment", (b, c) => Media(c));
+            Post("/message/uploadattachment", (b, c) => Media(c, true));
             Get("/applicationuser/getbyexternalreference/{ref}", c => Items("Guests").FirstOrDefault(g => Eq(S(g, "UserExternalReference"), R(c, "ref"))) is { } g
                 ? new JsonObject { ["ExternalReference"] = R(c, "ref"), ["FirstName"] = S(g, "FirstName"), ["LastName"] = S(g, "LastName"), ["Email"] = S(g, "Email"), ["UserName"] = S(g, "Email"), ["ProfilePhotoUri"] = S(g, "ProfilePhotoUri") }
                 : null);
@@ -509,6 +514,7 @@ namespace SOLVORO.BackEnd
                 a["LastUpdatedDate"] = Now;
                 a["Translations"] ??= new JsonArray(new JsonObject { ["Culture"] = "en", ["Name"] = S(a, "Name"), ["Description"] = S(a, "Description") });
                 Coll(g, "Activities").Add(a);
+                g["LastUpdatedDate"] = Now; // ACTIVITY: the guest's programme changed, as join/leave mark it
                 return Ok(S(a, "ExternalReference"));
             });
             Post("/activity/addtowallet", (b, c) =>

@@ -58,7 +58,7 @@ namespace Xamarin.Essentials
 
         public static Task<FileResult> CapturePhotoAsync(MediaPickerOptions options = null) => Open("camera", options);
 
-        static Task<FileResult> Open(string what, MediaPickerOptions options)
+        internal static Task<FileResult> Open(string what, MediaPickerOptions options)
         {
             var result = new TaskCompletionSource<FileResult>();
             SystemUi.Report($"{what} open{(options?.Title != null ? ": " + options.Title : "")} (pick FILE, or back)");

@@ -33,6 +33,9 @@ namespace SOLVORO.Mobile.Core.Converters
                     return FontAwesomeIcon.FAFolderOpen;
                 case FeatureType.GuestShare:
                     return Share;
+                // HOSTCHECKIN
+                case FeatureType.HostCheckin:
+                    return FontAwesomeIcon.FASignIn;
                 default:
                     return FontAwesomeIcon.FACircle;
             }

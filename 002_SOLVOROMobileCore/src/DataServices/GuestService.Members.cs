@@ -248,6 +248,19 @@ namespace SOLVORO.Mobile.Core.DataServices
             return _requestProvider.GetAsync<HostCheckinSearchDTO>(GuestsUri($"guest/searchbyuniquecode/{uniqueCode}"));
         }
 
+        // Host check-in (HOSTCHECKIN)
+        public async Task<GuestDTO> CreateGuestAsync(GuestDTO guest)
+        {
+            var result = await _requestProvider.PostAsync<GuestDTO, ResultDTO<GuestDTO>>(GuestsUri("guest/create"), guest);
+
+            if (result == null || !result.Success)
+            {
+                throw new Exception(result?.Error);
+            }
+
+            return result.Value;
+        }
+
         /// <summary>
         /// The guests found by name. Online with isForceRefresh, the server's matches are stored
         /// first.

@@ -88,10 +88,10 @@ namespace SOLVORO.Mobile.Core.Pages
             // The question's ExternalReference becomes the radio group name, so each card's
             // buttons form their own group and choosing a rating on one question leaves the
             // others' choices intact.
-            questionCard.SetBinding(RadioButtonGroup.GroupNameProperty, nameof(Core.ViewModels.Surveys.SurveyQuestionViewModel.ExternalReference));
+            netPromoterOptions.SetBinding(RadioButtonGroup.GroupNameProperty, nameof(Core.ViewModels.Surveys.SurveyQuestionViewModel.ExternalReference));
             // SelectedValue is bound to StarRating, so the chosen button's value flows back to the
             // question's rating and the rating can preselect a button.
-            questionCard.SetBinding(RadioButtonGroup.SelectedValueProperty, nameof(Core.ViewModels.Surveys.SurveyQuestionViewModel.StarRating));
+            netPromoterOptions.SetBinding(RadioButtonGroup.SelectedValueProperty, nameof(Core.ViewModels.Surveys.SurveyQuestionViewModel.StarRating));
 
             // The template returns a ViewCell, so it suits a list whose items are the question
             // view models.

@@ -37,6 +37,12 @@ namespace SOLVORO.Mobile.Core.Services
             // Tickets (TICKETS)
             { typeof(ViewModels.TicketWallet.TicketWalletPageViewModel), typeof(Pages.TicketWallet.TicketWalletPage) },
             { typeof(TicketDetailViewModel), typeof(TicketDetailPage) },
+            // Host chat: the chat list and a conversation (CHAT)
+            { typeof(HostChatViewModel), typeof(Pages.HostChat.HostChatPage) },
+            { typeof(ViewModels.Chat.ChatViewModel), typeof(Pages.Chat.ChatPage) },
+            // Host check-in (HOSTCHECKIN)
+            { typeof(HostCheckinViewModel), typeof(Pages.HostCheckin.HostCheckinPage) },
+            { typeof(HostGroupCheckinViewModel), typeof(Pages.HostCheckin.HostGroupCheckinPage) },
         };
 
         public Func<NavigateEventArgs, Task> OnNavigation { get; set; }
@@ -154,7 +160,10 @@ namespace SOLVORO.Mobile.Core.Services
             if (!_pagesByViewModel.TryGetValue(viewModelType, out var pageType))
                 throw new ArgumentException($"No page is mapped to {viewModelType.Name}.", nameof(viewModelType));
 
-            var page = (Page)Activator.CreateInstance(pageType);
+            // A page that takes its view model in its constructor (HostCheckinPage) gets it from the locator (HOSTCHECKIN).
+            var page = pageType.GetConstructor(new[] { viewModelType }) != null
+                ? (Page)Activator.CreateInstance(pageType, ViewModelLocator.Resolve(viewModelType))
+                : (Page)Activator.CreateInstance(pageType);
             if (!(page.BindingContext is ViewModelBase))
                 page.BindingContext = ViewModelLocator.Resolve(viewModelType);
 

@@ -31,7 +31,8 @@ namespace SOLVORO.Mobile.Core.ViewModels
             { FeatureType.Map, "MapDetailsViewModel" },
             { FeatureType.Profile, "ProfileViewModel" },
             { FeatureType.Documents, "DocumentsViewModel" },
-            { FeatureType.GuestShare, "GuestShareViewModel" }
+            { FeatureType.GuestShare, "GuestShareViewModel" },
+            { FeatureType.HostCheckin, "HostCheckinViewModel" } // HOSTCHECKIN
         };
 
         private readonly IGuestService _guestService;
@@ -159,6 +160,9 @@ namespace SOLVORO.Mobile.Core.ViewModels
                 Title = Settings.EventName;
 
                 var tabs = (await _tabItemService.GetTabItemsAsync()).Where(a => a.IsVisible).OrderBy(a => a.Type);
+                // A host (of one of the guest's activities) also gets the check-in tab (HOSTCHECKIN).
+                if (guest?.Activities?.Any(a => a.IsHost) == true)
+                    tabs = tabs.Append(new TabItem { Type = FeatureType.HostCheckin, IsVisible = true }).OrderBy(a => a.Type);
                 TabItems.ReplaceRange(tabs.Select(a => new TabViewMenuItemViewModel
                 {
                     Icon = a.Type,

@@ -11,6 +11,8 @@ namespace SOLVORO.Mobile.Data.Entity
         Map = 2,
         Profile = 3,
         Documents = 4,
-        GuestShare = 5
+        GuestShare = 5,
+        // The host's check-in page, shown to hosts only (HOSTCHECKIN)
+        HostCheckin = 7
     }
 }

@@ -175,19 +175,34 @@ namespace SOLVORO.Mobile.Tests.ActivityDetail
         public void DeletingAPersonalActivityCancelsItsReminder()
         {
             using var app = LaunchRegistered();
-            var start = DateTime.UtcNow.Date.AddDays(2).AddHours(21);
-            var reference = Post(app, "/activity/save", $"{{\"GuestExternalReference\":\"{Anna}\",\"Name\":\"Fado night\",\"StartDate\":\"{start:s}Z\",\"EndDate\":\"{start.AddHours(2):s}Z\"," +
-                "\"ReminderNotificationInMinutes\":30,\"Translations\":[{\"Culture\":\"en\",\"Name\":\"Fado night\",\"ReminderText\":\"Fado starts soon.\"}]}")["Value"].ToString();
             OpenItinerary(app);
+            app.Device.Tap("Add activity");
+            var day = DateTime.Today.AddDays(2);
+            app.Device.Step(() =>
+            {
+                var form = (AddActivityViewModel)app.Device.CurrentPage.BindingContext;
+                form.Name = "Fado night";
+                form.StartDate = form.EndDate = day;
+                form.StartTime = new TimeSpan(21, 0, 0);
+                form.EndTime = new TimeSpan(23, 0, 0);
+            });
+            app.Device.Tap("Save");
+            // The organiser adds a reminder to it; the next refresh sets it on the device.
+            var fado = Guest(app, Anna)["Activities"].AsArray().Single(a => (string)a["Name"] == "Fado night");
+            var reference = (string)fado["ExternalReference"];
+            fado["ReminderNotificationInMinutes"] = 30;
+            fado["Translations"] = JsonNode.Parse("[{\"Culture\":\"en\",\"Name\":\"Fado night\",\"ReminderText\":\"Fado starts soon.\"}]");
+            fado["GuestExternalReference"] = Anna;
+            Post(app, "/activity/save", fado.ToJsonString());
             app.Device.Back();
             OpenItinerary(app);
-            Assert.True(Alarms().Contains(reference), string.Join(",", Alarms()) + " / " + reference + " / " + Entry(app, Anna, reference)?.ToJsonString());
+            Assert.Contains(reference, Alarms());
             OpenFromItinerary(app, "FADO NIGHT");
 
             app.Device.Tap("Delete activity");
 
             Assert.IsType<ItineraryPage>(app.Device.CurrentPage);
-            Assert.DoesNotContain(Alarms(), a => a == reference);
+            Assert.DoesNotContain(reference, Alarms());
             Assert.Null(Entry(app, Anna, reference));
         }
 
@@ -248,10 +263,14 @@ namespace SOLVORO.Mobile.Tests.ActivityDetail
         /// </summary>
         private static JsonNode Entry(AppHarness app, string guest, string activity)
         {
+            return Guest(app, guest)["Activities"].AsArray().FirstOrDefault(a => (string)a["ExternalReference"] == activity);
+        }
+
+        private static JsonNode Guest(AppHarness app, string guest)
+        {
             using var client = new HttpClient();
             var guests = JsonNode.Parse(client.GetStringAsync(app.ApiUrl + "/store/Guests").Result).AsArray();
-            return guests.Single(g => (string)g["ExternalReference"] == guest)["Activities"].AsArray()
-                .FirstOrDefault(a => (string)a["ExternalReference"] == activity);
+            return guests.Single(g => (string)g["ExternalReference"] == guest);
         }
 
         private static JsonNode Post(AppHarness app, string path, string json)

@@ -99,7 +99,7 @@ namespace SOLVORO.Mobile.Tests.Surveys
         {
             using var app = LaunchSurvey();
 
-            app.Device.Tap(Number(app.Device.Show(), "(tap: Any comments?)").ToString());
+            app.Device.Tap(Number(app.Device.Show(), "Any comments?").ToString());
 
             Assert.Contains("> open browser: https://summit.example/programme", app.Output.ToString());
         }

@@ -3,5 +3,10 @@ namespace SOLVORO.Mobile.Core.DataServices.DTO
     public class ApplicationUserDTO
     {
         public string ProfilePhotoUri { get; set; }
+
+        // The user's name, for the host's chat list (CHAT)
+        public string FirstName { get; set; }
+
+        public string LastName { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace SOLVORO.Mobile.Core.DataServices.DTO
 {
@@ -26,5 +27,10 @@ namespace SOLVORO.Mobile.Core.DataServices.DTO
         public DateTime? CheckinDate { get; set; }
 
         public bool IsCheckedIn { get; set; }
+
+        /// <summary>
+        /// The guests who come with this one (host check-in's group check-in; HOSTCHECKIN).
+        /// </summary>
+        public List<GuestSearchDTO> PartyGuests { get; set; }
     }
 }

@@ -33,6 +33,11 @@ namespace SOLVORO.Mobile.Core.DataServices.DTO
 
         public string ProfilePhoto { get; set; }
 
+        /// <summary>
+        /// The name of the chat's user (recipient, else entity reference) from the user manager; set by GetChats (CHAT).
+        /// </summary>
+        public string ProfileName { get; set; }
+
         public DateTime? OpenedDate { get; set; }
 
         public DateTime? SentDate { get; set; }

@@ -64,6 +64,11 @@ namespace SOLVORO.Mobile.Core.DataServices.Interfaces
         Task<bool> GuestHasConnectedItinerariesAsync(string currentGuestReference);
         Task<string> GenerateUniqueCodePkPassAsync(string guestReference, string uniqueCode);
         Task<HostCheckinSearchDTO> SearchGuestByUniqueCodeAsync(string uniqueCode);
+        // Host check-in (HOSTCHECKIN)
+        /// <summary>
+        /// Creates a guest of the event (a host adding someone at the door) and returns them.
+        /// </summary>
+        Task<GuestDTO> CreateGuestAsync(GuestDTO guest);
     }
 
 }

@@ -132,7 +132,7 @@ namespace SOLVORO.Mobile.Core.Pages.GuestShare
             };
             informationLabel.SetBinding(Label.TextProperty, Localised("GuestSharePage_Information"));
 
-            var emailEntry = CreateValidatedEntry("Email", "UserName", "GuestSharePage_EmailPlaceholder", formEntryStyle);
+            var emailEntry = CreateValidatedEntry("Email", "Email", "GuestSharePage_EmailPlaceholder", formEntryStyle);
             emailEntry.IsSpellCheckEnabled = false;
             emailEntry.Keyboard = Keyboard.Email;
             Email = emailEntry;

@@ -18,6 +18,7 @@ namespace SOLVORO.Mobile.Core.Pages.HostCheckin
         ISearchService _searchService;
         ISettingsService _settingsService;
 
+#if false // Folded into the view-model constructor (HostCheckinPage.xaml.cs): here the BindingContext is still null when it is cast.
         public HostCheckinPage()
         {
             vm = (GuestSearchViewModel)BindingContext;
@@ -26,6 +27,7 @@ namespace SOLVORO.Mobile.Core.Pages.HostCheckin
             vm.OnCheckinSuccessful = (onCheckinSuccessful);
             InitializeComponent();
         }
+#endif
 
         /// <summary>
         /// A fresh DataTemplate is built on every read of this property, and its factory runs once

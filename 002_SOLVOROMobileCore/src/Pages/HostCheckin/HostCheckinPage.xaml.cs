@@ -12,6 +12,7 @@ namespace SOLVORO.Mobile.Core.Pages.HostCheckin
             // Set before InitializeComponent so XAML bindings, including the title view's
             // ViewModel, resolve immediately.
             BindingContext = viewModel;
+            viewModel.OnCheckinSuccessful = onCheckinSuccessful;
             InitializeComponent();
         }
 

@@ -78,6 +78,14 @@ namespace SOLVORO.Mobile.Core.ViewModels.Base
             services.AddTransient<SOLVORO.Mobile.Core.ViewModels.TicketWallet.TicketWalletPageViewModel>();
             services.AddTransient<TicketDetailViewModel>();
 
+            // Host check-in: searching, checking in and creating guests, group check-in (HOSTCHECKIN)
+            services.AddTransient<HostCheckinViewModel>();
+            services.AddTransient<HostGroupCheckinViewModel>();
+
+            // Host chat: the chat list and a conversation (CHAT)
+            services.AddTransient<HostChatViewModel>();
+            services.AddTransient<SOLVORO.Mobile.Core.ViewModels.Chat.ChatViewModel>();
+
             // View models
             services.AddTransient<SignUpViewModel>();
 
