@@ -55,7 +55,30 @@ namespace SOLVORO.Mobile.Core
 
             ViewModelLocator.RegisterDependencies();
             ViewModelLocator.Resolve<INavigationService>().InitializeAsync();
+
+            // Push messages and tapped notifications from the platform (PLATFORM)
+            MessagingCenter.Subscribe<string, string[]>(this, "RemoteNotification",
+                (sender, message) => Device.BeginInvokeOnMainThread(async () => await OnRemoteNotificationAsync(message)));
         }
+
+        // Push messages and tapped notifications (PLATFORM)
+        /// <summary>
+        /// A push message, or a tapped notification: title, body, type, reference, messageReference,
+        /// "true", from, subtitle, eventRef, to, location, attachment. It is acted on once the app
+        /// is in the foreground (one arriving in the background waits in its notification): an
+        /// activity reminder opens the activity, any other message is shown as an alert.
+        /// </summary>
+        private async Task OnRemoteNotificationAsync(string[] message)
+        {
+            if (!IsInForeground)
+                return;
+
+            if (message[2] == "activity" && !string.IsNullOrEmpty(message[3]))
+                await ViewModelLocator.Resolve<INavigationService>().NavigateToAsync<ViewModels.EventViewModel>(message[3]);
+            else
+                await MainPage.DisplayAlert(message[0], message[1], LocalisationHelper.TryGetLocalisedTextForKey("Common_OK"));
+        }
+        // end PLATFORM
 
         /// <summary>
         /// Applies an event's branding on the main thread: its colours and fonts become the

@@ -18,7 +18,7 @@ namespace AndroidHost
     /// The device. Launch() boots it fresh and starts the app as Android's launcher does; after each step it waits
     /// until the app is idle and prints the page on top with its texts numbered; Tap, Type and Back act on them.
     /// </summary>
-    public class AndroidDevice : IDisposable
+    public partial class AndroidDevice : IDisposable
     {
         /// <summary>The app the device launches, as its package is installed.</summary>
         public const string AppAssembly = "SOLVORO.Mobile.Droid";
@@ -42,6 +42,12 @@ namespace AndroidHost
                 ["scan"] = Scan,
                 ["nfc"] = Nfc,
                 ["pick"] = Pick,
+                // Push delivery, the alarm clock, the notification shade, the home key (PLATFORM; AndroidDevice.Notifications.cs)
+                ["push"] = Push,
+                ["alarms"] = _ => Alarms(),
+                ["fire"] = Fire,
+                ["notifications"] = Notifications,
+                ["home"] = _ => Home(),
             };
         }
 

@@ -81,11 +81,11 @@ namespace SOLVORO.Mobile.Droid.Activities
             intent.PutExtra("to", to);
             intent.PutExtra("location", location);
             intent.PutExtra("attachment", attachment);
-            // Request code 0 with no update flag means every notification can share one
-            // PendingIntent, so a tap may bring the extras of an earlier message.
-            var pendingIntent = PendingIntent.GetActivity(this, 0, intent, PendingIntentFlags.Immutable);
+            // Every notification shares request code 0; UpdateCurrent puts this message's extras
+            // in it, so a tap brings the latest message.
+            var pendingIntent = PendingIntent.GetActivity(this, 0, intent, PendingIntentFlags.Immutable | PendingIntentFlags.UpdateCurrent);
 
-            var notificationBuilder = new NotificationCompat.Builder(Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity)
+            var notificationBuilder = new NotificationCompat.Builder(this, MainActivity.NotificationChannelId)
                 .SetContentTitle(title)
                 .SetCategory("msg")
                 .SetContentText(body)
@@ -93,7 +93,7 @@ namespace SOLVORO.Mobile.Droid.Activities
                 .SetContentIntent(pendingIntent);
 
 
-            var notificationManager = NotificationManager.FromContext(Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity);
+            var notificationManager = NotificationManager.FromContext(this);
 
             var notification = notificationBuilder.Build();
             notification.Flags = NotificationFlags.AutoCancel;

@@ -33,6 +33,9 @@ namespace SOLVORO.Mobile.Core.Converters
                     return FontAwesomeIcon.FAFolderOpen;
                 case FeatureType.GuestShare:
                     return Share;
+                // TICKETS
+                case FeatureType.Tickets:
+                    return "\uf145";
                 // HOSTCHECKIN
                 case FeatureType.HostCheckin:
                     return FontAwesomeIcon.FASignIn;

@@ -83,7 +83,14 @@ namespace SOLVORO.Mobile.Core.ViewModels
             try
             {
                 var found = await _guestService.SearchGuest(name?.Trim());
-                Guests.ReplaceRange(found.Select(a => new GuestSearch(a)));
+                var guests = found.Select(a => new GuestSearch(a)).ToList();
+                // A check-in here or in the group check-in updates the count.
+                guests.ForEach(a => a.PropertyChanged += (sender, e) =>
+                {
+                    if (e.PropertyName == nameof(GuestSearch.HasCheckedIn))
+                        UpdateGuestListInfo();
+                });
+                Guests.ReplaceRange(guests);
                 NoGuestFound = Guests.Count == 0;
                 UpdateGuestListInfo();
             }
@@ -129,7 +136,6 @@ namespace SOLVORO.Mobile.Core.ViewModels
                 guest.HasCheckedIn = true;
 
             await SetSiteAsync(guest);
-            UpdateGuestListInfo();
             IsBusy = false;
             OnCheckinSuccessful?.Invoke(guest);
             await DialogService.ShowAlertAsync(

@@ -32,6 +32,7 @@ namespace SOLVORO.Mobile.Core.ViewModels
             { FeatureType.Profile, "ProfileViewModel" },
             { FeatureType.Documents, "DocumentsViewModel" },
             { FeatureType.GuestShare, "GuestShareViewModel" },
+            { FeatureType.Tickets, "TicketWalletPageViewModel" }, // TICKETS
             { FeatureType.HostCheckin, "HostCheckinViewModel" } // HOSTCHECKIN
         };
 

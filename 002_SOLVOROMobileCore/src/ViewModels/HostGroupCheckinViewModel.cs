@@ -75,7 +75,7 @@ namespace SOLVORO.Mobile.Core.ViewModels
             }
 
             IsBusy = false;
-            await ShowMessageAsync("HostGroupCheckinPage_CheckedIn", selected.Count);
+            await ShowMessageAsync("HostGroupCheckinPage_CheckedIn", string.Join(", ", selected.Select(a => a.Name)));
             await NavigationService.NavigateBackAsync();
         }
 

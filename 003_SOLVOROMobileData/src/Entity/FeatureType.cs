@@ -12,6 +12,8 @@ namespace SOLVORO.Mobile.Data.Entity
         Profile = 3,
         Documents = 4,
         GuestShare = 5,
+        // The guest's ticket wallet (TICKETS)
+        Tickets = 6,
         // The host's check-in page, shown to hosts only (HOSTCHECKIN)
         HostCheckin = 7
     }

@@ -50,7 +50,10 @@ namespace Android.App
         {
             if (TopActivity != null && TopActivity.GetType() == intent.ComponentType)
             {
+                // Paused, handed the intent, resumed: so a tapped notification brings the app to the foreground (PLATFORM).
+                TopActivity.PerformPause();
                 TopActivity.PerformNewIntent(intent);
+                TopActivity.PerformResume();
                 return;
             }
             var activity = (Activity)Activator.CreateInstance(intent.ComponentType);
@@ -112,14 +115,28 @@ namespace Android.App
 
         public void PerformResume()
         {
+            // Only a paused activity resumes, and only a resumed one pauses (PLATFORM).
+            if (IsResumed)
+            {
+                return;
+            }
+            IsResumed = true;
             Plugin.CurrentActivity.CrossCurrentActivity.ActivityShown(this);
             OnResume();
         }
 
         public void PerformPause()
         {
+            if (!IsResumed)
+            {
+                return;
+            }
+            IsResumed = false;
             OnPause();
         }
+
+        /// <summary>True while the activity is in the foreground (PLATFORM).</summary>
+        public bool IsResumed { get; private set; }
     }
 
     public enum StartCommandResult

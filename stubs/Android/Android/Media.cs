@@ -57,6 +57,7 @@ namespace Android.Media
         public void Start()
         {
             AudioManager.FromContext(Android.App.Application.Context).Played.Add(_source);
+            Xamarin.Forms.Platform.Android.SystemUi.Report("play: " + _source);
         }
     }
 
@@ -104,7 +105,11 @@ namespace Android.Media
 
         public bool StartTone(Tone toneType, int durationMs)
         {
-            AudioManager.FromContext(Android.App.Application.Context).Played.Add($"tone {toneType} {durationMs} ms on {_stream} at {_volume}");
+            var tone = $"tone {toneType} {durationMs} ms on {_stream} at {_volume}";
+            AudioManager.FromContext(Android.App.Application.Context).Played.Add(tone);
+            Xamarin.Forms.Platform.Android.SystemUi.Report("play: " + tone);
+            // ACTIVITY: the device prints the sound, as it prints the other things the app asks of it.
+            Xamarin.Forms.Platform.Android.SystemUi.Report($"sound: tone {toneType} {durationMs} ms");
             return true;
         }
     }

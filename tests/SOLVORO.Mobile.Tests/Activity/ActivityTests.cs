@@ -92,7 +92,7 @@ namespace SOLVORO.Mobile.Tests.ActivityDetail
 
             Assert.DoesNotContain("(Check in)", app.Device.Show());
             Assert.NotNull(Entry(app, Anna, "act-keynote")["CheckedInDate"]);
-            Assert.Contains(Android.Media.AudioManager.FromContext(Android.App.Application.Context).Played, p => p.StartsWith("tone"));
+            Assert.Contains("> sound: tone", app.Output.ToString());
         }
 
         [Fact]

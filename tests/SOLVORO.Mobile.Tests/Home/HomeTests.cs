@@ -20,6 +20,7 @@ namespace SOLVORO.Mobile.Tests.Home
         private const string ProfileIcon = "\uf007";
         private const string DocumentsIcon = "\uf07c";
         private const string ShareIcon = "\uf1e0";
+        private const string TicketsIcon = "\uf145"; // TICKETS
 
         [Fact]
         public void RegisteredGuestStartsOnHomePageWithTabsEventsFeedAndForecast()
@@ -31,7 +32,7 @@ namespace SOLVORO.Mobile.Tests.Home
             var screen = app.Device.Show();
             Assert.Contains("=== Lisbon Partner Summit [HomePage] ===", screen);
             // The event's tab items, in order.
-            Assert.Equal(new[] { HomeIcon, ItineraryIcon, MapIcon, ProfileIcon, DocumentsIcon, ShareIcon }, Tabs(screen).Select(a => a.Icon));
+            Assert.Equal(new[] { HomeIcon, ItineraryIcon, MapIcon, ProfileIcon, DocumentsIcon, ShareIcon, TicketsIcon }, Tabs(screen).Select(a => a.Icon));
             // The upcoming events, soonest first, with the badge on the one awaiting a reply.
             Assert.True(screen.IndexOf("WELCOME DINNER") < screen.IndexOf("OPENING KEYNOTE"));
             Assert.Contains("HOTEL TEJO", screen);

@@ -20,6 +20,7 @@ namespace SOLVORO.Mobile.Tests.Share
     public class ShareTests
     {
         private const string ShareIcon = "\uf1e0";
+        private const string ProfileIcon = "\uf007";
 
         [Fact]
         public async Task SharingWithAFriendSendsTheInvitationToTheBackEnd()
@@ -93,14 +94,12 @@ namespace SOLVORO.Mobile.Tests.Share
         {
             using var app = LaunchRegistered();
 
-            var screen = OpenTab(app, FontAwesomeUser);
+            var screen = OpenTab(app, ProfileIcon);
 
             Assert.IsType<ProfilePage>(app.Device.CurrentPage);
             Assert.Matches(@"First name\n\d+\. Anna\n\d+\. Last name\n\d+\. Silva\n\d+\. Email\n\d+\. anna\.silva@example\.com", screen);
             Assert.Empty(app.Device.Crashes);
         }
-
-        private const string FontAwesomeUser = "\uf007";
 
         /// <summary>
         /// Registers ANNA01 on a fresh device, then starts the app again: it opens on the home page.

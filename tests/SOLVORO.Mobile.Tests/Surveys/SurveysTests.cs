@@ -1,8 +1,10 @@
+using System;
 using System.Linq;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
+using SOLVORO.Mobile.Core.DataServices;
 using SOLVORO.Mobile.Core.DataServices.Interfaces;
 using SOLVORO.Mobile.Core.Pages;
 using SOLVORO.Mobile.Core.ViewModels.Base;
@@ -102,6 +104,23 @@ namespace SOLVORO.Mobile.Tests.Surveys
             app.Device.Tap(Number(app.Device.Show(), "Any comments?").ToString());
 
             Assert.Contains("> open browser: https://summit.example/programme", app.Output.ToString());
+        }
+
+        [Fact]
+        public async Task WithNoSurveyPendingRateTheEventSaysSoAndStaysHome()
+        {
+            using var app = AppHarness.Launch();
+            app.Device.Type(Number(app.Device.Show(), "[Enter code]"), "ANNA01");
+            app.Restart();
+            foreach (var reference in new[] { "survey-feedback", "survey-daily" })
+                Assert.True(await ViewModelLocator.Resolve<ISurveyService>().SubmitResponse(new FullSurveyResponseDTO { SurveyExternalReference = reference, CompleteDate = DateTime.UtcNow }));
+
+            app.Device.Tap("Rate the event");
+
+            Assert.Contains("| There are no surveys for you to answer.", app.Device.Show());
+            app.Device.Tap("OK");
+            Assert.IsType<HomePage>(app.Device.CurrentPage);
+            Assert.Empty(app.Device.Crashes);
         }
 
         /// <summary>
