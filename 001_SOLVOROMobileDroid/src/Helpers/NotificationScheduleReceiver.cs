@@ -13,13 +13,15 @@ namespace SOLVORO.Mobile.Droid.Helpers
     [BroadcastReceiver(Enabled = true, Exported = false)]
     public class NotificationScheduleReceiver : BroadcastReceiver
     {
+        private static int _lastId;
+
         private static readonly string[] ExtraNames = { "title", "subtitle", "body", "alertType", "eventRef", "reference", "NotificationType" };
 
         public override void OnReceive(Context context, Intent intent)
         {
-            // The alarm carries no id, so each notification gets its own from the clock; it is also the
-            // request code, so every tap brings its own extras.
-            var id = (int)(DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() % int.MaxValue);
+            // The alarm carries no id, so each notification gets its own from the clock (one past the last, for
+            // alarms going off in the same millisecond); it is also the request code, so every tap brings its own extras.
+            var id = _lastId = Math.Max((int)(DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() % int.MaxValue), _lastId + 1);
 
             var tapIntent = new Intent(context, typeof(MainActivity));
             tapIntent.AddFlags(ActivityFlags.ClearTop);

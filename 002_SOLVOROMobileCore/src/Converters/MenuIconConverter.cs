@@ -39,6 +39,9 @@ namespace SOLVORO.Mobile.Core.Converters
                 // HOSTCHECKIN
                 case FeatureType.HostCheckin:
                     return FontAwesomeIcon.FASignIn;
+                // CHAT
+                case FeatureType.HostChat:
+                    return "\uf086";
                 default:
                     return FontAwesomeIcon.FACircle;
             }

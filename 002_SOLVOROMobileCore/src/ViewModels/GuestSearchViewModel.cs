@@ -84,6 +84,8 @@ namespace SOLVORO.Mobile.Core.ViewModels
             {
                 var found = await _guestService.SearchGuest(name?.Trim());
                 var guests = found.Select(a => new GuestSearch(a)).ToList();
+                // A party member who is listed too is the same row, so a group check-in shows on it.
+                guests.ForEach(a => a.PartyGuests = a.PartyGuests.Select(p => guests.FirstOrDefault(g => g.ExternalReference == p.ExternalReference) ?? p).ToList());
                 // A check-in here or in the group check-in updates the count.
                 guests.ForEach(a => a.PropertyChanged += (sender, e) =>
                 {

@@ -33,7 +33,8 @@ namespace SOLVORO.Mobile.Core.ViewModels
             { FeatureType.Documents, "DocumentsViewModel" },
             { FeatureType.GuestShare, "GuestShareViewModel" },
             { FeatureType.Tickets, "TicketWalletPageViewModel" }, // TICKETS
-            { FeatureType.HostCheckin, "HostCheckinViewModel" } // HOSTCHECKIN
+            { FeatureType.HostCheckin, "HostCheckinViewModel" }, // HOSTCHECKIN
+            { FeatureType.HostChat, "HostChatViewModel" } // CHAT
         };
 
         private readonly IGuestService _guestService;
@@ -163,7 +164,9 @@ namespace SOLVORO.Mobile.Core.ViewModels
                 var tabs = (await _tabItemService.GetTabItemsAsync()).Where(a => a.IsVisible).OrderBy(a => a.Type);
                 // A host (of one of the guest's activities) also gets the check-in tab (HOSTCHECKIN).
                 if (guest?.Activities?.Any(a => a.IsHost) == true)
-                    tabs = tabs.Append(new TabItem { Type = FeatureType.HostCheckin, IsVisible = true }).OrderBy(a => a.Type);
+                    tabs = tabs.Append(new TabItem { Type = FeatureType.HostCheckin, IsVisible = true })
+                        .Append(new TabItem { Type = FeatureType.HostChat, IsVisible = true }) // and the chats (CHAT)
+                        .OrderBy(a => a.Type);
                 TabItems.ReplaceRange(tabs.Select(a => new TabViewMenuItemViewModel
                 {
                     Icon = a.Type,

@@ -15,6 +15,8 @@ namespace SOLVORO.Mobile.Data.Entity
         // The guest's ticket wallet (TICKETS)
         Tickets = 6,
         // The host's check-in page, shown to hosts only (HOSTCHECKIN)
-        HostCheckin = 7
+        HostCheckin = 7,
+        // The host's chats, shown to hosts only (CHAT)
+        HostChat = 8
     }
 }

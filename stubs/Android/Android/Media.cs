@@ -108,8 +108,6 @@ namespace Android.Media
             var tone = $"tone {toneType} {durationMs} ms on {_stream} at {_volume}";
             AudioManager.FromContext(Android.App.Application.Context).Played.Add(tone);
             Xamarin.Forms.Platform.Android.SystemUi.Report("play: " + tone);
-            // ACTIVITY: the device prints the sound, as it prints the other things the app asks of it.
-            Xamarin.Forms.Platform.Android.SystemUi.Report($"sound: tone {toneType} {durationMs} ms");
             return true;
         }
     }

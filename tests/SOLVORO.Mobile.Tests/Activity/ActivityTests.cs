@@ -92,7 +92,7 @@ namespace SOLVORO.Mobile.Tests.ActivityDetail
 
             Assert.DoesNotContain("(Check in)", app.Device.Show());
             Assert.NotNull(Entry(app, Anna, "act-keynote")["CheckedInDate"]);
-            Assert.Contains("> sound: tone", app.Output.ToString());
+            Assert.Contains("> play: tone CdmaPip", app.Output.ToString());
         }
 
         [Fact]

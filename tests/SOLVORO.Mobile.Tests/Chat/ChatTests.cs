@@ -1,12 +1,16 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using SOLVORO.Mobile.Core.Helpers;
 using SOLVORO.Mobile.Core.Pages.Chat;
 using SOLVORO.Mobile.Core.Pages.HostChat;
 using SOLVORO.Mobile.Core.Services;
 using SOLVORO.Mobile.Core.ViewModels;
+using SOLVORO.Mobile.Tests.Harness;
 using SOLVORO.Mobile.Tests.Services;
 using Xamarin.Forms;
 using Xunit;
@@ -59,6 +63,24 @@ namespace SOLVORO.Mobile.Tests.Chat
         }
 
         [Fact]
+        public void TheHostOpensTheChatsFromTheMenu()
+        {
+            using (var app = AppHarness.Launch())
+            {
+                var code = Regex.Match(app.Device.Show(), @"^(\d+)\. \[Enter code\]", RegexOptions.Multiline).Groups[1].Value;
+                app.Device.Type(int.Parse(code), "HOST03");
+                app.Restart();
+                var tab = Regex.Match(app.Device.Show(), @"^(\d+)\. \(tap: \uf086\)$", RegexOptions.Multiline);
+                Assert.True(tab.Success, "the host's menu has the chats tab");
+
+                app.Device.Tap(tab.Groups[1].Value);
+
+                Assert.IsType<HostChatPage>(app.Device.CurrentPage);
+                Assert.Contains("* Anna Silva | At the registration desk in the main hall.", app.Device.Show());
+            }
+        }
+
+        [Fact]
         public void TheChatListShowsTheSampleChatsWithTheGuestsNames()
         {
             var screen = OpenChatList();
@@ -67,6 +89,21 @@ namespace SOLVORO.Mobile.Tests.Chat
             Assert.Contains("* Ben Okafor | Here is a photo of the queue.", screen);
             Assert.Contains("* Anna Silva | At the registration desk in the main hall.", screen);
             Assert.Empty(_app.Device.Crashes);
+        }
+
+        [Fact]
+        public async Task RefreshShowsAMessageThatArrivedSince()
+        {
+            OpenChatList();
+            using (var client = new HttpClient())
+            {
+                var message = "{\"MessageContent\":\"Found it, thanks!\",\"From\":\"u-ben\",\"EntityExternalReference\":\"u-ben\",\"EventExtRef\":\"" + EventReference + "\",\"Category\":\"chat\",\"Type\":1}";
+                (await client.PostAsync(_app.ApiUrl + "/message/post", new StringContent(message, Encoding.UTF8, "application/json"))).EnsureSuccessStatusCode();
+            }
+
+            _app.Device.Tap("()");
+
+            Assert.Contains("* Ben Okafor | Found it, thanks!", _app.Device.Show());
         }
 
         [Fact]

@@ -95,7 +95,7 @@ namespace SOLVORO.Mobile.Tests.HostCheckin
 
             app.Device.Scan($"checkin={Anna},act-keynote");
 
-            Assert.Contains("The guest is checked in.", app.Device.Show());
+            Assert.Contains("Anna Silva is checked in.", app.Device.Show());
             Assert.NotNull(Entry(app, Anna, "act-keynote")["CheckedInDate"]);
             Assert.Null(StoredGuest(app, Anna)["CheckinDate"]);
         }
@@ -146,7 +146,9 @@ namespace SOLVORO.Mobile.Tests.HostCheckin
             Assert.Contains("Checked in: Anna Silva, Ben Okafor.", app.Device.Show());
             app.Device.Tap("OK");
             Assert.IsType<HostCheckinPage>(app.Device.CurrentPage);
-            Assert.Contains("Guests: 3, checked in: 2", app.Device.Show());
+            screen = app.Device.Show();
+            Assert.Contains("Guests: 3, checked in: 2", screen);
+            Assert.Contains("Checked in", Line(screen, "Ben Okafor"));
             Assert.NotNull(StoredGuest(app, Anna)["CheckinDate"]);
             Assert.NotNull(StoredGuest(app, Ben)["CheckinDate"]);
             Assert.Null(StoredGuest(app, "a0000000-0000-0000-0000-000000000003")["CheckinDate"]);

@@ -133,6 +133,23 @@ namespace SOLVORO.Mobile.Tests.Tickets
         }
 
         [Fact]
+        public void AnAssignedTicketIsUnassignedOnTheBackEnd()
+        {
+            OpenTicket("Summit pass");
+            _app.Device.Tap("Approve");
+            var screen = _app.Device.Show();
+            _app.Device.Type(Number(screen, "[First name]"), "Rita");
+            _app.Device.Type(Number(screen, "[Email]"), "rita@example.com");
+            _app.Device.Tap("Assign");
+
+            _app.Device.Tap("Unassign");
+
+            Assert.Equal(1, (int)BackEndTicket()["TicketStatus"]);
+            Assert.Equal(JTokenType.Null, BackEndTicket()["TicketOwner"].Type);
+            Assert.Contains("Approved", _app.Device.Show());
+        }
+
+        [Fact]
         public void CompletingUnsignedIsRefused()
         {
             OpenTicket("Summit pass");
@@ -171,10 +188,13 @@ namespace SOLVORO.Mobile.Tests.Tickets
             Assert.IsType<TicketDetailPage>(_app.Device.CurrentPage);
         }
 
+        /// <summary>
+        /// A stroke on the page's signature pad, as the finger draws it.
+        /// </summary>
         private void Sign()
         {
-            _app.Device.Execute("sign " + Number(_app.Device.Show(), "[signature pad"));
-            Assert.DoesNotContain("??", _app.Output.ToString());
+            var pad = Xamarin.Forms.Platform.Android.VisualTree.Descendants(_app.Device.CurrentPage).OfType<SignaturePad.Forms.SignaturePadView>().Single();
+            _app.Device.Step(() => pad.AddStroke(new[] { new Point(10, 10), new Point(60, 40), new Point(110, 15) }));
         }
 
         private static string AnnaReference() => Settings.GuestReference.ToString();
