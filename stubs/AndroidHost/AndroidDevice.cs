@@ -297,6 +297,9 @@ namespace AndroidHost
                     check.IsChecked = !check.IsChecked;
                     return;
                 // A tap on a text field focuses it, as the finger does before typing (SHARE).
+                case InputView input when input.IsEnabled:
+                    ((IVisualElementController)input).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
+                    return;
             }
             // Else the nearest tap gesture or list item around what was tapped.
             for (Element element = shown.Target; element != null && !(element is Page); element = element.Parent)
