@@ -156,6 +156,8 @@ namespace SOLVORO.Mobile.Core.ViewModels.Authentication
                 await _guestService.GetGuestById(registration.Guest.ExternalReference, true);
 
                 var fields = await _customFieldService.GetAllByEntityTypeAsync(default);
+                // Registered: a tag read later (e.g. a host checking a guest in) must not register again (HOSTCHECKIN).
+                MessagingCenter.Unsubscribe<object, string>(this, NfcMessage);
                 if (fields.Any(f => f.IsRequired && string.IsNullOrEmpty(registration.Guest.CustomFields?.FirstOrDefault(a => a.ExternalReference == f.ExternalReference)?.Value)))
                 {
                     await NavigationService.NavigateToAsync<CompleteSignUpViewModel>(registration.Guest);
