@@ -2,6 +2,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
+using SOLVORO.Mobile.Core.Helpers;
 using SOLVORO.Mobile.Core.Pages.HostCheckin;
 using SOLVORO.Mobile.Core.ViewModels;
 using SOLVORO.Mobile.Tests.Harness;
@@ -131,6 +132,23 @@ namespace SOLVORO.Mobile.Tests.HostCheckin
         }
 
         [Fact]
+        public void NfcTagReadRightAfterRegisteringChecksInAndDoesNotRegisterIt()
+        {
+            using var app = AppHarness.Launch();
+            app.Device.Type(Number(app.Device.Show(), "[Enter code]"), "HOST03");
+            app.Device.Type(Number(app.Device.Show(), "[ ▾]"), "Contoso");
+            app.Device.Tap("Submit");
+            OpenCheckinFromMenu(app);
+            app.Device.Tap("NFC scanner");
+
+            app.Device.Nfc("BEN02");
+
+            Assert.IsType<HostCheckinPage>(app.Device.CurrentPage);
+            Assert.Equal("a0000000-0000-0000-0000-000000000003", Settings.GuestReference.ToString());
+            Assert.NotNull(StoredGuest(app, Ben)["CheckinDate"]);
+        }
+
+        [Fact]
         public void GroupCheckinChecksInTheSelectedPartyMembers()
         {
             using var app = LaunchHostCheckin();
@@ -177,11 +195,19 @@ namespace SOLVORO.Mobile.Tests.HostCheckin
             var app = AppHarness.Launch();
             app.Device.Type(Number(app.Device.Show(), "[Enter code]"), "HOST03");
             app.Restart();
+            OpenCheckinFromMenu(app);
+            return app;
+        }
+
+        /// <summary>
+        /// Taps the check-in tab of the home page's menu.
+        /// </summary>
+        private static void OpenCheckinFromMenu(AppHarness app)
+        {
             var tab = Regex.Match(app.Device.Show(), @"^(\d+)\. \(tap: " + CheckinTabIcon + @"\)$", RegexOptions.Multiline);
             Assert.True(tab.Success, "the host's menu has the check-in tab");
             app.Device.Tap(tab.Groups[1].Value);
             Assert.IsType<HostCheckinPage>(app.Device.CurrentPage);
-            return app;
         }
 
         private static JsonArray Guests(AppHarness app)
