@@ -11,6 +11,8 @@ using SOLVORO.Mobile.Core.ViewModels.Base;
 using SOLVORO.Mobile.Core.ViewModels.Surveys;
 using SOLVORO.Mobile.Data.Entity;
 using SOLVORO.Mobile.Tests.Harness;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
 using Xunit;
 
 namespace SOLVORO.Mobile.Tests.Surveys
@@ -101,7 +103,12 @@ namespace SOLVORO.Mobile.Tests.Surveys
         {
             using var app = LaunchSurvey();
 
-            app.Device.Tap(Number(app.Device.Show(), "Any comments?").ToString());
+            // A finger on the question's text (inside its row).
+            app.Device.Step(() =>
+            {
+                var question = VisualTree.Descendants(app.Device.CurrentPage).OfType<Label>().Single(a => a.Text == "Any comments?");
+                question.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(question);
+            });
 
             Assert.Contains("> open browser: https://summit.example/programme", app.Output.ToString());
         }
