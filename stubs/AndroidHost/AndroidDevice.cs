@@ -42,6 +42,7 @@ namespace AndroidHost
                 ["scan"] = Scan,
                 ["nfc"] = Nfc,
                 ["pick"] = Pick,
+                ["sign"] = Sign,
                 // Push delivery, the alarm clock, the notification shade, the home key (PLATFORM; AndroidDevice.Notifications.cs)
                 ["push"] = Push,
                 ["alarms"] = _ => Alarms(),
@@ -201,6 +202,19 @@ namespace AndroidHost
         public void Nfc(string text)
         {
             Step(() => MessagingCenter.Send<object, string>(Xamarin.Forms.Application.Current, "NFC", text));
+        }
+
+        /// <summary>A finger draws a stroke on the Nth signature pad on screen (the first when N is left out).</summary>
+        public void Sign(string number)
+        {
+            Step(() =>
+            {
+                var pads = VisualTree.Descendants(VisualTree.TopPage(Xamarin.Forms.Application.Current)).OfType<SignaturePad.Forms.SignaturePadView>().Where(IsShown).ToList();
+                var index = string.IsNullOrWhiteSpace(number) ? 0 : int.Parse(number) - 1;
+                if (index < 0 || index >= pads.Count)
+                    throw new DeviceException("no signature pad is shown");
+                pads[index].AddStroke(new[] { new Point(10, 10), new Point(60, 40), new Point(110, 15) });
+            });
         }
 
         /// <summary>The open gallery or camera returns the file.</summary>

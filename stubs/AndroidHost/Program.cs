@@ -8,7 +8,7 @@ namespace AndroidHost
         public static int Main(string[] args)
         {
             Console.OutputEncoding = System.Text.Encoding.UTF8;
-            Console.WriteLine("The device: show, tap N|TEXT, type N TEXT, back, scan TEXT, nfc TEXT, pick FILE, push KEY=VALUE…, alarms, fire [all], notifications [N], home, quit (one command a line).");
+            Console.WriteLine("The device: show, tap N|TEXT, type N TEXT, back, scan TEXT, nfc TEXT, pick FILE, sign [N], push KEY=VALUE…, alarms, fire [all], notifications [N], home, quit (one command a line).");
             using (var device = AndroidDevice.Launch(Console.Out))
             {
                 while (device.Execute(Console.ReadLine()))

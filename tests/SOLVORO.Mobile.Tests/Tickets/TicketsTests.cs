@@ -193,8 +193,7 @@ namespace SOLVORO.Mobile.Tests.Tickets
         /// </summary>
         private void Sign()
         {
-            var pad = Xamarin.Forms.Platform.Android.VisualTree.Descendants(_app.Device.CurrentPage).OfType<SignaturePad.Forms.SignaturePadView>().Single();
-            _app.Device.Step(() => pad.AddStroke(new[] { new Point(10, 10), new Point(60, 40), new Point(110, 15) }));
+            _app.Device.Execute("sign 1");
         }
 
         private static string AnnaReference() => Settings.GuestReference.ToString();
