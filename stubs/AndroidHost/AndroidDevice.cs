@@ -405,6 +405,9 @@ namespace AndroidHost
             string shown = Describe(element, out bool tappable);
             if (shown != null)
                 text.AppendLine($"{indent}{Number(element, TextOf(element) ?? shown, tappable)}. {shown}");
+            // (SURVEYS) A radio button's template parts are shown as the button itself.
+            if (element is RadioButton)
+                return;
             foreach (var child in VisualTree.Children(element).ToList())
                 Walk(child, text, indent);
         }
@@ -413,7 +416,8 @@ namespace AndroidHost
         {
             if (element is VisualElement visual && !visual.IsVisible)
                 return;
-            if (element is InputView || element is Button || element is ImageButton || element is Switch || element is CheckBox || VisualTree.ItemOf(element) != null)
+            // (SURVEYS) RadioButton: survey answers are radio groups inside list rows.
+            if (element is InputView || element is Button || element is ImageButton || element is Switch || element is CheckBox || element is RadioButton || VisualTree.ItemOf(element) != null)
             {
                 Walk(element, text, indent);
                 return;
@@ -487,6 +491,10 @@ namespace AndroidHost
                 case CheckBox check:
                     tappable = true;
                     return check.IsChecked ? "[x]" : "[ ]";
+                case RadioButton radio:
+                    // (SURVEYS) Its mark and its content; a tap goes to its own tap gesture.
+                    tappable = true;
+                    return $"({(radio.IsChecked ? "o" : " ")}) {radio.Content}";
                 case ActivityIndicator busy:
                     return busy.IsRunning ? "(loading…)" : null;
                 case Label _:
