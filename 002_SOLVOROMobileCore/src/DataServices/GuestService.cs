@@ -1240,7 +1240,7 @@ namespace SOLVORO.Mobile.Core.DataServices
                                     convertedGuestDocument.LocalFilePath = fileName;
 
                                     // Generate preview image from file
-                                    if (string.IsNullOrWhiteSpace(convertedGuestDocument.LocalThumbnailPath))
+                                    if (string.IsNullOrWhiteSpace(convertedGuestDocument.LocalThumbnailPath) && IsPdf(localPath))
                                     {
                                         var pdfViewer = new SfPdfViewer();
                                         await using var docStream = File.OpenRead(localPath);

@@ -41,6 +41,7 @@ namespace SOLVORO.Mobile.Core.ViewModels
         private readonly ITabItemService _tabItemService;
         private readonly ISocialFeedService _socialFeedService;
         private readonly IWeatherService _weatherService;
+        private readonly ILocationsService _locationsService;
         private readonly IMapper _mapper;
         private string _weatherLocation;
 
@@ -50,6 +51,7 @@ namespace SOLVORO.Mobile.Core.ViewModels
             _tabItemService = ViewModelLocator.Resolve<ITabItemService>();
             _socialFeedService = ViewModelLocator.Resolve<ISocialFeedService>();
             _weatherService = ViewModelLocator.Resolve<IWeatherService>();
+            _locationsService = ViewModelLocator.Resolve<ILocationsService>();
             _mapper = ViewModelLocator.Resolve<IMapper>();
 
             Title = Settings.EventName;
@@ -158,6 +160,10 @@ namespace SOLVORO.Mobile.Core.ViewModels
             IsBusy = true;
             try
             {
+                // The event cards open activities whose directions read their locations from the store.
+                if (isGetRemoteData)
+                    await _locationsService.GetLocations(true);
+
                 var guest = await _guestService.GetGuestById(Settings.GuestReference.ToString(), isGetRemoteData);
                 Title = Settings.EventName;
 
