@@ -5,10 +5,8 @@ using SOLVORO.Mobile.Core.DataServices.Interfaces;
 using SOLVORO.Mobile.Core.Helpers;
 using SOLVORO.Mobile.Data.Entity;
 using SOLVORO.Mobile.Data.Repository;
-using SOLVORO.Mobile.Data.Services;
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
@@ -133,7 +131,7 @@ namespace SOLVORO.Mobile.Core.DataServices
                 GuestExternalReference = Settings.GuestReference.ToString()
             };
 
-            var result = await _requestProvider.PostAsync<SaveActivityDTO, ResultDTO<string>>(ActivitiesUri("activity/save"), dto);
+            var result = await _requestProvider.PostAsync<SaveActivityDTO, ResultDTO<string>>(GuestsUri("activity/save"), dto);
 
             if (result == null || !result.Success)
             {
@@ -167,20 +165,10 @@ namespace SOLVORO.Mobile.Core.DataServices
         /// Fetches the activity's wallet pass for the guest into the documents folder and returns
         /// its local path.
         /// </summary>
-        public async Task<string> AddToWallet(string activityReference, string guestReference)
+        public Task<string> AddToWallet(string activityReference, string guestReference)
         {
-            var result = await _requestProvider.PostAsync<ActivityGuestDTO, ResultDTO<string>>(ActivitiesUri("activity/addtowallet"),
-                new ActivityGuestDTO { ActivityExternalReference = activityReference, GuestExternalReference = guestReference });
-
-            if (result == null || !result.Success)
-            {
-                throw new Exception(result?.Error);
-            }
-
-            var localPath = Path.Combine(DependencyService.Get<IPathService>().GetDocumentsPath(), "passes", $"{activityReference}.pkpass");
-            await SaveRemoteFileToLocal(result.Value, localPath);
-
-            return localPath;
+            return SaveWalletPassAsync("activity/addtowallet",
+                new ActivityGuestDTO { ActivityExternalReference = activityReference, GuestExternalReference = guestReference }, activityReference);
         }
 
         /// <summary>
@@ -206,12 +194,12 @@ namespace SOLVORO.Mobile.Core.DataServices
 
         public Task<ActivityDTO> GetForEditingAsync(string activityReference)
         {
-            return _requestProvider.GetAsync<ActivityDTO>(ActivitiesUri($"activity/getbyexternalreference/{activityReference}", $"guestReference={Settings.GuestReference}"));
+            return _requestProvider.GetAsync<ActivityDTO>(GuestsUri($"activity/getbyexternalreference/{activityReference}", $"guestReference={Settings.GuestReference}"));
         }
 
         public async Task<bool> HostSaveActivityAsync(SaveActivityDTO saveActivityDto)
         {
-            var result = await _requestProvider.PostAsync<SaveActivityDTO, ResultDTO<string>>(ActivitiesUri("activity/save"), saveActivityDto);
+            var result = await _requestProvider.PostAsync<SaveActivityDTO, ResultDTO<string>>(GuestsUri("activity/save"), saveActivityDto);
             return result?.Success == true;
         }
 
@@ -240,7 +228,7 @@ namespace SOLVORO.Mobile.Core.DataServices
         /// </summary>
         private async Task<string> PostActivityActionAsync(string path, string activityReference)
         {
-            var result = await _requestProvider.PostAsync<ActivityGuestDTO, ResultDTO<object>>(ActivitiesUri(path),
+            var result = await _requestProvider.PostAsync<ActivityGuestDTO, ResultDTO<object>>(GuestsUri(path),
                 new ActivityGuestDTO { ActivityExternalReference = activityReference, GuestExternalReference = Settings.GuestReference.ToString() });
 
             if (result == null || !result.Success)
@@ -253,15 +241,10 @@ namespace SOLVORO.Mobile.Core.DataServices
 
         private async Task<string> PostRsvpAsync(string path, string activityReference)
         {
-            var result = await _requestProvider.PostAsync<ActivityGuestDTO, ResultDTO<string>>(ActivitiesUri(path),
+            var result = await _requestProvider.PostAsync<ActivityGuestDTO, ResultDTO<string>>(GuestsUri(path),
                 new ActivityGuestDTO { ActivityExternalReference = activityReference, GuestExternalReference = Settings.GuestReference.ToString() });
 
             return result?.Success == true ? null : result?.Error ?? LocalisationHelper.TryGetLocalisedTextForKey("General_Error");
-        }
-
-        private static string ActivitiesUri(string path, string query = null)
-        {
-            return new UriBuilder(GlobalSettings.GuestsEndpoint) { Path = path, Query = query }.ToString();
         }
 
         #endregion

@@ -4,7 +4,10 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using SOLVORO.Mobile.Core.DataServices.Base;
+using SOLVORO.Mobile.Core.DataServices.DTO;
 using SOLVORO.Mobile.Core.Helpers;
+using SOLVORO.Mobile.Data.Services;
+using Xamarin.Forms;
 
 namespace SOLVORO.Mobile.Core.DataServices
 {
@@ -92,6 +95,33 @@ namespace SOLVORO.Mobile.Core.DataServices
             {
                 await stream.CopyToAsync(fileStream);
             }
+        }
+
+        /// <summary>
+        /// Asks the back end (path) for the wallet pass of the request, saves it as passes/{name}.pkpass
+        /// in the documents folder and returns its local path; a refusal throws with its reason.
+        /// </summary>
+        protected async Task<string> SaveWalletPassAsync<TRequest>(string path, TRequest request, string name)
+        {
+            var result = await _requestProvider.PostAsync<TRequest, ResultDTO<string>>(GuestsUri(path), request);
+
+            if (result == null || !result.Success)
+            {
+                throw new Exception(result?.Error);
+            }
+
+            var localPath = Path.Combine(DependencyService.Get<IPathService>().GetDocumentsPath(), "passes", $"{name}.pkpass");
+            await SaveRemoteFileToLocal(result.Value, localPath);
+
+            return localPath;
+        }
+
+        /// <summary>
+        /// The guests API address of path (and query): the endpoint setting is scheme, host and port only.
+        /// </summary>
+        protected static string GuestsUri(string path, string query = null)
+        {
+            return new UriBuilder(GlobalSettings.GuestsEndpoint) { Path = path, Query = query }.ToString();
         }
     }
 }

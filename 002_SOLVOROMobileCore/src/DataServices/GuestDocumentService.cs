@@ -80,7 +80,7 @@ namespace SOLVORO.Mobile.Core.DataServices
             using (var formData = new MultipartFormDataContent())
             {
                 formData.Add(fileContent);
-                var result = await _requestProvider.PostAsync<ResultDTO<string>>(Uri("guestdocument/uploadfile"), formData);
+                var result = await _requestProvider.PostAsync<ResultDTO<string>>(GuestsUri("guestdocument/uploadfile"), formData);
                 return result != null && result.Success ? result.Value : null;
             }
         }
@@ -94,7 +94,7 @@ namespace SOLVORO.Mobile.Core.DataServices
                 return false;
 
             document.GuestExternalReference = Settings.GuestReference.ToString();
-            var result = await _requestProvider.PostAsync<GuestDocumentDTO, ResultDTO<string>>(Uri("guestdocument/save"), document);
+            var result = await _requestProvider.PostAsync<GuestDocumentDTO, ResultDTO<string>>(GuestsUri("guestdocument/save"), document);
             return result != null && result.Success;
         }
 
@@ -109,7 +109,7 @@ namespace SOLVORO.Mobile.Core.DataServices
         /// </summary>
         private async Task FetchDocumentsAsync()
         {
-            var documentsFromServer = await _requestProvider.GetAsync<List<GuestDocumentDTO>>(Uri($"guestdocument/getall/{Settings.GuestReference}"));
+            var documentsFromServer = await _requestProvider.GetAsync<List<GuestDocumentDTO>>(GuestsUri($"guestdocument/getall/{Settings.GuestReference}"));
             var guest = await _guestRepository.GetIdByExternalReferenceAsync(Settings.GuestReference.ToString());
             var folder = Path.Combine(DependencyService.Get<IPathService>().GetDocumentsPath(), "documents");
 
@@ -129,11 +129,6 @@ namespace SOLVORO.Mobile.Core.DataServices
         private static bool IsTicket(GuestDocument document)
         {
             return !string.IsNullOrEmpty(document.BarcodeData);
-        }
-
-        private static string Uri(string path)
-        {
-            return new UriBuilder(GlobalSettings.GuestsEndpoint) { Path = path }.ToString();
         }
     }
 }

@@ -434,11 +434,6 @@ namespace SOLVORO.Mobile.Core.DataServices
 
         #endregion
 
-        private static string GuestsUri(string path)
-        {
-            return new UriBuilder(GlobalSettings.GuestsEndpoint) { Path = path }.ToString();
-        }
-
         /// <summary>
         /// Only a PDF can be rendered to a thumbnail; an uploaded photo has none.
         /// </summary>

@@ -74,16 +74,8 @@ namespace SOLVORO.Mobile.Core.DataServices
         /// </summary>
         public async Task<string> AddToWalletAsync(string ticketReference, string guestReference)
         {
-            var result = await _requestProvider.PostAsync<TicketUpdateDTO, ResultDTO<string>>(Uri("ticket/addtowallet"),
-                new TicketUpdateDTO { TicketExternalReference = ticketReference, GuestExternalReference = guestReference });
-
-            if (result == null || !result.Success)
-            {
-                throw new Exception(result?.Error);
-            }
-
-            var localPath = Path.Combine(DependencyService.Get<IPathService>().GetDocumentsPath(), "passes", $"{ticketReference}.pkpass");
-            await SaveRemoteFileToLocal(result.Value, localPath);
+            var localPath = await SaveWalletPassAsync("ticket/addtowallet",
+                new TicketUpdateDTO { TicketExternalReference = ticketReference, GuestExternalReference = guestReference }, ticketReference);
 
             var ticket = await _repository.GetByExternalReferenceAsync(ticketReference);
             if (ticket != null)
@@ -103,7 +95,7 @@ namespace SOLVORO.Mobile.Core.DataServices
         {
             updateDto.GuestExternalReference = Settings.GuestReference.ToString();
             var result = await _requestProvider.PostAsync<TicketUpdateDTO, ResultDTO<TicketDTO>>(
-                Uri("ticket/" + updateDto.Action.ToString().ToLowerInvariant()), updateDto);
+                GuestsUri("ticket/" + updateDto.Action.ToString().ToLowerInvariant()), updateDto);
 
             if (result == null || !result.Success)
             {
@@ -138,7 +130,7 @@ namespace SOLVORO.Mobile.Core.DataServices
         /// </summary>
         private async Task FetchTicketsAsync()
         {
-            var ticketsFromServer = await _requestProvider.GetAsync<List<TicketDTO>>(Uri($"ticket/getall/{Settings.GuestReference}"));
+            var ticketsFromServer = await _requestProvider.GetAsync<List<TicketDTO>>(GuestsUri($"ticket/getall/{Settings.GuestReference}"));
             var guest = await _guestRepository.GetIdByExternalReferenceAsync(Settings.GuestReference.ToString());
             var folder = Path.Combine(DependencyService.Get<IPathService>().GetDocumentsPath(), "documents");
             var tickets = await _repository.GetAllAsync();
@@ -204,11 +196,6 @@ namespace SOLVORO.Mobile.Core.DataServices
                 ex.TrackError();
                 return null;
             }
-        }
-
-        private static string Uri(string path)
-        {
-            return new UriBuilder(GlobalSettings.GuestsEndpoint) { Path = path }.ToString();
         }
     }
 }
