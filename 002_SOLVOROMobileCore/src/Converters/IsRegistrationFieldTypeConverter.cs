@@ -5,7 +5,7 @@ using Xamarin.Forms;
 namespace SOLVORO.Mobile.Core.Converters
 {
     /// <summary>
-    /// true when the registration field's type is the one given as parameter.
+    /// true when the field's type (a registration or a custom field's) is the one given as parameter.
     /// </summary>
     public class IsRegistrationFieldTypeConverter : IValueConverter
     {

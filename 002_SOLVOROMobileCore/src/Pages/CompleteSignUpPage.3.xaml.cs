@@ -101,7 +101,7 @@ namespace SOLVORO.Mobile.Core.Pages
                 { "NullToBoolConverter", new NullToBoolConverter() },
                 { "IsRegistrationFieldTypeConverter", new IsRegistrationFieldTypeConverter() },
                 { "IsNotRegistrationFieldTypeConverter", new IsNotRegistrationFieldTypeConverter() },
-                { "IsCustomFieldTypeConverter", new IsCustomFieldTypeConverter() },
+                { "IsCustomFieldTypeConverter", new IsRegistrationFieldTypeConverter() },
                 { "SubHeadingLabelStyle", new Style(typeof(Label))
                     {
                         BasedOn = (Style)app["BaseLabelStyle"],
