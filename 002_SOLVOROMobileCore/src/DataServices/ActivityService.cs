@@ -244,7 +244,25 @@ namespace SOLVORO.Mobile.Core.DataServices
             var result = await _requestProvider.PostAsync<ActivityGuestDTO, ResultDTO<string>>(GuestsUri(path),
                 new ActivityGuestDTO { ActivityExternalReference = activityReference, GuestExternalReference = Settings.GuestReference.ToString() });
 
-            return result?.Success == true ? null : result?.Error ?? LocalisationHelper.TryGetLocalisedTextForKey("General_Error");
+            if (result?.Success != true)
+            {
+                return result?.Error ?? LocalisationHelper.TryGetLocalisedTextForKey("General_Error");
+            }
+
+            // The guest's stored activity takes the answer as the guest sync would, so the pages show it at once.
+            var guest = await new GuestRepository(App.Database, Settings.LocalEventUserId).GetByExternalReferenceAsync(Settings.GuestReference.ToString());
+            var activity = guest?.Activities?.FirstOrDefault(a => a.ExternalReference == activityReference);
+            var dto = await GetForEditingAsync(activityReference);
+
+            if (activity != null && dto != null)
+            {
+                activity.RsvpAcceptDate = dto.RsvpAcceptDate;
+                activity.RsvpRejectDate = dto.RsvpRejectDate;
+                activity.RsvpStatus = dto.RsvpStatus;
+                await _repository.SaveAsync(activity);
+            }
+
+            return null;
         }
 
         #endregion

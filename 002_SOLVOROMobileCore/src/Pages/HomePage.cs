@@ -127,11 +127,11 @@ namespace SOLVORO.Mobile.Core.Pages
 
 				var respondedLayout = new StackLayout();
 				respondedLayout.SetBinding(VisualElement.IsVisibleProperty, new Binding("HasRespondedToRsvp"));
-				// There is one response block per RSVP mode, each bound to RsvpMode with its own
-				// mode as parameter. Adding a new RsvpModeType value needs another block here, or
-				// replies for that mode show no badge.
+				// There is one response block per RSVP mode that takes a reply, each bound to
+				// RsvpMode with its own mode as parameter.
 				respondedLayout.Children.Add(CreateResponseLayout(RsvpModeType.Optional));
 				respondedLayout.Children.Add(CreateResponseLayout(RsvpModeType.Required));
+				respondedLayout.Children.Add(CreateResponseLayout(RsvpModeType.AcceptReject));
 				rsvpLayout.Children.Add(respondedLayout);
 				content.Children.Add(rsvpLayout);
 

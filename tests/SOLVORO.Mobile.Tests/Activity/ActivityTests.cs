@@ -49,7 +49,7 @@ namespace SOLVORO.Mobile.Tests.ActivityDetail
         }
 
         [Fact]
-        public void AcceptingTheRsvpChangesItsBadgeOnTheItineraryAndOnTheBackEnd()
+        public void AcceptingTheRsvpShowsAtOnceOnThePageAndTheItineraryAndReachesTheBackEnd()
         {
             using var app = LaunchRegistered();
             OpenItinerary(app);
@@ -59,10 +59,12 @@ namespace SOLVORO.Mobile.Tests.ActivityDetail
             app.Device.Tap("Accept");
 
             Assert.DoesNotContain("(Accept)", app.Device.Show());
+            Assert.Contains("You are attending.", app.Device.Show());
             Assert.NotNull(Entry(app, Anna, "act-welcome")["RsvpAcceptDate"]);
             app.Device.Tap("Go to itinerary");
             Assert.IsType<ItineraryPage>(app.Device.CurrentPage);
             Assert.DoesNotContain("Awaiting RSVP", Row(app.Device.Show(), "WELCOME DINNER"));
+            Assert.Contains("Accepted", Row(app.Device.Show(), "WELCOME DINNER"));
             Assert.Empty(app.Device.Crashes);
         }
 

@@ -38,6 +38,7 @@ namespace SOLVORO.Mobile.Tests.Home
             Assert.Contains("HOTEL TEJO", screen);
             Assert.Contains("Awaiting RSVP", Between(screen, "WELCOME DINNER", "OPENING KEYNOTE"));
             Assert.DoesNotContain("Awaiting RSVP", Between(screen, "OPENING KEYNOTE", "News"));
+            Assert.Contains("Accepted", Between(screen, "FAREWELL LUNCH", "News"));
             // The news feed, newest first, and the forecast for the event's city.
             Assert.True(screen.IndexOf("Sunset over the Tagus") < screen.IndexOf("The stage is ready!"));
             Assert.Contains("Lisbon", Between(screen, "Weather", "Rate the event"));
