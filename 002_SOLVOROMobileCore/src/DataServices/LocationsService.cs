@@ -140,8 +140,9 @@ namespace SOLVORO.Mobile.Core.DataServices
                                     }
                                     else
                                     {
-                                        //If we receive a location that is not active remove it.
+                                        //If we receive a location that is not active remove it, once.
                                         await _repository.DeleteAsync(existingLocation);
+                                        locationsOnDevice.Remove(existingLocation);
                                     }
                                 }
                             }

@@ -130,6 +130,7 @@ namespace SOLVORO.Mobile.Core.DataServices
                                         else
                                         {
                                             await _repository.DeleteAsync(phraseOnDevice);
+                                            phrasesOnDevice.Remove(phraseOnDevice);
                                         }
                                     }
                                 }

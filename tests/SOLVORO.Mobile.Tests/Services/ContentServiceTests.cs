@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
+using System.Text;
 using System.Threading.Tasks;
 using SOLVORO.Mobile.Core.DataServices.DTO;
 using SOLVORO.Mobile.Core.DataServices.Interfaces;
@@ -87,6 +89,23 @@ namespace SOLVORO.Mobile.Tests.Services
         }
 
         [Fact]
+        public async Task AWithdrawnLocationOrPhraseIsDeletedOnceAndLaterSavesStillWork()
+        {
+            var tabs = Resolve<ITabItemService>();
+            await Resolve<ILocationsService>().GetLocations(true);
+            await Resolve<IPhraseService>().GetPhrases();
+
+            await Withdraw("Locations", "loc-square");
+            Assert.DoesNotContain(await Resolve<ILocationsService>().GetLocations(true), l => l.ExternalReference == "loc-square");
+            await tabs.SaveAsync(new TabItem { CreatedDate = DateTime.UtcNow });
+
+            await Withdraw("Phrases", "ph-bill");
+            Assert.DoesNotContain(await Resolve<IPhraseService>().GetPhrases(), p => p.ExternalReference == "ph-bill");
+            await tabs.SaveAsync(new TabItem { CreatedDate = DateTime.UtcNow });
+            Assert.Equal(2, (await tabs.GetTabItemsAsync()).Count);
+        }
+
+        [Fact]
         public async Task SocialFeedSettingItemsAndAnUploadedPost()
         {
             var feed = Resolve<ISocialFeedService>();
@@ -114,6 +133,18 @@ namespace SOLVORO.Mobile.Tests.Services
 
             Assert.True(await tabs.DeleteAllTabItemsAsync());
             Assert.Empty(await Resolve<ITabItemService>().GetTabItemsAsync());
+        }
+
+        /// <summary>
+        /// The organiser sets an item inactive at the back end.
+        /// </summary>
+        private async Task Withdraw(string collection, string reference)
+        {
+            using (var client = new HttpClient())
+            {
+                var response = await client.PostAsync($"{_app.ApiUrl}/store/{collection}/{reference}", new StringContent("{\"IsActive\":false}", Encoding.UTF8, "application/json"));
+                response.EnsureSuccessStatusCode();
+            }
         }
     }
 }
