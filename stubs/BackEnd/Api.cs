@@ -158,9 +158,10 @@ namespace SOLVORO.BackEnd
 
         string Keep(string fileName, byte[] bytes, string contentType)
         {
-            var folder = $"uploads/{Guid.NewGuid():N}";
-            _files[$"{folder}/{fileName}"] = (bytes, contentType);
-            var url = $"~/files/{folder}/{Uri.EscapeDataString(fileName)}";
+            // The app names its copy after the URL's last segment, so that segment is unique.
+            var name = $"{Guid.NewGuid():N}-{fileName}";
+            _files[$"uploads/{name}"] = (bytes, contentType);
+            var url = $"~/files/uploads/{Uri.EscapeDataString(name)}";
             Coll(_db, "Uploads").Add(new JsonObject { ["Url"] = url, ["FileName"] = fileName, ["ContentType"] = contentType, ["Length"] = bytes.Length });
             return url;
         }

@@ -100,7 +100,7 @@ namespace SOLVORO.Mobile.Core.ViewModels
                 if (found == null)
                     await ShowMessageAsync("HostCheckinPage_UnknownCode", "Common_Error", code);
                 else
-                    await CheckinAsync(new GuestSearch(found), null);
+                    await CheckinAsync(Guests.FirstOrDefault(a => a.ExternalReference == found.ExternalReference) ?? new GuestSearch(found), null);
             }
 
             IsScanning = _selectedTab == QrScannerTab;

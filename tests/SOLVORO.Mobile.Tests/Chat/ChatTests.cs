@@ -164,7 +164,7 @@ namespace SOLVORO.Mobile.Tests.Chat
             Assert.Equal(typeof(OutgoingFileMessageTemplate), MessageCells().Last());
             var sent = (await BackEndStore("Messages")).Single(m => (string)m["MessageContent"] == "floor-plan.pdf");
             Assert.Equal("application/pdf", (string)sent["AttachmentFileContentType"]);
-            Assert.EndsWith("/floor-plan.pdf", (string)sent["AttachmentFileLocationUri"]);
+            Assert.EndsWith("-floor-plan.pdf", (string)sent["AttachmentFileLocationUri"]);
         }
 
         [Fact]

@@ -85,7 +85,7 @@ namespace SOLVORO.Mobile.Tests.Guest
             var guests = new HttpClient().GetStringAsync(app.ApiUrl + "/store/Guests").Result;
             Assert.Contains("Northwind", guests);
             Assert.Contains("grp-partner", guests);
-            Assert.Contains("/me.png", guests);
+            Assert.Contains("-me.png", guests);
             Assert.IsType<HomePage>(app.Device.CurrentPage);
 
             // The registered guest's phone opens the home page when switched on again.

@@ -129,6 +129,8 @@ namespace SOLVORO.Mobile.Tests.HostCheckin
             app.Device.Nfc("BEN02");
             Assert.Contains("Ben Okafor is checked in.", app.Device.Show());
             Assert.NotNull(StoredGuest(app, Ben)["CheckinDate"]);
+            app.Device.Tap("OK");
+            Assert.Contains("Guests: 3, checked in: 1", app.Device.Show());
         }
 
         [Fact]
