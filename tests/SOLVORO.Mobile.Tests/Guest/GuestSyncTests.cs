@@ -67,7 +67,7 @@ namespace SOLVORO.Mobile.Tests.Guest
             var reference = Settings.GuestReference.ToString();
             Assert.NotEmpty(Sync(reference).GuestDocuments);
 
-            Organiser(app, $"/store/Guests/{reference}", "{\"Documents\":[]}");
+            app.Organiser($"/store/Guests/{reference}", "{\"Documents\":[]}");
             var guest = Sync(reference);
 
             Assert.Empty(guest.GuestDocuments);
@@ -81,7 +81,7 @@ namespace SOLVORO.Mobile.Tests.Guest
             var reference = Settings.GuestReference.ToString();
             CoreApp.IsCurrentGuestInactive = false;
 
-            Organiser(app, $"/store/Guests/{reference}", "{\"IsActive\":false}");
+            app.Organiser($"/store/Guests/{reference}", "{\"IsActive\":false}");
             // The home page syncs the guest when the app starts.
             app.Restart();
 
@@ -89,14 +89,6 @@ namespace SOLVORO.Mobile.Tests.Guest
             Assert.Null(Sync(reference));
             Assert.NotEmpty(ViewModelLocator.Resolve<IGuestService>().GetGuestById(reference, false).Result.Activities);
             Assert.Empty(app.Device.Crashes);
-        }
-
-        /// <summary>
-        /// The organiser changes the back end's data.
-        /// </summary>
-        private static void Organiser(AppHarness app, string path, string json)
-        {
-            new HttpClient().PostAsync(app.ApiUrl + path, new StringContent(json, Encoding.UTF8, "application/json")).Result.EnsureSuccessStatusCode();
         }
     }
 }

@@ -2,7 +2,9 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
+using System.Text;
 using AndroidHost;
 using Microsoft.AspNetCore.Builder;
 using SOLVORO.BackEnd;
@@ -55,6 +57,14 @@ namespace SOLVORO.Mobile.Tests.Harness
         {
             Device.Dispose();
             Device = AndroidDevice.Launch(Output);
+        }
+
+        /// <summary>
+        /// The organiser changes the back end's data.
+        /// </summary>
+        public void Organiser(string path, string json)
+        {
+            new HttpClient().PostAsync(ApiUrl + path, new StringContent(json, Encoding.UTF8, "application/json")).Result.EnsureSuccessStatusCode();
         }
 
         public void Dispose()

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 using SOLVORO.Mobile.Core.DataServices.DTO;
 using SOLVORO.Mobile.Core.DataServices.Interfaces;
@@ -95,11 +93,11 @@ namespace SOLVORO.Mobile.Tests.Services
             await Resolve<ILocationsService>().GetLocations(true);
             await Resolve<IPhraseService>().GetPhrases();
 
-            await Withdraw("Locations", "loc-square");
+            _app.Organiser("/store/Locations/loc-square", "{\"IsActive\":false}");
             Assert.DoesNotContain(await Resolve<ILocationsService>().GetLocations(true), l => l.ExternalReference == "loc-square");
             await tabs.SaveAsync(new TabItem { CreatedDate = DateTime.UtcNow });
 
-            await Withdraw("Phrases", "ph-bill");
+            _app.Organiser("/store/Phrases/ph-bill", "{\"IsActive\":false}");
             Assert.DoesNotContain(await Resolve<IPhraseService>().GetPhrases(), p => p.ExternalReference == "ph-bill");
             await tabs.SaveAsync(new TabItem { CreatedDate = DateTime.UtcNow });
             Assert.Equal(2, (await tabs.GetTabItemsAsync()).Count);
@@ -133,18 +131,6 @@ namespace SOLVORO.Mobile.Tests.Services
 
             Assert.True(await tabs.DeleteAllTabItemsAsync());
             Assert.Empty(await Resolve<ITabItemService>().GetTabItemsAsync());
-        }
-
-        /// <summary>
-        /// The organiser sets an item inactive at the back end.
-        /// </summary>
-        private async Task Withdraw(string collection, string reference)
-        {
-            using (var client = new HttpClient())
-            {
-                var response = await client.PostAsync($"{_app.ApiUrl}/store/{collection}/{reference}", new StringContent("{\"IsActive\":false}", Encoding.UTF8, "application/json"));
-                response.EnsureSuccessStatusCode();
-            }
         }
     }
 }
