@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Threading.Tasks;
 using SOLVORO.Mobile.Core.Helpers;
 using SOLVORO.Mobile.Core.Pages.Chat;
@@ -172,6 +173,10 @@ namespace SOLVORO.Mobile.Tests.Chat
         {
             OpenChat("Anna Silva");
             await _app.BackEnd.StopAsync();
+            // The stand-in device takes an unreachable back end for a lost network within two
+            // seconds; this phone keeps its network, so it is put back online once that has happened.
+            SpinWait.SpinUntil(() => !Core.App.IsOnline, 5000);
+            _app.Device.Step(() => Core.App.IsOnline = true);
 
             Write("Are you there?");
             _app.Device.Tap("Send");
