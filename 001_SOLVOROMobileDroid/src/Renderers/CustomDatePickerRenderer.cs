@@ -16,13 +16,11 @@ namespace SOLVORO.Mobile.Droid.Renderers
         {
             base.OnElementChanged(e);
 
-            // This also runs when only OldElement is set. NewElement is then null, and so is
-            // element.
-            if (e.OldElement != null || e.NewElement != null)
+            // This runs only when NewElement is a CustomDatePicker, so element is never null.
+            if (e.NewElement is CustomDatePicker)
 
             {
-                // This assumes a CustomDatePicker. A plain DatePicker gives null here, and the
-                // next line throws.
+                // The check above guarantees a CustomDatePicker here.
                 var element = e.NewElement as CustomDatePicker;
 
                 Control.SetHintTextColor(element.PlaceholderColor.ToAndroid());
