@@ -16,13 +16,11 @@ namespace SOLVORO.Mobile.Droid.Renderers
         {
             base.OnElementChanged(e);
 
-            // This also runs when only OldElement is set. NewElement is then null, and so is
-            // element.
-            if (e.OldElement != null || e.NewElement != null)            
+            // This runs only when NewElement is set and is a CustomPicker.
+            if (e.NewElement is CustomPicker)            
 
             {
-                // This assumes the Picker is a CustomPicker. Any other type gives null, and the
-                // next line throws.
+                // The check above ensures the Picker is a CustomPicker.
                 var element = e.NewElement as CustomPicker;
 
                 Control.SetHintTextColor(element.PlaceholderColor.ToAndroid());
