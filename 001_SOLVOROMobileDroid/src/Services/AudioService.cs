@@ -19,8 +19,9 @@ namespace SOLVORO.Mobile.Droid.Services
             // If the file is missing, nothing plays, but true is still returned.
             if (new Java.IO.File(fileName).Exists())
             {
-                // Each call replaces the field with a new player. The earlier player is neither
-                // stopped nor released here.
+                // Each call replaces the field with a new player. The earlier player is
+                // released here, which also ends its playback.
+                _mediaPlayer?.Release();
                 _mediaPlayer = new MediaPlayer();
 
                 _mediaPlayer.SetAudioAttributes(new AudioAttributes.Builder().SetUsage(AudioUsageKind.Media)!.Build());

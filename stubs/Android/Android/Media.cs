@@ -59,6 +59,12 @@ namespace Android.Media
             AudioManager.FromContext(Android.App.Application.Context).Played.Add(_source);
             Xamarin.Forms.Platform.Android.SystemUi.Report("play: " + _source);
         }
+
+        /// <summary>Ends playback and frees the player.</summary>
+        public void Release()
+        {
+            Xamarin.Forms.Platform.Android.SystemUi.Report("stop: " + _source);
+        }
     }
 
     public enum RingerMode
