@@ -159,11 +159,11 @@ namespace SOLVORO.Mobile.Core.DataServices
 
                                             if (!string.IsNullOrEmpty(feedItemDTO.ImageUrl))
                                             {
-                                                // The extension is everything from the last dot, so
+                                                // The extension comes from the last path segment, so
                                                 // ".../img.jpg" gives ".jpg". Naming the file by
                                                 // ExternalReference means a later sync overwrites
                                                 // the same file rather than adding one.
-                                                var extension = feedItemDTO.ImageUrl.Substring(feedItemDTO.ImageUrl.LastIndexOf("."));
+                                                var extension = Path.GetExtension(feedItemDTO.ImageUrl);
                                                 string fileName = feedItemDTO.ExternalReference + extension;
                                                 string imagePath = GetImagePath(path, fileName);
                                                 if (imagePath != null)
@@ -204,7 +204,7 @@ namespace SOLVORO.Mobile.Core.DataServices
 
                                         if (!string.IsNullOrEmpty(feedItemDTO.ImageUrl))
                                         {
-                                            var extension = feedItemDTO.ImageUrl.Substring(feedItemDTO.ImageUrl.LastIndexOf("."));
+                                            var extension = Path.GetExtension(feedItemDTO.ImageUrl);
                                             string fileName = feedItemDTO.ExternalReference + extension;
                                             string imagePath = GetImagePath(path, fileName);
                                             if (imagePath != null)
@@ -296,7 +296,7 @@ namespace SOLVORO.Mobile.Core.DataServices
                                             
                                             if (!string.IsNullOrEmpty(feedItem.ImageUrl))
                                             {
-                                                var extension = feedItem.ImageUrl.Substring(feedItem.ImageUrl.LastIndexOf("."));
+                                                var extension = Path.GetExtension(feedItem.ImageUrl);
                                                 string fileName = feedItem.ExternalReference + extension;
                                                 string imagePath = GetImagePath(path, fileName);
                                                 if (imagePath != null)
@@ -333,7 +333,7 @@ namespace SOLVORO.Mobile.Core.DataServices
 
                                         if (!string.IsNullOrEmpty(feedItem.ImageUrl))
                                         {
-                                            var extension = feedItem.ImageUrl.Substring(feedItem.ImageUrl.LastIndexOf("."));
+                                            var extension = Path.GetExtension(feedItem.ImageUrl);
                                             string fileName = feedItem.ExternalReference + extension;
                                             string imagePath = GetImagePath(path, fileName);
                                             if (imagePath != null)

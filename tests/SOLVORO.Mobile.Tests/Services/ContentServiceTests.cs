@@ -121,6 +121,20 @@ namespace SOLVORO.Mobile.Tests.Services
         }
 
         [Fact]
+        public async Task AFeedImageWhoseUrlHasNoExtensionIsStoredAndTheSyncGoesOn()
+        {
+            var feed = Resolve<ISocialFeedService>();
+            var post = new SocialFeedContentDTO { Content = "Sunset", SocialFeedSettingReference = "sfs-summit", ContentDate = DateTime.UtcNow, IsActive = true };
+            Assert.True(await feed.UploadContentAsync(post, new MemoryStream(new byte[] { 1, 2, 3 }), "sunset"));
+            _app.Organiser("/store/SocialFeedContents/sfc-1", "{\"ImageUrl\":\"" + post.MediaUrl + "\"}");
+
+            var items = (await feed.GetFeedItems(true)).ToList();
+
+            Assert.Contains(items, i => i.ExternalReference == "sfc-2");
+            Assert.Equal(3, new FileInfo(Documents(items.Single(i => i.ExternalReference == "sfc-1").ImageUrl)).Length);
+        }
+
+        [Fact]
         public async Task TabItemsAreSavedListedAndDeleted()
         {
             var tabs = Resolve<ITabItemService>();
