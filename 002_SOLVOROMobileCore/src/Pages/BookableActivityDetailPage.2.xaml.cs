@@ -112,6 +112,7 @@ namespace SOLVORO.Mobile.Core.Pages
             detailGrid.Children.Add(busyIndicator);
 
             var joinButton = new Button();
+            Grid.SetRow(joinButton, 1);
             joinButton.SetBinding(VisualElement.IsVisibleProperty, new Binding("IsJoined", converter: (IValueConverter)FindResource("InverseBoolConverter")));
             joinButton.SetBinding(Button.CommandProperty, "JoinCommand");
             joinButton.Style = (Style)FindResource("ButtonStyle");
@@ -121,6 +122,7 @@ namespace SOLVORO.Mobile.Core.Pages
             detailGrid.Children.Add(joinButton);
 
             var leaveButton = new Button();
+            Grid.SetRow(leaveButton, 1);
             leaveButton.SetBinding(VisualElement.IsVisibleProperty, "IsJoined");
             leaveButton.SetBinding(Button.CommandProperty, "LeaveCommand");
             leaveButton.Style = (Style)FindResource("ButtonStyle");
