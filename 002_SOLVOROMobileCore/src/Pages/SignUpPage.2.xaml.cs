@@ -57,7 +57,7 @@ namespace SOLVORO.Mobile.Core.Pages
             Resources = CreateResources();
 
             var rootGrid = new Grid();
-            rootGrid.SetValue(Xamarin.Forms.PlatformConfiguration.iOSSpecific.Page.UseSafeAreaProperty, true);
+            SetValue(Xamarin.Forms.PlatformConfiguration.iOSSpecific.Page.UseSafeAreaProperty, true);
             rootGrid.BackgroundColor = (Color)GetStaticResource("BackgroundColor");
 
             var backgroundImage = new Image();
