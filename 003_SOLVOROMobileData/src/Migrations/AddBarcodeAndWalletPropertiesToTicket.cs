@@ -7,8 +7,6 @@ using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 namespace SOLVORO.Mobile.Data.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(AppDbContext))]
-    [Migration("20231115082854_AddBarcodeAndWalletPropertiesToTicket")]
     public partial class AddBarcodeAndWalletPropertiesToTicket : Migration
     {
         /// <inheritdoc />
