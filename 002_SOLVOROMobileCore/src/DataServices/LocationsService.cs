@@ -265,7 +265,7 @@ namespace SOLVORO.Mobile.Core.DataServices
                 {
                     var path = DependencyService.Get<IPathService>().GetDocumentsPath();
 
-                    var extension = existingLocation.HeroImageUrl.Substring(existingLocation.HeroImageUrl.LastIndexOf("."));
+                    var extension = Path.GetExtension(existingLocation.HeroImageUrl);
                     var fileName = existingLocation.ExternalReference + extension;
 
                     var imagePath = Path.Combine(path, fileName);
@@ -297,7 +297,7 @@ namespace SOLVORO.Mobile.Core.DataServices
                 {
                     var path = DependencyService.Get<IPathService>().GetDocumentsPath();
 
-                    var extension = existingLocation.HeroImageUrl.Substring(existingLocation.HeroImageUrl.LastIndexOf("."));
+                    var extension = Path.GetExtension(existingLocation.HeroImageUrl);
                     var fileName = existingLocation.ExternalReference + extension;
 
                     var imagePath = Path.Combine(path, fileName);
