@@ -18,7 +18,7 @@ namespace SOLVORO.Mobile.Core.Pages
 {
     public partial class HomePage : ContentPage
     {
-        private sealed partial class vx
+        private sealed partial class FeedItemTemplateLoader
         {
             /// <summary>
             /// Builds one card: every child sits in row 0 of a single-cell grid, so they overlap

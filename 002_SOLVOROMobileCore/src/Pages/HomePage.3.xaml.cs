@@ -40,7 +40,7 @@ namespace SOLVORO.Mobile.Core.Pages
 
             dashboard.Children.Add(CreateHeader("HomePage_News"));
             dashboard.Children.Add(CreateCarousel(nameof(HomePageViewModel.FeedItems),
-                new DataTemplate(() => new vx { root = this, parentValues = new object[] { this } }.LoadDataTemplate())));
+                new DataTemplate(() => new FeedItemTemplateLoader { root = this, parentValues = new object[] { this } }.LoadDataTemplate())));
 
             dashboard.Children.Add(CreateHeader("HomePage_Weather"));
             var locationLayout = new StackLayout { Orientation = StackOrientation.Horizontal, HorizontalOptions = LayoutOptions.Center };
@@ -89,14 +89,14 @@ namespace SOLVORO.Mobile.Core.Pages
         }
 
         /// <summary>
-        /// One tab per menu item, its header drawn by the `vt` template.
+        /// One tab per menu item, its header drawn by TabHeaderTemplateLoader.
         /// </summary>
         private void OnTabItemsChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
             TabView.Items.Clear();
             foreach (var tab in ViewModel.TabItems)
             {
-                var header = (View)new vt { root = this, parentValues = new object[] { this } }.LoadDataTemplate();
+                var header = (View)new TabHeaderTemplateLoader { root = this, parentValues = new object[] { this } }.LoadDataTemplate();
                 header.BindingContext = tab;
                 TabView.Items.Add(new SfTabItem { HeaderContent = header });
             }
@@ -154,13 +154,13 @@ namespace SOLVORO.Mobile.Core.Pages
             return ((IMarkupExtension<BindingBase>)new CustomLocalisationExtension { Text = key }).ProvideValue(null);
         }
 
-        private sealed partial class vx
+        private sealed partial class FeedItemTemplateLoader
         {
             internal object[] parentValues;
             internal object root;
         }
 
-        private sealed partial class vt
+        private sealed partial class TabHeaderTemplateLoader
         {
             internal object[] parentValues;
             internal object root;

@@ -11,7 +11,7 @@ namespace SOLVORO.Mobile.Core.Pages
     [XamlFilePath("Pages/HomePage.xaml")]
     public partial class HomePage: ContentPage
     {
-        private sealed partial class vt
+        private sealed partial class TabHeaderTemplateLoader
         {
             internal object LoadDataTemplate()
             {

@@ -9,7 +9,7 @@ namespace SOLVORO.Mobile.Core.Pages
 {
     public partial class SurveysPage : Xamarin.Forms.ContentPage
     {
-        private sealed partial class wx
+        private sealed partial class MultipleChoiceTemplateLoader
         {
             /// <summary>
             /// Builds one question card per item. Every binding resolves against the survey
@@ -77,7 +77,7 @@ namespace SOLVORO.Mobile.Core.Pages
                 optionsLayout.SetBinding(BindableLayout.ItemsSourceProperty, "Options");
 
                 var optionTemplate = new DataTemplate();
-                var optionLoader = new SurveysPage.wx.wy();
+                var optionLoader = new SurveysPage.MultipleChoiceTemplateLoader.OptionTemplateLoader();
                 // Each option template gets this template, the options layout, the card and the
                 // cell in slots 0 to 3, followed by this template's own parents. Slot order is
                 // what the option loader reads, so it must not change.

@@ -8,9 +8,8 @@ namespace SOLVORO.Mobile.Core.Pages
 {
     /// <summary>
     /// The page's fields and the template loaders its InitializeComponent (.xaml.cs) names: the
-    /// radio button look (ww), a multiple-choice option (wx.wy), and the single-choice (wz), free
-    /// text (xb), star rating (xc) and net promoter (xd, built by .6) question cells with the
-    /// score button (xe).
+    /// radio button look, a multiple-choice option, and the single-choice, free text, star rating
+    /// and net promoter (built by .6) question cells with the score button.
     /// </summary>
     public partial class SurveysPage : ContentPage
     {
@@ -88,7 +87,7 @@ namespace SOLVORO.Mobile.Core.Pages
         /// The look of every radio button on the page: a filled mark when checked, an open one
         /// otherwise, then the button's content as text.
         /// </summary>
-        private sealed class ww
+        private sealed class RadioButtonTemplateLoader
         {
             internal object[] parentValues;
             internal object root;
@@ -115,7 +114,7 @@ namespace SOLVORO.Mobile.Core.Pages
             }
         }
 
-        private sealed partial class wx
+        private sealed partial class MultipleChoiceTemplateLoader
         {
             internal object[] parentValues;
             internal object root;
@@ -123,7 +122,7 @@ namespace SOLVORO.Mobile.Core.Pages
             /// <summary>
             /// A multiple-choice option: a box ticked when the option is chosen, and its answer.
             /// </summary>
-            internal sealed class wy
+            internal sealed class OptionTemplateLoader
             {
                 internal object[] parentValues;
                 internal object root;
@@ -149,7 +148,7 @@ namespace SOLVORO.Mobile.Core.Pages
         /// <summary>
         /// A single-choice question: its options as one group of radio buttons.
         /// </summary>
-        private sealed class wz
+        private sealed class SingleChoiceTemplateLoader
         {
             internal object[] parentValues;
             internal object root;
@@ -174,7 +173,7 @@ namespace SOLVORO.Mobile.Core.Pages
         /// <summary>
         /// A free-text question: a box to write the answer in.
         /// </summary>
-        private sealed class xb
+        private sealed class FreeTextTemplateLoader
         {
             internal object[] parentValues;
             internal object root;
@@ -197,7 +196,7 @@ namespace SOLVORO.Mobile.Core.Pages
         /// <summary>
         /// A star rating question: one to five stars as a row of radio buttons.
         /// </summary>
-        private sealed class xc
+        private sealed class StarRatingTemplateLoader
         {
             internal object[] parentValues;
             internal object root;
@@ -211,7 +210,7 @@ namespace SOLVORO.Mobile.Core.Pages
         /// <summary>
         /// A net promoter question; its cell is built by the page's LoadDataTemplate (.6).
         /// </summary>
-        private sealed class xd
+        private sealed class NetPromoterTemplateLoader
         {
             internal object[] parentValues;
             internal object root;
@@ -225,7 +224,7 @@ namespace SOLVORO.Mobile.Core.Pages
         /// <summary>
         /// A score's radio button: the score is both its text and its value.
         /// </summary>
-        private sealed class xe
+        private sealed class ScoreTemplateLoader
         {
             internal object[] parentValues;
             internal object root;

@@ -67,7 +67,7 @@ namespace SOLVORO.Mobile.Core.Pages
 			resources.Add("InstructionStyle", instructionStyle);
 
 			var radioButtonTemplate = new ControlTemplate();
-			var radioButtonTemplateLoader = new ww { parentValues = new object[] { radioButtonTemplate, resources, this }, root = this };
+			var radioButtonTemplateLoader = new RadioButtonTemplateLoader { parentValues = new object[] { radioButtonTemplate, resources, this }, root = this };
 			((IDataTemplate)radioButtonTemplate).LoadTemplate = radioButtonTemplateLoader.LoadDataTemplate;
 			resources.Add("RadioButtonTemplate", radioButtonTemplate);
 
@@ -76,32 +76,32 @@ namespace SOLVORO.Mobile.Core.Pages
 			resources.Add(radioButtonStyle);
 
 			var multipleChoiceTemplate = new DataTemplate();
-			var multipleChoiceLoader = new wx { parentValues = new object[] { multipleChoiceTemplate, resources, this }, root = this };
+			var multipleChoiceLoader = new MultipleChoiceTemplateLoader { parentValues = new object[] { multipleChoiceTemplate, resources, this }, root = this };
 			((IDataTemplate)multipleChoiceTemplate).LoadTemplate = multipleChoiceLoader.LoadDataTemplate;
 			resources.Add("MultipleChoiceQuestion", multipleChoiceTemplate);
 
 			var singleChoiceTemplate = new DataTemplate();
-			var singleChoiceLoader = new wz { parentValues = new object[] { singleChoiceTemplate, resources, this }, root = this };
+			var singleChoiceLoader = new SingleChoiceTemplateLoader { parentValues = new object[] { singleChoiceTemplate, resources, this }, root = this };
 			((IDataTemplate)singleChoiceTemplate).LoadTemplate = singleChoiceLoader.LoadDataTemplate;
 			resources.Add("SingleChoiceQuestion", singleChoiceTemplate);
 
 			var freeTextTemplate = new DataTemplate();
-			var freeTextLoader = new xb { parentValues = new object[] { freeTextTemplate, resources, this }, root = this };
+			var freeTextLoader = new FreeTextTemplateLoader { parentValues = new object[] { freeTextTemplate, resources, this }, root = this };
 			((IDataTemplate)freeTextTemplate).LoadTemplate = freeTextLoader.LoadDataTemplate;
 			resources.Add("FreeTextQuestion", freeTextTemplate);
 
 			var starRatingTemplate = new DataTemplate();
-			var starRatingLoader = new xc { parentValues = new object[] { starRatingTemplate, resources, this }, root = this };
+			var starRatingLoader = new StarRatingTemplateLoader { parentValues = new object[] { starRatingTemplate, resources, this }, root = this };
 			((IDataTemplate)starRatingTemplate).LoadTemplate = starRatingLoader.LoadDataTemplate;
 			resources.Add("StarRatingQuestion", starRatingTemplate);
 
 			var netPromoterTemplate = new DataTemplate();
-			var netPromoterLoader = new xd { parentValues = new object[] { netPromoterTemplate, resources, this }, root = this };
+			var netPromoterLoader = new NetPromoterTemplateLoader { parentValues = new object[] { netPromoterTemplate, resources, this }, root = this };
 			((IDataTemplate)netPromoterTemplate).LoadTemplate = netPromoterLoader.LoadDataTemplate;
 			resources.Add("NetPromoterScore", netPromoterTemplate);
 
 			var netPromoterRadioButtonTemplate = new DataTemplate();
-			var netPromoterRadioButtonLoader = new xe { parentValues = new object[] { netPromoterRadioButtonTemplate, resources, this }, root = this };
+			var netPromoterRadioButtonLoader = new ScoreTemplateLoader { parentValues = new object[] { netPromoterRadioButtonTemplate, resources, this }, root = this };
 			((IDataTemplate)netPromoterRadioButtonTemplate).LoadTemplate = netPromoterRadioButtonLoader.LoadDataTemplate;
 			resources.Add("NetPromoterRadioButton", netPromoterRadioButtonTemplate);
 

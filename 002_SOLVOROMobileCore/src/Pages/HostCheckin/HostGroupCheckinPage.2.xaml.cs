@@ -5,7 +5,7 @@ namespace SOLVORO.Mobile.Core.Pages.HostCheckin {
     using Xamarin.Forms;
 
     public partial class HostGroupCheckinPage : ContentPage {
-        private sealed partial class yd {
+        private sealed partial class PartyGuestTemplateLoader {
             /// <summary>
             /// Builds one guest row: a 50-unit tick column and a star-width text column with name
             /// over email.

@@ -6,8 +6,8 @@ namespace SOLVORO.Mobile.Core.Pages.HostCheckin {
     using Xamarin.Forms.Xaml;
 
     /// <summary>
-    /// HostGroupCheckinPage's layout, built in code: the party's guests as rows (the yd template:
-    /// a tick, name and e-mail; a tap selects or unselects) and the button that checks the
+    /// HostGroupCheckinPage's layout, built in code: the party's guests as rows (a tick, name and
+    /// e-mail; a tap selects or unselects) and the button that checks the
     /// selected ones in.
     /// </summary>
     public partial class HostGroupCheckinPage {
@@ -16,7 +16,7 @@ namespace SOLVORO.Mobile.Core.Pages.HostCheckin {
             this.SetDynamicResource(BackgroundColorProperty, "DashboardBackgroundColor");
 
             CollectionView partyGuests = new CollectionView { SelectionMode = SelectionMode.None, VerticalOptions = LayoutOptions.FillAndExpand };
-            partyGuests.ItemTemplate = new DataTemplate(() => new yd { root = this, parentValues = new object[] { partyGuests, this } }.LoadDataTemplate());
+            partyGuests.ItemTemplate = new DataTemplate(() => new PartyGuestTemplateLoader { root = this, parentValues = new object[] { partyGuests, this } }.LoadDataTemplate());
             partyGuests.SetBinding(ItemsView.ItemsSourceProperty, nameof(HostGroupCheckinViewModel.PartyGuests));
 
             Button checkin = new Button { Margin = new Thickness(20) };
@@ -36,7 +36,7 @@ namespace SOLVORO.Mobile.Core.Pages.HostCheckin {
             Content = grid;
         }
 
-        private sealed partial class yd {
+        private sealed partial class PartyGuestTemplateLoader {
             internal object[] parentValues;
             internal object root;
         }

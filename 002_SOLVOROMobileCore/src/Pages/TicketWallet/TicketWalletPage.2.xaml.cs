@@ -132,7 +132,7 @@ namespace SOLVORO.Mobile.Core.Pages.TicketWallet
             emptyLayout.Children.Add(noTicketsLabel);
             ticketsView.EmptyView = emptyLayout;
 
-            var ticketTemplateLoader = new xs { root = this };
+            var ticketTemplateLoader = new TicketCardTemplateLoader { root = this };
             var ticketTemplate = new DataTemplate(ticketTemplateLoader.LoadDataTemplate);
             ticketTemplateLoader.parentValues = new object[] { ticketTemplate, ticketsView, listLayout, contentGrid, rootGrid, this };
             ticketsView.ItemTemplate = ticketTemplate;

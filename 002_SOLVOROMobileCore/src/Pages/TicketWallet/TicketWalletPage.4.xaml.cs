@@ -14,7 +14,7 @@ namespace SOLVORO.Mobile.Core.Pages.TicketWallet
         /// The ticket card: TicketWalletPage.3's CreateTicketItemTemplate, whose pass button's
         /// taps go to TapGestureRecognizer_OnTapped.
         /// </summary>
-        private sealed class xs
+        private sealed class TicketCardTemplateLoader
         {
             internal object[] parentValues;
             internal TicketWalletPage root;
