@@ -17,7 +17,7 @@ namespace SOLVORO.Mobile.Core.Pages
 	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class HomePage : ContentPage
 	{
-#if false // Repeats the constructor in HomePage.2.xaml.cs, which is kept; out of the build.
+#if false // Repeats the constructor in HomePage.Dashboard.cs, which is kept; out of the build.
 		public HomePage()
 		{
 			InitializeComponent();

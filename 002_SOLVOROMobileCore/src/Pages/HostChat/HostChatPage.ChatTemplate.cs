@@ -5,7 +5,7 @@ using Xamarin.Forms;
 namespace SOLVORO.Mobile.Core.Pages.HostChat
 {
     /// <summary>
-    /// The fields HostChatPage.2's code-built layout sets, and the chat row template its list uses.
+    /// The fields the code-built layout (HostChatPage.Layout.cs) sets, and the chat row template its list uses.
     /// </summary>
     public partial class HostChatPage
     {

@@ -4,7 +4,7 @@ using Xamarin.Forms;
 namespace SOLVORO.Mobile.Core.Pages.GuestShare
 {
     /// <summary>
-    /// The fields the code-built layout of GuestSharePage.2 sets: the navigation-bar title view and the
+    /// The fields the code-built layout (GuestSharePage.Layout.cs) sets: the navigation-bar title view and the
     /// e-mail entry.
     /// </summary>
     public partial class GuestSharePage

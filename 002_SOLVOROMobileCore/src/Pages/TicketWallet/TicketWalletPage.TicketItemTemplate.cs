@@ -16,7 +16,7 @@ namespace SOLVORO.Mobile.Core.Pages.TicketWallet
     [XamlFilePath("Pages/TicketWallet/TicketWalletPage.xaml")]
     public partial class TicketWalletPage : ContentPage
     {
-#if false // Repeats the constructor in TicketWalletPage.xaml.cs, which is kept, and hides the navigation bar that TicketWalletPage.2's title view needs; out of the build.
+#if false // Repeats the constructor in TicketWalletPage.xaml.cs, which is kept, and hides the navigation bar that the layout's title view (TicketWalletPage.Layout.cs) needs; out of the build.
         /// <summary>
         /// Page for the ticket wallet. Each ticket card is built in code by
         /// CreateTicketItemTemplate rather than in XAML.
@@ -199,7 +199,7 @@ namespace SOLVORO.Mobile.Core.Pages.TicketWallet
             });
         }
 
-#if false // Repeats Localised in TicketWalletPage.2.xaml.cs; out of the build.
+#if false // Repeats Localised in TicketWalletPage.Layout.cs; out of the build.
         /// <summary>
         /// Builds the binding through the localisation extension with a null service provider. This
         /// works only as long as that extension does not use the provider.

@@ -11,7 +11,7 @@ namespace SOLVORO.Mobile.Core.Pages.TicketWallet
         new CustomTitleView Title;
 
         /// <summary>
-        /// The ticket card: TicketWalletPage.3's CreateTicketItemTemplate, whose pass button's
+        /// The ticket card: CreateTicketItemTemplate (TicketWalletPage.TicketItemTemplate.cs), whose pass button's
         /// taps go to TapGestureRecognizer_OnTapped.
         /// </summary>
         private sealed class TicketCardTemplateLoader

@@ -9,7 +9,7 @@ namespace SOLVORO.Mobile.Core.Pages
     /// <summary>
     /// The page's fields and the template loaders its InitializeComponent (.xaml.cs) names: the
     /// radio button look, a multiple-choice option, and the single-choice, free text, star rating
-    /// and net promoter (built by .6) question cells with the score button.
+    /// and net promoter (built by SurveysPage.NetPromoterCell.cs) question cells with the score button.
     /// </summary>
     public partial class SurveysPage : ContentPage
     {
@@ -208,7 +208,7 @@ namespace SOLVORO.Mobile.Core.Pages
         }
 
         /// <summary>
-        /// A net promoter question; its cell is built by the page's LoadDataTemplate (.6).
+        /// A net promoter question; its cell is built by the page's LoadDataTemplate (SurveysPage.NetPromoterCell.cs).
         /// </summary>
         private sealed class NetPromoterTemplateLoader
         {
