@@ -56,12 +56,11 @@ namespace SOLVORO.Mobile.Core
             ViewModelLocator.RegisterDependencies();
             ViewModelLocator.Resolve<INavigationService>().InitializeAsync();
 
-            // Push messages and tapped notifications from the platform (PLATFORM)
+            // Push messages and tapped notifications from the platform
             MessagingCenter.Subscribe<string, string[]>(this, "RemoteNotification",
                 (sender, message) => Device.BeginInvokeOnMainThread(async () => await OnRemoteNotificationAsync(message)));
         }
 
-        // Push messages and tapped notifications (PLATFORM)
         /// <summary>
         /// A push message, or a tapped notification: title, body, type, reference, messageReference,
         /// "true", from, subtitle, eventRef, to, location, attachment. It is acted on once the app
@@ -78,7 +77,6 @@ namespace SOLVORO.Mobile.Core
             else
                 await MainPage.DisplayAlert(message[0], message[1], LocalisationHelper.TryGetLocalisedTextForKey("Common_OK"));
         }
-        // end PLATFORM
 
         /// <summary>
         /// Applies an event's branding on the main thread: its colours and fonts become the
@@ -195,7 +193,7 @@ namespace SOLVORO.Mobile.Core
                 }
             });
 
-            // Itinerary: list rows, RSVP badges, accommodation (ITINERARY)
+            // Itinerary: list rows, RSVP badges, accommodation
             resources.Add("BlackColor", Color.Black);
             resources.Add("TinySize", 11d);
             resources.Add("NullToBoolConverter", new NullToBoolConverter());
@@ -227,7 +225,7 @@ namespace SOLVORO.Mobile.Core
             resources.Add("AcceptedRSVPFrame", RsvpFrameStyle(Color.FromHex("#4CAF50")));
             resources.Add("RejectedRSVPFrame", RsvpFrameStyle(Color.FromHex("#E53935")));
 
-            // Home: menu tabs, news feed, weather (HOME)
+            // Home: menu tabs, news feed, weather
             resources.Add("InverseStringToBoolConverter", new InverseStringToBoolConverter());
             resources.Add("EmptyImageConverter", new EmptyImageConverter());
             resources.Add("MenuIconConverter", new MenuIconConverter());
@@ -243,26 +241,26 @@ namespace SOLVORO.Mobile.Core
                 }
             });
 
-            // Documents: the documents list and UploadMediaPage (DOCS)
+            // Documents: the documents list and UploadMediaPage
             resources.Add("GrayColor", Color.Gray);
             resources.Add("LargeSize", 20d);
             resources.Add("FileTypeIconConverter", new FileTypeIconConverter());
 
-            // Surveys: SurveysPage looks these up from its own styles and question cards (SURVEYS)
+            // Surveys: SurveysPage looks these up from its own styles and question cards
             resources.Add("ErrorColor", Color.FromHex("#E53935"));
             resources.Add("SemiMediumSize", 15d);
             resources.Add("LargerSize", 24d);
 
-            // Share with a friend and the profile page (SHARE; ErrorColor comes from SURVEYS' block)
+            // Share with a friend and the profile page (ErrorColor comes from the Surveys block)
             resources.Add("BackgroundGrayColor", Color.FromHex("#F2F2F2"));
 
-            // Activity detail and bookable activity pages (ACTIVITY)
+            // Activity detail and bookable activity pages
             resources.Add("DateTimeConverter", new DateTimeConverter());
 
-            // Tickets: the ticket cards' names (TICKETS)
+            // Tickets: the ticket cards' names
             resources.Add("HeaderLabelStyle", new Style(typeof(Label)) { BasedOn = (Style)resources["BoldLabelStyle"] });
 
-            // Host check-in: the guest rows' last-online badge; the frame-button base style (HOSTCHECKIN)
+            // Host check-in: the guest rows' last-online badge; the frame-button base style
             resources.Add("LastOnlineBadgeConverter", new LastOnlineBadgeConverter());
             resources.Add("FrameButton", new Style(typeof(Frame))
             {

@@ -43,7 +43,7 @@ namespace AndroidHost
                 ["nfc"] = Nfc,
                 ["pick"] = Pick,
                 ["sign"] = Sign,
-                // Push delivery, the alarm clock, the notification shade, the home key (PLATFORM; AndroidDevice.Notifications.cs)
+                // Push delivery, the alarm clock, the notification shade, the home key (AndroidDevice.Notifications.cs)
                 ["push"] = Push,
                 ["alarms"] = _ => Alarms(),
                 ["fire"] = Fire,
@@ -310,7 +310,7 @@ namespace AndroidHost
                 case CheckBox check:
                     check.IsChecked = !check.IsChecked;
                     return;
-                // A tap on a text field focuses it, as the finger does before typing (SHARE).
+                // A tap on a text field focuses it, as the finger does before typing.
                 case InputView input when input.IsEnabled:
                     ((IVisualElementController)input).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
                     return;
@@ -405,7 +405,7 @@ namespace AndroidHost
             string shown = Describe(element, out bool tappable);
             if (shown != null)
                 text.AppendLine($"{indent}{Number(element, TextOf(element) ?? shown, tappable)}. {shown}");
-            // (SURVEYS) A radio button's template parts are shown as the button itself.
+            // A radio button's template parts are shown as the button itself.
             if (element is RadioButton)
                 return;
             foreach (var child in VisualTree.Children(element).ToList())
@@ -416,7 +416,7 @@ namespace AndroidHost
         {
             if (element is VisualElement visual && !visual.IsVisible)
                 return;
-            // (SURVEYS) RadioButton: survey answers are radio groups inside list rows.
+            // RadioButton: survey answers are radio groups inside list rows.
             if (element is InputView || element is Button || element is ImageButton || element is Switch || element is CheckBox || element is RadioButton || VisualTree.ItemOf(element) != null)
             {
                 Walk(element, text, indent);
@@ -492,7 +492,7 @@ namespace AndroidHost
                     tappable = true;
                     return check.IsChecked ? "[x]" : "[ ]";
                 case RadioButton radio:
-                    // (SURVEYS) Its mark and its content; a tap goes to its own tap gesture.
+                    // Its mark and its content; a tap goes to its own tap gesture.
                     tappable = true;
                     return $"({(radio.IsChecked ? "o" : " ")}) {radio.Content}";
                 case ActivityIndicator busy:

@@ -172,7 +172,7 @@ namespace SOLVORO.BackEnd
         {
             var url = Upload(c);
             if (url == null) return Fail("No file was uploaded.");
-            // A chat attachment's URL is ImageUrl whatever the file is (the app reads only that one) (CHAT).
+            // A chat attachment's URL is ImageUrl whatever the file is (the app reads only that one).
             bool image = anyFileAsImageUrl || (c.Request.Form.Files.GetFile("file").ContentType ?? "").StartsWith("image", StringComparison.OrdinalIgnoreCase);
             return Ok(new JsonObject { ["ImageUrl"] = image ? url : "", ["OriginalImageUrl"] = image ? url : "", ["MediaUrl"] = image ? "" : url, ["OriginalMediaUrl"] = image ? "" : url });
         }
@@ -231,7 +231,7 @@ namespace SOLVORO.BackEnd
             };
         }
 
-        // The party (HOSTCHECKIN): the guests of the guest's connected itineraries, one level deep.
+        // The party: the guests of the guest's connected itineraries, one level deep.
         JsonObject SearchItem(JsonObject g) => SearchItem(g, true);
 
         JsonObject SearchItem(JsonObject g, bool withParty) => new JsonObject
@@ -255,7 +255,7 @@ namespace SOLVORO.BackEnd
                 return file.Bytes == null ? Results.NotFound() : Results.Bytes(file.Bytes, file.ContentType);
             });
 
-            // services.md §2
+            // The guests, device management and user manager APIs
             Get("/guest/getbyexternalreference/{ref}", c => Guest(R(c, "ref")) is { } g ? GuestDto(g) : null);
             Get("/contactlist/getbyexternalreference/{ref}", c => Find("ContactLists", R(c, "ref")));
             Post("/guestcoupon/getall", (b, c) => Query.Search(Coll(_db, "GuestCoupons"), b));
@@ -515,7 +515,7 @@ namespace SOLVORO.BackEnd
                 a["LastUpdatedDate"] = Now;
                 a["Translations"] ??= new JsonArray(new JsonObject { ["Culture"] = "en", ["Name"] = S(a, "Name"), ["Description"] = S(a, "Description") });
                 Coll(g, "Activities").Add(a);
-                g["LastUpdatedDate"] = Now; // ACTIVITY: the guest's programme changed, as join/leave mark it
+                g["LastUpdatedDate"] = Now; // The guest's programme changed, as join/leave mark it
                 return Ok(S(a, "ExternalReference"));
             });
             Post("/activity/addtowallet", (b, c) =>

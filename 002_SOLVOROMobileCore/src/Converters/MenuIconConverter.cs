@@ -33,13 +33,10 @@ namespace SOLVORO.Mobile.Core.Converters
                     return FontAwesomeIcon.FAFolderOpen;
                 case FeatureType.GuestShare:
                     return Share;
-                // TICKETS
                 case FeatureType.Tickets:
                     return "\uf145";
-                // HOSTCHECKIN
                 case FeatureType.HostCheckin:
                     return FontAwesomeIcon.FASignIn;
-                // CHAT
                 case FeatureType.HostChat:
                     return "\uf086";
                 default:

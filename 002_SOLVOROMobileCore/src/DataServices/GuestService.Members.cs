@@ -248,7 +248,7 @@ namespace SOLVORO.Mobile.Core.DataServices
             return _requestProvider.GetAsync<HostCheckinSearchDTO>(GuestsUri($"guest/searchbyuniquecode/{uniqueCode}"));
         }
 
-        // Host check-in (HOSTCHECKIN)
+        // Host check-in
         public async Task<GuestDTO> CreateGuestAsync(GuestDTO guest)
         {
             var result = await _requestProvider.PostAsync<GuestDTO, ResultDTO<GuestDTO>>(GuestsUri("guest/create"), guest);

@@ -183,7 +183,7 @@ namespace SOLVORO.Mobile.Core.DataServices
 
                                         guestFromLocal.FirstName = guestFromServer.FirstName;
                                         guestFromLocal.LastName = guestFromServer.LastName;
-                                        // The profile page shows the stored e-mail (SHARE)
+                                        // The profile page shows the stored e-mail
                                         guestFromLocal.Email = guestFromServer.Email;
                                         guestFromLocal.IsPrimaryGuest = guestFromServer.IsPrimaryGuest;
                                         // The cast cannot fail because the null check above
@@ -1070,7 +1070,7 @@ namespace SOLVORO.Mobile.Core.DataServices
                                     ExternalReference = guestFromServer.ExternalReference,
                                     FirstName = guestFromServer.FirstName,
                                     LastName = guestFromServer.LastName,
-                                    // The profile page shows the stored e-mail (SHARE)
+                                    // The profile page shows the stored e-mail
                                     Email = guestFromServer.Email,
                                     IsPrimaryGuest = guestFromServer.IsPrimaryGuest,
                                     LastUpdatedDate = (DateTime)(guestFromServer.LastUpdatedDate == null

@@ -247,7 +247,7 @@ namespace SOLVORO.Mobile.Core.DataServices
                 if (fromServer != null && fromServer.Results != null)
                 {
                     Dictionary<string, string> userProfiles = new Dictionary<string, string>();
-                    Dictionary<string, string> userNames = new Dictionary<string, string>(); // CHAT
+                    Dictionary<string, string> userNames = new Dictionary<string, string>();
                     // Photos are fetched for both recipients and entity references, but only
                     // RecipientToAddress is used to attach a photo below.
                     var uniqueUserReferences = fromServer.Results.Where(a => a.RecipientToAddress != null).Select(a => a.RecipientToAddress).ToList();
@@ -272,13 +272,13 @@ namespace SOLVORO.Mobile.Core.DataServices
                             {
                                 userProfiles.Add(user, userFromServer.ProfilePhotoUri);
                             }
-                            // The user's name, for the host's chat list (CHAT)
+                            // The user's name, for the host's chat list
                             if (userFromServer != null) userNames[user] = $"{userFromServer.FirstName} {userFromServer.LastName}".Trim();
                         }
 
                         foreach (MessageDTO m in fromServer.Results)
                         {
-                            // CHAT: the chat user's name
+                            // The chat user's name
                             if (userNames.TryGetValue(string.IsNullOrEmpty(m.RecipientToAddress) ? m.EntityExternalReference ?? "" : m.RecipientToAddress, out var name)) m.ProfileName = name;
                             if (!string.IsNullOrEmpty(m.RecipientToAddress))
                             {

@@ -27,20 +27,20 @@ namespace SOLVORO.Mobile.Core.Services
             { typeof(DocumentsViewModel), typeof(DocumentsPage) },
             { typeof(ViewModels.Documents.UploadMediaViewModel), typeof(Pages.Documents.UploadMediaPage) },
             { typeof(HomePageViewModel), typeof(HomePage) },
-            // Activity detail, bookable activities, the location map (ACTIVITY)
+            // Activity detail, bookable activities, the location map
             { typeof(EventViewModel), typeof(EventPage) },
             { typeof(BookableActivityDetailViewModel), typeof(BookableActivityDetailPage) },
             { typeof(ViewModels.LocationMap.MapDetailsViewModel), typeof(MapDetailPage) },
             { typeof(GuestShareViewModel), typeof(Pages.GuestShare.GuestSharePage) },
             { typeof(ProfileViewModel), typeof(ProfilePage) },
             { typeof(ViewModels.Surveys.SurveysViewModel), typeof(SurveysPage) },
-            // Tickets (TICKETS)
+            // Tickets
             { typeof(ViewModels.TicketWallet.TicketWalletPageViewModel), typeof(Pages.TicketWallet.TicketWalletPage) },
             { typeof(TicketDetailViewModel), typeof(TicketDetailPage) },
-            // Host chat: the chat list and a conversation (CHAT)
+            // Host chat: the chat list and a conversation
             { typeof(HostChatViewModel), typeof(Pages.HostChat.HostChatPage) },
             { typeof(ViewModels.Chat.ChatViewModel), typeof(Pages.Chat.ChatPage) },
-            // Host check-in (HOSTCHECKIN)
+            // Host check-in
             { typeof(HostCheckinViewModel), typeof(Pages.HostCheckin.HostCheckinPage) },
             { typeof(HostGroupCheckinViewModel), typeof(Pages.HostCheckin.HostGroupCheckinPage) },
         };
@@ -160,7 +160,7 @@ namespace SOLVORO.Mobile.Core.Services
             if (!_pagesByViewModel.TryGetValue(viewModelType, out var pageType))
                 throw new ArgumentException($"No page is mapped to {viewModelType.Name}.", nameof(viewModelType));
 
-            // A page that takes its view model in its constructor (HostCheckinPage) gets it from the locator (HOSTCHECKIN).
+            // A page that takes its view model in its constructor (HostCheckinPage) gets it from the locator.
             var page = pageType.GetConstructor(new[] { viewModelType }) != null
                 ? (Page)Activator.CreateInstance(pageType, ViewModelLocator.Resolve(viewModelType))
                 : (Page)Activator.CreateInstance(pageType);

@@ -53,7 +53,7 @@ namespace SOLVORO.Mobile.Core.ViewModels
         /// </summary>
         public string LocalStartDateTime => $"{ToLocalTime(StartDate):ddd d MMM, HH:mm}";
 
-        // Activity detail and bookable activity pages (ACTIVITY)
+        // Activity detail and bookable activity pages
         public string HostName { get; set; }
 
         public bool IsPublic { get; set; }
@@ -78,7 +78,6 @@ namespace SOLVORO.Mobile.Core.ViewModels
         /// Directions are offered for a known location with a driving or walking direction type.
         /// </summary>
         public bool IsShowDirections => ShowDirectionType != ActivityDirectionType.None && !string.IsNullOrEmpty(LocationExternalReference);
-        // (ACTIVITY)
 
         private DateTime ToLocalTime(DateTime utc)
         {

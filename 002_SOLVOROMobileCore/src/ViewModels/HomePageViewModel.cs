@@ -32,9 +32,9 @@ namespace SOLVORO.Mobile.Core.ViewModels
             { FeatureType.Profile, "ProfileViewModel" },
             { FeatureType.Documents, "DocumentsViewModel" },
             { FeatureType.GuestShare, "GuestShareViewModel" },
-            { FeatureType.Tickets, "TicketWalletPageViewModel" }, // TICKETS
-            { FeatureType.HostCheckin, "HostCheckinViewModel" }, // HOSTCHECKIN
-            { FeatureType.HostChat, "HostChatViewModel" } // CHAT
+            { FeatureType.Tickets, "TicketWalletPageViewModel" },
+            { FeatureType.HostCheckin, "HostCheckinViewModel" },
+            { FeatureType.HostChat, "HostChatViewModel" }
         };
 
         private readonly IGuestService _guestService;
@@ -168,10 +168,10 @@ namespace SOLVORO.Mobile.Core.ViewModels
                 Title = Settings.EventName;
 
                 var tabs = (await _tabItemService.GetTabItemsAsync()).Where(a => a.IsVisible).OrderBy(a => a.Type);
-                // A host (of one of the guest's activities) also gets the check-in tab (HOSTCHECKIN).
+                // A host (of one of the guest's activities) also gets the check-in tab.
                 if (guest?.Activities?.Any(a => a.IsHost) == true)
                     tabs = tabs.Append(new TabItem { Type = FeatureType.HostCheckin, IsVisible = true })
-                        .Append(new TabItem { Type = FeatureType.HostChat, IsVisible = true }) // and the chats (CHAT)
+                        .Append(new TabItem { Type = FeatureType.HostChat, IsVisible = true }) // and the chats
                         .OrderBy(a => a.Type);
                 TabItems.ReplaceRange(tabs.Select(a => new TabViewMenuItemViewModel
                 {

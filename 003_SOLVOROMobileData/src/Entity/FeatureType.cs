@@ -12,11 +12,11 @@ namespace SOLVORO.Mobile.Data.Entity
         Profile = 3,
         Documents = 4,
         GuestShare = 5,
-        // The guest's ticket wallet (TICKETS)
+        // The guest's ticket wallet
         Tickets = 6,
-        // The host's check-in page, shown to hosts only (HOSTCHECKIN)
+        // The host's check-in page, shown to hosts only
         HostCheckin = 7,
-        // The host's chats, shown to hosts only (CHAT)
+        // The host's chats, shown to hosts only
         HostChat = 8
     }
 }

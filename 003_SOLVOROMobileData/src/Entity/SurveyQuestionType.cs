@@ -6,7 +6,7 @@ namespace SOLVORO.Mobile.Data.Entity
     public enum SurveyQuestionType
     {
         // Values come from the server as numbers.
-        // Members (SURVEYS, issue 11): the question types the survey page has a template for.
+        // Members: the question types the survey page has a template for.
         MultipleChoice = 0,
         SingleChoice = 1,
         FreeText = 2,

@@ -6,7 +6,7 @@ namespace SOLVORO.Mobile.Data.Entity
     public enum TicketStatus
     {
         // Values come from the server as numbers.
-        // Members for the ticket's approval flow (TICKETS)
+        // Members for the ticket's approval flow
         Issued = 0,
         Approved = 1,
         Rejected = 2,

@@ -50,7 +50,7 @@ namespace Android.App
         {
             if (TopActivity != null && TopActivity.GetType() == intent.ComponentType)
             {
-                // Paused, handed the intent, resumed: so a tapped notification brings the app to the foreground (PLATFORM).
+                // Paused, handed the intent, resumed: so a tapped notification brings the app to the foreground.
                 TopActivity.PerformPause();
                 TopActivity.PerformNewIntent(intent);
                 TopActivity.PerformResume();
@@ -115,7 +115,7 @@ namespace Android.App
 
         public void PerformResume()
         {
-            // Only a paused activity resumes, and only a resumed one pauses (PLATFORM).
+            // Only a paused activity resumes, and only a resumed one pauses.
             if (IsResumed)
             {
                 return;
@@ -135,7 +135,7 @@ namespace Android.App
             OnPause();
         }
 
-        /// <summary>True while the activity is in the foreground (PLATFORM).</summary>
+        /// <summary>True while the activity is in the foreground.</summary>
         public bool IsResumed { get; private set; }
     }
 

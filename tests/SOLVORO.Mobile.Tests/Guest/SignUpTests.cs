@@ -10,7 +10,7 @@ using Xunit;
 namespace SOLVORO.Mobile.Tests.Guest
 {
     /// <summary>
-    /// Issue 5 through the app as launched: register by code or QR, the code's errors, completing
+    /// Sign-up through the app as launched: register by code or QR, the code's errors, completing
     /// the sign-up.
     /// </summary>
     public class SignUpTests

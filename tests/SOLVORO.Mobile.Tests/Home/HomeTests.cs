@@ -20,7 +20,7 @@ namespace SOLVORO.Mobile.Tests.Home
         private const string ProfileIcon = "\uf007";
         private const string DocumentsIcon = "\uf07c";
         private const string ShareIcon = "\uf1e0";
-        private const string TicketsIcon = "\uf145"; // TICKETS
+        private const string TicketsIcon = "\uf145";
 
         [Fact]
         public void RegisteredGuestStartsOnHomePageWithTabsEventsFeedAndForecast()

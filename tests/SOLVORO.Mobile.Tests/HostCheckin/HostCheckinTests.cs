@@ -13,7 +13,7 @@ using Xunit;
 namespace SOLVORO.Mobile.Tests.HostCheckin
 {
     /// <summary>
-    /// Issue 13 through the app as launched: the sample host (HOST03) opens check-in from the
+    /// Host check-in through the app as launched: the sample host (HOST03) opens check-in from the
     /// menu, searches and checks guests in by name, code or tag, creates a guest and checks a
     /// party in together.
     /// </summary>

@@ -14,7 +14,7 @@ using Xunit;
 namespace SOLVORO.Mobile.Tests.Share
 {
     /// <summary>
-    /// Issue 12 through the app as launched: the sample guest Anna (ANNA01), registered, shares the
+    /// Sharing through the app as launched: the sample guest Anna (ANNA01), registered, shares the
     /// event with a friend from the home menu and opens her profile from it.
     /// </summary>
     public class ShareTests

@@ -4,7 +4,7 @@ namespace SOLVORO.Mobile.Core.DataServices.DTO
     {
         public string ProfilePhotoUri { get; set; }
 
-        // The user's name, for the host's chat list (CHAT)
+        // The user's name, for the host's chat list
         public string FirstName { get; set; }
 
         public string LastName { get; set; }

@@ -29,7 +29,7 @@ namespace SOLVORO.Mobile.Core.DataServices.DTO
         public bool IsCheckedIn { get; set; }
 
         /// <summary>
-        /// The guests who come with this one (host check-in's group check-in; HOSTCHECKIN).
+        /// The guests who come with this one (host check-in's group check-in).
         /// </summary>
         public List<GuestSearchDTO> PartyGuests { get; set; }
     }

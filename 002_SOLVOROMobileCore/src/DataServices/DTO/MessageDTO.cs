@@ -34,7 +34,7 @@ namespace SOLVORO.Mobile.Core.DataServices.DTO
         public string ProfilePhoto { get; set; }
 
         /// <summary>
-        /// The name of the chat's user (recipient, else entity reference) from the user manager; set by GetChats (CHAT).
+        /// The name of the chat's user (recipient, else entity reference) from the user manager; set by GetChats.
         /// </summary>
         public string ProfileName { get; set; }
 

@@ -22,7 +22,7 @@ namespace SOLVORO.Mobile.Core.DataServices.DTO
 
         public bool IsShowBarcode { get; set; }
 
-        // The wallet's and the ticket detail's fields (TICKETS)
+        // The wallet's and the ticket detail's fields
         public string Name { get; set; }
 
         public SOLVORO.Mobile.Data.Entity.TicketStatus TicketStatus { get; set; }

@@ -64,7 +64,7 @@ namespace SOLVORO.Mobile.Core.DataServices.Interfaces
         Task<bool> GuestHasConnectedItinerariesAsync(string currentGuestReference);
         Task<string> GenerateUniqueCodePkPassAsync(string guestReference, string uniqueCode);
         Task<HostCheckinSearchDTO> SearchGuestByUniqueCodeAsync(string uniqueCode);
-        // Host check-in (HOSTCHECKIN)
+        // Host check-in
         /// <summary>
         /// Creates a guest of the event (a host adding someone at the door) and returns them.
         /// </summary>

@@ -156,7 +156,7 @@ namespace SOLVORO.Mobile.Core.ViewModels.Authentication
                 await _guestService.GetGuestById(registration.Guest.ExternalReference, true);
 
                 var fields = await _customFieldService.GetAllByEntityTypeAsync(default);
-                // Registered: a tag read later (e.g. a host checking a guest in) must not register again (HOSTCHECKIN).
+                // Registered: a tag read later (e.g. a host checking a guest in) must not register again.
                 MessagingCenter.Unsubscribe<object, string>(this, NfcMessage);
                 if (fields.Any(f => f.IsRequired && string.IsNullOrEmpty(registration.Guest.CustomFields?.FirstOrDefault(a => a.ExternalReference == f.ExternalReference)?.Value)))
                 {

@@ -28,7 +28,7 @@ namespace SOLVORO.Mobile.Core.ViewModels.Base
             services.AddSingleton<INavigationService, NavigationService>();
             services.AddSingleton<IDialogService, DialogService>();
 
-            // Services (SERVICES)
+            // Services
             services.AddSingleton<IMapper>(AutoMapperConfiguration.CreateMapper());
             services.AddSingleton<IRequestProvider, RequestProvider>();
             services.AddTransient<IContactService, ContactService>();
@@ -41,48 +41,48 @@ namespace SOLVORO.Mobile.Core.ViewModels.Base
             services.AddTransient<ISurveyService, SurveyService>();
             services.AddTransient<ITabItemService, TabItemService>();
 
-            // Sign up (GUEST)
+            // Sign up
             services.AddTransient<IGuestService, GuestService>();
             services.AddTransient<ICustomFieldService, CustomFieldService>();
             services.AddTransient<IGuestGroupService, GuestGroupService>();
             services.AddTransient<CompleteSignUpViewModel>();
 
-            // Itinerary: the day-by-day list, item details, adding a personal activity (ITINERARY)
+            // Itinerary: the day-by-day list, item details, adding a personal activity
             services.AddTransient<IActivityService, ActivityService>();
             services.AddTransient<SOLVORO.Mobile.Core.ViewModels.Itinerary.ItineraryViewModel>();
             services.AddTransient<SOLVORO.Mobile.Core.ViewModels.Itinerary.AddActivityViewModel>();
 
-            // Documents: the guest's documents and uploading media (DOCS)
+            // Documents: the guest's documents and uploading media
             services.AddTransient<IGuestDocumentService, GuestDocumentService>();
             services.AddTransient<DocumentsViewModel>();
             services.AddTransient<SOLVORO.Mobile.Core.ViewModels.Documents.UploadMediaViewModel>();
 
-            // Home page: menu tabs, upcoming events, news feed, weather (HOME)
+            // Home page: menu tabs, upcoming events, news feed, weather
             services.AddTransient<IWeatherService, WeatherService>();
             services.AddTransient<HomePageViewModel>();
 
-            // Surveys: answering a survey and submitting it (SURVEYS)
+            // Surveys: answering a survey and submitting it
             services.AddTransient<SOLVORO.Mobile.Core.ViewModels.Surveys.SurveysViewModel>();
 
-            // Share with a friend and the profile page (SHARE)
+            // Share with a friend and the profile page
             services.AddTransient<GuestShareViewModel>();
             services.AddTransient<ProfileViewModel>();
 
-            // Activity detail: RSVP, check-in, directions, wallet; bookable activities; the location map (ACTIVITY)
+            // Activity detail: RSVP, check-in, directions, wallet; bookable activities; the location map
             services.AddTransient<EventViewModel>();
             services.AddTransient<BookableActivityDetailViewModel>();
             services.AddTransient<SOLVORO.Mobile.Core.ViewModels.LocationMap.MapDetailsViewModel>();
 
-            // Tickets: the ticket wallet and the ticket detail (TICKETS)
+            // Tickets: the ticket wallet and the ticket detail
             services.AddTransient<ITicketService, TicketService>();
             services.AddTransient<SOLVORO.Mobile.Core.ViewModels.TicketWallet.TicketWalletPageViewModel>();
             services.AddTransient<TicketDetailViewModel>();
 
-            // Host check-in: searching, checking in and creating guests, group check-in (HOSTCHECKIN)
+            // Host check-in: searching, checking in and creating guests, group check-in
             services.AddTransient<HostCheckinViewModel>();
             services.AddTransient<HostGroupCheckinViewModel>();
 
-            // Host chat: the chat list and a conversation (CHAT)
+            // Host chat: the chat list and a conversation
             services.AddTransient<HostChatViewModel>();
             services.AddTransient<SOLVORO.Mobile.Core.ViewModels.Chat.ChatViewModel>();
 

@@ -1,7 +1,6 @@
 using SOLVORO.Mobile.Core.Helpers;
 using SOLVORO.Mobile.Core.ViewModels.Itinerary;
 using Xamarin.Forms;
-// ACTIVITY: the detail page's navigation
 using SOLVORO.Mobile.Core.Services;
 using SOLVORO.Mobile.Core.ViewModels;
 using SOLVORO.Mobile.Core.ViewModels.Base;
@@ -44,7 +43,7 @@ namespace SOLVORO.Mobile.Core.Controls.Itinerary.ModalView
                 Style = (Style)Application.Current.Resources["ButtonStyle"]
             };
             closeButton.Clicked += async (sender, e) => await Navigation.PopModalAsync();
-            // The activity's detail page (ACTIVITY)
+            // The activity's detail page
             var detailsButton = new Button
             {
                 Text = LocalisationHelper.TryGetLocalisedTextForKey("ItineraryPage_Details"),
@@ -56,7 +55,6 @@ namespace SOLVORO.Mobile.Core.Controls.Itinerary.ModalView
                 await ViewModelLocator.Resolve<INavigationService>().NavigateToAsync<EventViewModel>(scheduleEvent.ExternalReference);
             };
             details.Children.Add(detailsButton);
-            // (ACTIVITY)
 
             details.Children.Add(closeButton);
 
