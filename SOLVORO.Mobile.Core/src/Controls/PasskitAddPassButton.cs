@@ -17,7 +17,7 @@ namespace SOLVORO.Mobile.Core.Controls
         public PasskitAddPassButton()
         {
             var button = new Button { Style = (Style)Application.Current.Resources["ButtonStyle"] };
-            button.SetBinding(Button.TextProperty, ((IMarkupExtension<BindingBase>)new CustomLocalisationExtension { Text = "PasskitAddPassButton_Text" }).ProvideValue(null));
+            button.SetBinding(Button.TextProperty, new CustomLocalisationExtension { Text = "PasskitAddPassButton_Text" }.ProvideValue(null));
             button.Clicked += (sender, e) =>
             {
                 foreach (var tap in GestureRecognizers.OfType<TapGestureRecognizer>())

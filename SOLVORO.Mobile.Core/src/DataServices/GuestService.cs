@@ -345,7 +345,7 @@ namespace SOLVORO.Mobile.Core.DataServices
                                                             CreatedDate = DateTime.UtcNow,
                                                             Culture = Settings.LanguageCode,
                                                             ExternalReference = activityDto.ExternalReference,
-                                                            LastUpdatedDate = (DateTime)(activityDto.LastUpdatedDate ?? DateTime.UtcNow),
+                                                            LastUpdatedDate = activityDto.LastUpdatedDate ?? DateTime.UtcNow,
                                                         };
 
                                                         activity.Culture = Settings.LanguageCode;

@@ -182,7 +182,7 @@ namespace SOLVORO.Mobile.Core.Pages
         private static BindingBase Localise(string key)
         {
             // Passes a null service provider, so the extension must not need one.
-            return ((IMarkupExtension<BindingBase>)new CustomLocalisationExtension { Text = key }).ProvideValue(null);
+            return new CustomLocalisationExtension { Text = key }.ProvideValue(null);
         }
     }
 }

@@ -139,7 +139,7 @@ namespace SOLVORO.Mobile.Core.Pages
 
         static BindingBase Localise(string key)
         {
-            return ((IMarkupExtension<BindingBase>)new CustomLocalisationExtension { Text = key }).ProvideValue(null);
+            return new CustomLocalisationExtension { Text = key }.ProvideValue(null);
         }
     }
 }

@@ -137,9 +137,9 @@ namespace SOLVORO.Mobile.Core.Pages {
 	        noDocumentsLayout.Children.Add (frame);
 
 	        var label = new Label ();
-	        label.SetBinding (Label.TextProperty, ((IMarkupExtension<BindingBase>)new CustomLocalisationExtension {
+	        label.SetBinding (Label.TextProperty, new CustomLocalisationExtension {
 	            Text = "DocumentsPage_NoDocuments"
-	        }).ProvideValue (null));
+	        }.ProvideValue (null));
 	        label.SetDynamicResource (Label.FontFamilyProperty, "FontFamily");
 	        label.SetDynamicResource (Label.TextColorProperty, "DashboardWidgetHeadingColor");
 	        label.HorizontalTextAlignment = TextAlignment.Center;

@@ -48,7 +48,7 @@ namespace SOLVORO.Mobile.Core.Pages {
             iconLabel.SetDynamicResource (Label.TextColorProperty, "DashboardWidgetIconColor");
 
             var textLabel = new Label { VerticalTextAlignment = TextAlignment.Center };
-            textLabel.SetBinding (Label.TextProperty, ((IMarkupExtension<BindingBase>)new CustomLocalisationExtension { Text = textKey }).ProvideValue (null));
+            textLabel.SetBinding (Label.TextProperty, new CustomLocalisationExtension { Text = textKey }.ProvideValue (null));
             textLabel.SetDynamicResource (Label.TextColorProperty, "DashboardWidgetTextColor");
 
             var tile = new StackLayout {

@@ -189,7 +189,7 @@ namespace SOLVORO.Mobile.Core.Pages
 			{
 				// ProvideValue is called with a null service provider. This works only while
 				// CustomLocalisationExtension does not use the provider.
-				return ((IMarkupExtension<BindingBase>)new CustomLocalisationExtension { Text = key }).ProvideValue(null);
+				return new CustomLocalisationExtension { Text = key }.ProvideValue(null);
 			}
 		}
 	}

@@ -300,10 +300,8 @@ namespace SOLVORO.Mobile.Core.Pages
         private static BindingBase Localised(string key)
         {
             // ProvideValue is called with a null service provider, so this only works while
-            // CustomLocalisationExtension builds its binding without using the provider. The cast
-            // to IMarkupExtension<BindingBase> makes sure the typed overload is used rather than
-            // the object-returning one.
-            return ((IMarkupExtension<BindingBase>)new CustomLocalisationExtension { Text = key }).ProvideValue(null);
+            // CustomLocalisationExtension builds its binding without using the provider.
+            return new CustomLocalisationExtension { Text = key }.ProvideValue(null);
         }
     }
 }

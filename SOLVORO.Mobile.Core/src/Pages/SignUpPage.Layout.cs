@@ -394,7 +394,7 @@ namespace SOLVORO.Mobile.Core.Pages
         /// </summary>
         private static BindingBase Localise(string key)
         {
-            return ((IMarkupExtension<BindingBase>)new Extensions.CustomLocalisationExtension { Text = key }).ProvideValue(null);
+            return new Extensions.CustomLocalisationExtension { Text = key }.ProvideValue(null);
         }
 
         #endregion

@@ -39,7 +39,7 @@ namespace SOLVORO.Mobile.Core.Pages
                 HorizontalTextAlignment = TextAlignment.Start,
                 VerticalTextAlignment = TextAlignment.Center
             };
-            requiredLabel.SetBinding(Label.TextProperty, ((IMarkupExtension<BindingBase>)new CustomLocalisationExtension { Text = "SurveysPage_Required" }).ProvideValue(null));
+            requiredLabel.SetBinding(Label.TextProperty, new CustomLocalisationExtension { Text = "SurveysPage_Required" }.ProvideValue(null));
             var requiredRow = new StackLayout
             {
                 Orientation = StackOrientation.Horizontal,

@@ -98,7 +98,7 @@ namespace SOLVORO.Mobile.Core.Pages
 
         private static BindingBase Localised(string key)
         {
-            return ((IMarkupExtension<BindingBase>)new CustomLocalisationExtension { Text = key }).ProvideValue(null);
+            return new CustomLocalisationExtension { Text = key }.ProvideValue(null);
         }
     }
 }

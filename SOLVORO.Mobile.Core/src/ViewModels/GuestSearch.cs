@@ -101,6 +101,6 @@ namespace SOLVORO.Mobile.Core.ViewModels
 
         private TimeSpan? Age => LastOnline is DateTime lastOnline
             ? DateTime.UtcNow - (lastOnline.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(lastOnline, DateTimeKind.Utc) : lastOnline.ToUniversalTime())
-            : (TimeSpan?)null;
+            : null;
     }
 }

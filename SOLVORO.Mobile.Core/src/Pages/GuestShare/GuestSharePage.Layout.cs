@@ -203,7 +203,7 @@ namespace SOLVORO.Mobile.Core.Pages.GuestShare
         {
             // Called with no service provider, since the extension is used here outside XAML
             // parsing.
-            return ((IMarkupExtension<BindingBase>)new CustomLocalisationExtension { Text = key }).ProvideValue(null);
+            return new CustomLocalisationExtension { Text = key }.ProvideValue(null);
         }
 
         /// <summary>

@@ -76,7 +76,7 @@ namespace SOLVORO.Mobile.Core.Pages.HostChat
             titleLabel.SetDynamicResource(Label.TextColorProperty, "NavbarTextColor");
             titleLabel.SetDynamicResource(Label.FontFamilyProperty, "NavbarFontFamily");
             titleLabel.SetBinding(Label.TextProperty,
-                ((IMarkupExtension<BindingBase>)new CustomLocalisationExtension { Text = "HostChatPage_Title" }).ProvideValue(null));
+                new CustomLocalisationExtension { Text = "HostChatPage_Title" }.ProvideValue(null));
             titleLayout.Children.Add(titleLabel);
 
             var sessionsLabel = new Label

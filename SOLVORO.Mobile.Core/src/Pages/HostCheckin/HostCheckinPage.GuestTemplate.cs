@@ -39,8 +39,8 @@ namespace SOLVORO.Mobile.Core.Pages.HostCheckin
         {
 
             // The site change is sent before "ShowSearch", so any listener of both sees the site
-            // message first. SiteId is cast to int for the message constructor.
-            ChangeSiteMessage message = new ChangeSiteMessage((int)guestSearch.SiteId, guestSearch.SiteTimeZone, guestSearch.SiteIanaTimeZone);
+            // message first.
+            ChangeSiteMessage message = new ChangeSiteMessage(guestSearch.SiteId, guestSearch.SiteTimeZone, guestSearch.SiteIanaTimeZone);
             message.Send();
 
             // The page is the sender and the selected guest is the payload. Subscribers must

@@ -21,7 +21,7 @@ namespace SOLVORO.Mobile.Core.Pages.HostCheckin {
 
             Button checkin = new Button { Margin = new Thickness(20) };
             checkin.Style = Application.Current.Resources.TryGetValue("ButtonStyle", out object style) ? (Style)style : null;
-            checkin.SetBinding(Button.TextProperty, ((IMarkupExtension<BindingBase>)new CustomLocalisationExtension { Text = "HostGroupCheckinPage_CheckIn" }).ProvideValue(null));
+            checkin.SetBinding(Button.TextProperty, new CustomLocalisationExtension { Text = "HostGroupCheckinPage_CheckIn" }.ProvideValue(null));
             checkin.SetBinding(Button.CommandProperty, nameof(HostGroupCheckinViewModel.CheckinCommand));
 
             StackLayout layout = new StackLayout();

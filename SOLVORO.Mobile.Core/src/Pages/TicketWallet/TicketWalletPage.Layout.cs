@@ -152,7 +152,7 @@ namespace SOLVORO.Mobile.Core.Pages.TicketWallet
         {
             // No service provider is passed; the key goes in as Text and the returned binding is
             // applied to the target property.
-            return ((IMarkupExtension<BindingBase>)new CustomLocalisationExtension { Text = key }).ProvideValue(null);
+            return new CustomLocalisationExtension { Text = key }.ProvideValue(null);
         }
     }
 }

@@ -206,7 +206,7 @@ namespace SOLVORO.Mobile.Core.Pages.TicketWallet
         /// </summary>
         private static BindingBase Localised(string key)
         {
-            return ((IMarkupExtension<BindingBase>)new CustomLocalisationExtension { Text = key }).ProvideValue(null);
+            return new CustomLocalisationExtension { Text = key }.ProvideValue(null);
         }
 
 #endif
