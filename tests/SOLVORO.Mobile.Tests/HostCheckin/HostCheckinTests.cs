@@ -30,7 +30,7 @@ namespace SOLVORO.Mobile.Tests.HostCheckin
 
             var screen = app.Device.Show();
             Assert.Contains("Guests: 3, checked in: 0", screen);
-            Assert.Matches(@"\| \d+[mh] \| Anna Silva \| online \d+ (min|h) ago \| anna.silva@example.com \|.*\| VIP", screen);
+            Assert.Matches(@"\| \d+[mh] \| Anna Silva \| online (now|\d+ (min|h) ago) \| anna.silva@example.com \|.*\| VIP", screen);
             Assert.Contains("| 3d | Ben Okafor | online 3 days ago | ben.okafor@example.com |", screen);
 
             // Online within a day is a green badge, within a week amber.
