@@ -17,6 +17,9 @@ namespace Xamarin.Forms.Platform.Android
         static int _foreground;
         static int _asyncOperations;
         static int _httpInFlight;
+        static int _threadsAtAppWork;
+        // Flows with the work the main thread starts, so a pool thread running it (Task.Run, a continuation) is counted.
+        static readonly AsyncLocal<object> _appWork = new AsyncLocal<object>(OnAppWorkChanged);
         static bool _running;
         static bool _dirty;
         static IDisposable _httpSubscription;
@@ -49,6 +52,7 @@ namespace Xamarin.Forms.Platform.Android
             var thread = new Thread(() =>
             {
                 SynchronizationContext.SetSynchronizationContext(new LooperSynchronizationContext());
+                _appWork.Value = new object();
                 started.Set();
                 Loop();
             }) { IsBackground = true, Name = "main" };
@@ -111,15 +115,26 @@ namespace Xamarin.Forms.Platform.Android
 
         /// <summary>
         /// True while main-thread work is queued or running, an async void operation started there is unfinished
-        /// (unless a dialog, the gallery or the camera waits for the user), or an HTTP request is out.
+        /// (unless a dialog, the gallery or the camera waits for the user), an HTTP request is out, or another
+        /// thread runs work the main thread started.
         /// </summary>
         public static bool IsBusy
         {
             get
             {
                 lock (_lock)
-                    return _foreground > 0 || (_asyncOperations > 0 && !SystemUi.IsWaitingForUser) || _httpInFlight > 0;
+                    return _foreground > 0 || (_asyncOperations > 0 && !SystemUi.IsWaitingForUser) || _httpInFlight > 0 || _threadsAtAppWork > 0;
             }
+        }
+
+        static void OnAppWorkChanged(AsyncLocalValueChangedArgs<object> change)
+        {
+            if (!change.ThreadContextChanged || IsMainThread || (change.PreviousValue == null) == (change.CurrentValue == null))
+                return;
+            if (change.CurrentValue != null)
+                Interlocked.Increment(ref _threadsAtAppWork);
+            else
+                Interlocked.Decrement(ref _threadsAtAppWork);
         }
 
         /// <summary>Waits until the app has been idle for a moment (nothing queued, nothing awaited from the main thread, no request out).</summary>
