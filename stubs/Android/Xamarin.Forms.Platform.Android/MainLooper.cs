@@ -137,7 +137,7 @@ namespace Xamarin.Forms.Platform.Android
                 Interlocked.Decrement(ref _threadsAtAppWork);
         }
 
-        /// <summary>Waits until the app has been idle for a moment (nothing queued, nothing awaited from the main thread, no request out).</summary>
+        /// <summary>Waits until the app has been idle for a moment (nothing queued, nothing awaited from the main thread, no request out, no work of its own running on another thread).</summary>
         public static bool WaitIdle(TimeSpan timeout)
         {
             var watch = Stopwatch.StartNew();
