@@ -18,14 +18,14 @@ namespace SOLVORO.Mobile.Data.Repository
         }
 
         /// <summary>
-        /// Hides the base GetAllAsync, and every list comes back with its contacts loaded.
+        /// Hides the base GetAllAsync: this event user's lists, each with its contacts loaded.
         /// </summary>
         public Task<List<ContactList>> GetAllAsync()
         {
 
             try
             {
-                return _dbSet.Include(a=>a.Contacts).ToListAsync(); 
+                return _dbSet.Include(a=>a.Contacts).Where(a => a.EventUserId == _eventUserId).ToListAsync(); 
             }
             catch(Exception e)
             {

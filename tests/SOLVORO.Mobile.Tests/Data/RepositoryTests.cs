@@ -22,6 +22,12 @@ namespace SOLVORO.Mobile.Tests.Data
             Assert.Null(await first.GetByExternalReferenceAsync("menu-2"));
             Assert.Null(await second.GetByIdAsync(item.Id));
             Assert.Null(await second.FindAsync(a => a.Title == "Agenda"));
+
+            // The contact lists' own GetAllAsync, which loads the contacts too, keeps the same scope.
+            var lists = new ContactListRepository(_context, 1);
+            await lists.SaveAsync(new ContactList { Name = "Hosts", ExternalReference = "cl-1" });
+            await new ContactListRepository(_context, 2).SaveAsync(new ContactList { Name = "Drivers", ExternalReference = "cl-2" });
+            Assert.Equal(new[] { "Hosts" }, (await lists.GetAllAsync()).Select(a => a.Name));
         }
 
         [Fact]
