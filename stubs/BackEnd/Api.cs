@@ -58,7 +58,7 @@
 // | POST | /ticket/addtowallet                                         | {TicketExternalReference, GuestExternalReference}   | Result<string url> of the ticket's pass    |
 // | POST | /ticket/save (as the organiser adds a ticket)               | TicketDTO + GuestExternalReference                  | Result<string ref>                         |
 // | GET  | /store/{collection}                                         |                                                     | the raw store collection (e.g. SurveyResponses, Invitations, Messages) |
-// | POST | /store/{collection}/{ref}                                   | fields to set (e.g. {IsActive: false}, {Documents: []}) | the item, LastUpdatedDate now (the organiser's edit) |
+// | POST | /store/{collection}/{ref}                                   | fields to set (e.g. {IsActive: false}, {Documents: []}); the Event or Brand by its own reference | the item, LastUpdatedDate now (the organiser's edit) |
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -354,7 +354,7 @@ namespace SOLVORO.BackEnd
             Get("/store/{name}", c => _db[R(c, "name")]);
             Post("/store/{name}/{ref}", (b, c) =>
             {
-                var item = Find(R(c, "name"), R(c, "ref"));
+                var item = _db[R(c, "name")] is JsonObject one ? (Eq(S(one, "ExternalReference"), R(c, "ref")) ? one : null) : Find(R(c, "name"), R(c, "ref"));
                 if (item == null || b is not JsonObject changes) return null;
                 foreach (var p in changes) item[p.Key] = p.Value?.DeepClone();
                 item["LastUpdatedDate"] = Now;

@@ -135,6 +135,12 @@ namespace SOLVORO.Mobile.Core.DataServices
                                         }
                                     }
                                 }
+                                else if (eventUser != null)
+                                {
+                                    // Today is not an event date: the event user is still saved,
+                                    // so a changed event name is kept.
+                                    await _eventUserRepository.SaveAsync(eventUser);
+                                }
                             }
                             else
                             {

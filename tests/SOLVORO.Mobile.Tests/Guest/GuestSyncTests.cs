@@ -44,6 +44,19 @@ namespace SOLVORO.Mobile.Tests.Guest
         }
 
         [Fact]
+        public void ADayOutsideTheEventDatesOffersNoCheckinAndStoresTheRenamedEvent()
+        {
+            using var app = Register("ANNA01");
+            app.Organiser("/store/Brand/b0000000-0000-0000-0000-000000000001", "{\"Name\":\"Southwind Events\"}");
+            app.Organiser("/store/Event/e0000000-0000-0000-0000-000000000001", "{\"EventDates\":[]}");
+
+            Sync(Settings.GuestReference.ToString());
+
+            Assert.False(Settings.IsGuestCheckinEnabled);
+            Assert.Equal("Southwind Events - Lisbon Partner Summit", CoreApp.Database.EventUsers.AsNoTracking().Single().EventName);
+        }
+
+        [Fact]
         public void ResyncKeepsOneRowPerTicket()
         {
             using var app = Register("BEN02");
